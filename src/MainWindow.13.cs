@@ -1,0 +1,238 @@
+namespace PSTConverterWizard;
+
+using System;
+using System.Windows.Forms;
+
+public partial class MainWindow : Form
+{
+    private void ReplaceSpecialCharacters(ref string text)
+    {
+        string Decoded(int id) => A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(id);
+
+        try
+        {
+            if (text.IndexOf(Decoded(32624), 0, StringComparison.OrdinalIgnoreCase) >= 0 || text.IndexOf(Decoded(32645), 0, StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                if (text.IndexOf(Decoded(32656), 0) >= 0)
+                {
+                    text = text.Replace(Decoded(32659), "");
+                    text = text.Replace(Decoded(32672), Decoded(32685));
+                    text = text.Replace(Decoded(32688), Decoded(32701));
+                    text = text.Replace(Decoded(32704), Decoded(32717));
+                    text = text.Replace(Decoded(32720), Decoded(32733));
+                    text = text.Replace(Decoded(32736), Decoded(32749));
+                    text = text.Replace(Decoded(32752), Decoded(32765));
+                    text = text.Replace(Decoded(32768), Decoded(32781));
+                    text = text.Replace(Decoded(32784), Decoded(32797));
+                    text = text.Replace(Decoded(32800), Decoded(32813));
+                    text = text.Replace(Decoded(32816), Decoded(32829));
+                    text = text.Replace(Decoded(32832), Decoded(32845));
+                    text = text.Replace(Decoded(32848), Decoded(32861));
+                    text = text.Replace(Decoded(32864), "");
+                    text = text.Replace(Decoded(32877), Decoded(32890));
+                    text = text.Replace(Decoded(32893), Decoded(32906));
+                    text = text.Replace(Decoded(32909), Decoded(32922));
+                    text = text.Replace(Decoded(32925), Decoded(32938));
+                    text = text.Replace(Decoded(32941), Decoded(32954));
+                    text = text.Replace(Decoded(32957), Decoded(32970));
+                    text = text.Replace(Decoded(32973), Decoded(32986));
+                    text = text.Replace(Decoded(32989), Decoded(33002));
+                    text = text.Replace(Decoded(33005), Decoded(33018));
+                    text = text.Replace(Decoded(33021), Decoded(33034));
+                    text = text.Replace(Decoded(33037), Decoded(33050));
+                    text = text.Replace(Decoded(33053), Decoded(33066));
+                    text = text.Replace(Decoded(33069), Decoded(33082));
+                    text = text.Replace(Decoded(33085), Decoded(33098));
+                    text = text.Replace(Decoded(33101), Decoded(33114));
+                    text = text.Replace(Decoded(33117), Decoded(33130));
+                    text = text.Replace(Decoded(33133), Decoded(33146));
+                    text = text.Replace(Decoded(33149), Decoded(33162));
+                    text = text.Replace(Decoded(33165), Decoded(33178));
+                    text = text.Replace(Decoded(33181), Decoded(33194));
+                    text = text.Replace(Decoded(33197), Decoded(33210));
+                    text = text.Replace(Decoded(33213), Decoded(33226));
+                    text = text.Replace(Decoded(33229), Decoded(33242));
+                    text = text.Replace(Decoded(33245), Decoded(33258));
+                    text = text.Replace(Decoded(33261), Decoded(33274));
+                    text = text.Replace(Decoded(33277), Decoded(33290));
+                    text = text.Replace(Decoded(33293), Decoded(33306));
+                    text = text.Replace(Decoded(33309), Decoded(33322));
+                    text = text.Replace(Decoded(33325), Decoded(33338));
+                    text = text.Replace(Decoded(33341), Decoded(33354));
+                    text = text.Replace(Decoded(33357), Decoded(33370));
+                    text = text.Replace(Decoded(33373), Decoded(33386));
+                    text = text.Replace(Decoded(33389), Decoded(33402));
+                    text = text.Replace(Decoded(33405), Decoded(33418));
+                    text = text.Replace(Decoded(33421), Decoded(33434));
+                    text = text.Replace(Decoded(33437), Decoded(33450));
+                    text = text.Replace(Decoded(33453), Decoded(33466));
+                    text = text.Replace(Decoded(33469), Decoded(33482));
+                    text = text.Replace(Decoded(33485), Decoded(33498));
+                    text = text.Replace(Decoded(33501), Decoded(33514));
+                    text = text.Replace(Decoded(33517), Decoded(33530));
+                    text = text.Replace(Decoded(33533), "");
+                    text = text.Replace(Decoded(33546), Decoded(33559));
+                    text = text.Replace(Decoded(33562), Decoded(33575));
+                    text = text.Replace(Decoded(33578), Decoded(33591));
+                    text = text.Replace(Decoded(33594), Decoded(33607));
+                    text = text.Replace(Decoded(33610), Decoded(33623));
+                    text = text.Replace(Decoded(33626), Decoded(33639));
+                    text = text.Replace(Decoded(33642), Decoded(33655));
+                    text = text.Replace(Decoded(33658), Decoded(33671));
+                    text = text.Replace(Decoded(33674), Decoded(33687));
+                    text = text.Replace(Decoded(33690), Decoded(33703));
+                    text = text.Replace(Decoded(33706), Decoded(33719));
+                    text = text.Replace(Decoded(33722), Decoded(33735));
+                    text = text.Replace(Decoded(33738), Decoded(33751));
+                    text = text.Replace(Decoded(33754), Decoded(33767));
+                    text = text.Replace(Decoded(33770), Decoded(33783));
+                    text = text.Replace(Decoded(33786), Decoded(33799));
+                    text = text.Replace(Decoded(33802), Decoded(33815));
+                    text = text.Replace(Decoded(33818), Decoded(33831));
+                    text = text.Replace(Decoded(33834), Decoded(33847));
+                    text = text.Replace(Decoded(33850), Decoded(33863));
+                    text = text.Replace(Decoded(33866), Decoded(33879));
+                    text = text.Replace(Decoded(33882), Decoded(33895));
+                    text = text.Replace(Decoded(33898), Decoded(33911));
+                    text = text.Replace(Decoded(33914), Decoded(33927));
+                    text = text.Replace(Decoded(33930), Decoded(33943));
+                    text = text.Replace(Decoded(33946), Decoded(33959));
+                    text = text.Replace(Decoded(33962), Decoded(33975));
+                    text = text.Replace(Decoded(33978), Decoded(33991));
+                    text = text.Replace(Decoded(33994), Decoded(34007));
+                    text = text.Replace(Decoded(34010), Decoded(34023));
+                    text = text.Replace(Decoded(34026), Decoded(34039));
+                    text = text.Replace(Decoded(34042), Decoded(34055));
+                    text = text.Replace(Decoded(34058), Decoded(34071));
+                    text = text.Replace(Decoded(34074), Decoded(34087));
+                    text = text.Replace(Decoded(34090), Decoded(34103));
+                    text = text.Replace(Decoded(34106), Decoded(34119));
+                    text = text.Replace(Decoded(34122), Decoded(34135));
+                    text = text.Replace(Decoded(34138), Decoded(34151));
+                    text = text.Replace(Decoded(34154), Decoded(34167));
+                    text = text.Replace(Decoded(34170), Decoded(34183));
+                    text = text.Replace(Decoded(34186), Decoded(34205));
+                    text = text.Replace(Decoded(34208), "");
+                    text = text.Replace(Decoded(28958), "");
+                    text = text.Replace(Decoded(7494), Decoded(2163));
+                }
+            }
+            else if (text.IndexOf(Decoded(23173), 0) > 0)
+            {
+                text = text.Replace(Decoded(34227), Decoded(28958));
+                text = text.Replace(Decoded(34238), Decoded(33450));
+                text = text.Replace(Decoded(34249), Decoded(33466));
+                text = text.Replace(Decoded(34260), Decoded(33482));
+                text = text.Replace(Decoded(34271), Decoded(33498));
+                text = text.Replace(Decoded(34282), Decoded(33514));
+                text = text.Replace(Decoded(34293), Decoded(33530));
+                text = text.Replace(Decoded(34304), Decoded(33559));
+                text = text.Replace(Decoded(34315), Decoded(33575));
+                text = text.Replace(Decoded(34326), Decoded(33591));
+                text = text.Replace(Decoded(34337), Decoded(33607));
+                text = text.Replace(Decoded(34348), Decoded(33623));
+                text = text.Replace(Decoded(34359), "");
+                text = text.Replace(Decoded(34370), Decoded(33687));
+                text = text.Replace(Decoded(34381), Decoded(33703));
+                text = text.Replace(Decoded(34392), Decoded(33719));
+                text = text.Replace(Decoded(34403), Decoded(33735));
+                text = text.Replace(Decoded(34414), Decoded(33751));
+                text = text.Replace(Decoded(34425), Decoded(33767));
+                text = text.Replace(Decoded(34436), "");
+                text = text.Replace(Decoded(34447), Decoded(33799));
+                text = text.Replace(Decoded(34458), Decoded(33815));
+                text = text.Replace(Decoded(34469), Decoded(33322));
+                text = text.Replace(Decoded(34480), Decoded(33831));
+                text = text.Replace(Decoded(34491), Decoded(33847));
+                text = text.Replace(Decoded(34502), Decoded(33863));
+                text = text.Replace(Decoded(34513), Decoded(33879));
+                text = text.Replace(Decoded(34524), Decoded(33895));
+                text = text.Replace(Decoded(34535), Decoded(33911));
+                text = text.Replace(Decoded(34546), Decoded(33927));
+                text = text.Replace(Decoded(34557), Decoded(28958));
+                text = text.Replace(Decoded(34568), Decoded(33959));
+                text = text.Replace(Decoded(34579), Decoded(33975));
+                text = text.Replace(Decoded(34590), Decoded(33991));
+                text = text.Replace(Decoded(34601), Decoded(34007));
+                text = text.Replace(Decoded(34612), Decoded(34023));
+                text = text.Replace(Decoded(34623), Decoded(34039));
+                text = text.Replace(Decoded(34634), "");
+                text = text.Replace(Decoded(34645), Decoded(34071));
+                text = text.Replace(Decoded(34656), Decoded(34087));
+                text = text.Replace(Decoded(34667), Decoded(34103));
+                text = text.Replace(Decoded(34678), Decoded(34119));
+                text = text.Replace(Decoded(34689), Decoded(34135));
+                text = text.Replace(Decoded(34700), Decoded(34183));
+                text = text.Replace(Decoded(34711), "");
+                text = text.Replace(Decoded(34722), "");
+                text = text.Replace(Decoded(34733), "");
+                text = text.Replace(Decoded(34744), "");
+                text = text.Replace(Decoded(34755), "");
+                text = text.Replace(Decoded(34766), "");
+                text = text.Replace(Decoded(34777), "");
+                text = text.Replace(Decoded(34788), Decoded(32829));
+                text = text.Replace(Decoded(34799), "");
+                text = text.Replace(Decoded(34810), "");
+                text = text.Replace(Decoded(34821), Decoded(21846));
+                text = text.Replace(Decoded(34832), "");
+                text = text.Replace(Decoded(34843), "");
+                text = text.Replace(Decoded(34854), "");
+                text = text.Replace(Decoded(34865), "");
+                text = text.Replace(Decoded(34876), "");
+                text = text.Replace(Decoded(34887), "");
+                text = text.Replace(Decoded(34898), "");
+                text = text.Replace(Decoded(34909), "");
+                text = text.Replace(Decoded(34920), "");
+                text = text.Replace(Decoded(34931), Decoded(33082));
+                text = text.Replace(Decoded(34942), "");
+                text = text.Replace(Decoded(34953), "");
+                text = text.Replace(Decoded(34964), "");
+                text = text.Replace(Decoded(34975), Decoded(34986));
+                text = text.Replace(Decoded(34989), Decoded(7462));
+                text = text.Replace(Decoded(35000), Decoded(35011));
+                text = text.Replace(Decoded(35014), Decoded(35025));
+                text = text.Replace(Decoded(35028), Decoded(7494));
+                text = text.Replace(Decoded(35039), Decoded(35050));
+                text = text.Replace(Decoded(35055), Decoded(35066));
+                text = text.Replace(Decoded(35069), Decoded(23117));
+                text = text.Replace(Decoded(35080), Decoded(35091));
+                text = text.Replace(Decoded(35094), Decoded(35105));
+                text = text.Replace(Decoded(35108), Decoded(35119));
+                text = text.Replace(Decoded(35122), Decoded(23173));
+                text = text.Replace(Decoded(35133), Decoded(25529));
+                text = text.Replace(Decoded(35144), Decoded(27687));
+                text = text.Replace(Decoded(35155), Decoded(23273));
+                text = text.Replace(Decoded(35166), Decoded(32656));
+                text = text.Replace(Decoded(35177), Decoded(23120));
+                text = text.Replace(Decoded(35188), Decoded(35199));
+                text = text.Replace(Decoded(35202), Decoded(28961));
+                text = text.Replace(Decoded(35213), Decoded(35224));
+                text = text.Replace(Decoded(35227), "");
+                text = text.Replace(Decoded(35238), Decoded(35249));
+                text = text.Replace(Decoded(35252), Decoded(35263));
+                text = text.Replace(Decoded(35266), Decoded(33194));
+                text = text.Replace(Decoded(35277), Decoded(35288));
+                text = text.Replace(Decoded(35291), Decoded(35302));
+                text = text.Replace(Decoded(35305), Decoded(35316));
+                text = text.Replace(Decoded(35319), Decoded(35330));
+                text = text.Replace(Decoded(35333), Decoded(35344));
+                text = text.Replace(Decoded(35347), Decoded(33386));
+                text = text.Replace(Decoded(34524), Decoded(33895));
+                text = text.Replace(Decoded(35358), Decoded(35369));
+                text = text.Replace(Decoded(35372), Decoded(35383));
+                text = text.Replace(Decoded(35386), Decoded(35397));
+                text = text.Replace(Decoded(35400), Decoded(35411));
+                text = text.Replace(Decoded(35414), Decoded(35425));
+                text = text.Replace(Decoded(35428), Decoded(35439));
+                text = text.Replace(Decoded(35442), Decoded(35453));
+                text = text.Replace(Decoded(35456), Decoded(35467));
+                text = text.Replace(Decoded(35470), Decoded(35481));
+                text = text.Replace(Decoded(35484), Decoded(35495));
+                text = text.Replace(Decoded(35498), Decoded(33639));
+                text = text.Replace(Decoded(35509), Decoded(35520));
+                text = text.Replace(Decoded(35238), Decoded(35249));
+            }
+        }
+        catch { }
+    }
+}

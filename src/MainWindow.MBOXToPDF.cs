@@ -1,0 +1,1529 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using System.Collections.Generic;
+using Aspose.Email;
+using Aspose.Email.Mapi;
+using Aspose.Email.Storage.Pst;
+using Aspose.Email.Storage.Mbox;
+using Aspose.Email.Clients.Exchange;
+using Aspose.Email.Clients.Imap;
+using NReco.PdfGenerator;
+using SautinSoft;
+using iTextSharp.text.pdf;
+using Bootstrap;
+
+
+
+namespace PSTConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+
+        public void ReadFolderStructure(int iSavingType, FolderInfo folderInfo_Write, string folderPath, string strTreePath, string strCurrentFolder, ExchangeFolderInfo parentOffice365Folder, ImapClient clientImapTarget)
+        {
+            try
+            {
+                folderInfo = folderInfo_Write;
+                string strParentFolder = folderPath;
+                string strPathEmail = String.Empty;
+                MapiMessage message;
+                FileStream fs = null;
+                BinaryReader br = null;
+                MboxrdStorageReader storageReader = null;
+                try
+                {
+                    fs = new FileStream(strTreePath, FileMode.Open, FileAccess.Read);
+                    br = new BinaryReader(fs);
+                    storageReader = new MboxrdStorageReader(fs, false);
+                }
+                catch (Exception ex)
+                {
+                    bError = true;
+                    TopMostMessageBox.Show(ex.Message, "Error: MBOX to PDF");
+                    return;
+                }
+
+
+                FileStream fs_w = null;
+                string strFolder = String.Empty;
+                ExchangeFolderInfo newOffice365Folder_parent = parentOffice365Folder;
+                ImapClient clientImapTarget_OR = clientImapTarget;
+                String strCurrentFolder_OR = strCurrentFolder;
+                Boolean bFolderSelected = false;
+                string strFolderName = string.Empty;
+                int i1stIndex = strTreePath.LastIndexOf('\\');
+                if (i1stIndex != -1)
+                {
+                    strFolder = strTreePath.Substring(i1stIndex + 1);
+                    string strTempFolderPath = strFolder;
+                    if (strTempFolderPath.Length > 40)
+                    {
+                        strTempFolderPath = strTempFolderPath.Remove(0, strTempFolderPath.Length - 40);
+                        strTempFolderPath = StringTable.Get(7455) + strTempFolderPath;
+                    }
+                    strCurrentFolderName = strTempFolderPath;
+                }
+
+
+                MailMessage mailMessage = null;
+                int messagesCount = 0;
+                try
+                {
+                    messagesCount = storageReader.GetTotalItemsCount();
+                    mailMessage = storageReader.ReadNextMessage();
+                }
+                catch { }
+                int nTries = 0;
+                String strLine_Temp = string.Empty;
+                String strMBOX_Block = string.Empty;
+                String strTemp_Outfile = strUserAppData;
+                Boolean bProcessMessage = false;
+                StreamReader sr1 = null;
+                FileStream fsMBOX = null;
+                if (messagesCount <= 1 || mailMessage == null)
+                {
+                    messagesCount = 0;
+                    try
+                    {
+                        storageReader.Dispose();
+                        br.Close();
+                        fs.Close();
+                        fs = null;
+                    }
+                    catch { }
+                    sr1 = new StreamReader(strTreePath);
+                    if (sr1 != null)
+                    {
+                        strLine_Temp = string.Empty;
+                        strMBOX_Block = string.Empty;
+                        strTemp_Outfile = strUserAppData;
+                        strTemp_Outfile = strTemp_Outfile + @"Replaced-MBOXRD-TEMP-" + nTries.ToString();
+                        while ((strLine_Temp = sr1.ReadLine()) != null)
+                        {
+                            if (strLine_Temp.IndexOf("From") == 0 || strLine_Temp.IndexOf("From ") == 0)
+                            {
+                                if (strMBOX_Block.Length > 0)
+                                {
+                                    try
+                                    {
+                                        File.WriteAllBytes(strTemp_Outfile, System.Text.Encoding.UTF8.GetBytes(strMBOX_Block));
+                                        strMBOX_Block = strLine_Temp;
+                                        strMBOX_Block += StringTable.Get(28906);
+                                        fsMBOX = new FileStream(strTemp_Outfile, FileMode.Open, FileAccess.Read);
+                                        storageReader = new MboxrdStorageReader(fsMBOX, false);
+                                        mailMessage = storageReader.ReadNextMessage();
+                                        if (mailMessage != null)
+                                        {
+                                            bProcessMessage = true;
+                                        }
+                                    }
+                                    catch { }
+                                    break;
+                                }
+                            }
+                            strMBOX_Block += strLine_Temp;
+                            strMBOX_Block += StringTable.Get(28906);
+                        }
+
+                        if (strMBOX_Block.Length > 0 && bProcessMessage == false)
+                        {
+
+                            strTemp_Outfile = strUserAppData;
+                            strTemp_Outfile = strTemp_Outfile + @"Replaced-MBOXRD-TEMP-" + nTries.ToString();
+                            File.WriteAllBytes(strTemp_Outfile, System.Text.Encoding.UTF8.GetBytes(strMBOX_Block));
+                            fsMBOX = new FileStream(strTemp_Outfile, FileMode.Open, FileAccess.Read);
+                            storageReader = new MboxrdStorageReader(fsMBOX, false);
+                            mailMessage = storageReader.ReadNextMessage();
+                            if (mailMessage != null)
+                            {
+                                bProcessMessage = true;
+                            }
+                         }
+                    }
+                }
+
+
+
+
+                if (iSavingType == (int)SavingType.SAVE_OPIM_MBOX || (iSavingType == (int)SavingType.MBOX && mailMessage != null))
+                {
+                    strFolderName = String.Empty;
+                    int iLastIndexOf = folderPath.LastIndexOf('\\');
+                    if (iLastIndexOf != -1)
+                    {
+                        strFolderName = folderPath.Substring(iLastIndexOf + 1);
+                    }
+
+
+                    if (iSavingType == (int)SavingType.SAVE_OPIM_MBOX)
+                    {
+                        OpimExporter.WriteOPIM(folderPath + @"\" + strFolderName, OPIMType.MBox);
+                    }
+                    else
+                    {
+                        string strDateTime = DateTime.Now.ToString(StringTable.Get(29428));
+                        strFolderName = StringTable.Get(16680) + strDateTime + ".mbox";
+                        string strNewFolderMBOX = folderPath + @"\" + strFolderName;
+                        clientMBOXTarget = new MboxrdStorageWriter(strNewFolderMBOX, false);
+                    }
+                }
+
+                string strLastFile = strUserAppData;
+                Int64 iCurrPos = 0;
+                List<string> attachments_23892 = new List<string>();
+                int i = 0;
+                int maxi = messagesCount;
+
+                while (mailMessage != null)
+                {
+
+                    try
+                    {
+
+                        if (bError) break;
+                        if (bTrialVersion && nTries >= 25)
+                        {
+                            break;
+                        }
+
+                        Boolean bAdd = false;
+                        Boolean bValid = true;
+                        bFolderSelected = false;
+
+                        if (attachments_23892.Count > 0 && attachments_23892 != null) attachments_23892.Clear();
+
+                        Aspose.Email.Mime.HeaderCollection headerCollection = mailMessage.Headers;
+
+                        if (chk_folderCreationWithTrash.Checked)
+                        {
+                            int iFolder = 0;
+                            while (iFolder < headerCollection.Count)
+                            {
+                                string strKey = String.Empty;
+                                try
+                                {
+                                    strKey = headerCollection.GetKey(iFolder);
+                                    if (strKey == "X-Find--" + "Trash")
+                                    {
+                                        bFolderSelected = true;
+                                        break;
+                                    }
+                                }
+                                catch { }
+                                iFolder++;
+                            }
+                        }
+
+                        try
+                        {
+                            if (bFolderSelected)
+                            {
+                                String[] strFolderValuesFromTags = headerCollection.GetValues("X-Find--" + "Trash");
+                                int iValue = 0;
+                                while (iValue < strFolderValuesFromTags.Length)
+                                {
+                                    try
+                                    {
+                                        String strFolderTemp2 = strFolderValuesFromTags[iValue];
+                                        strFolderTemp2 = strFolderTemp2.Replace(StringTable.Get(29501), "");
+                                        strFolderTemp2 = strFolderTemp2.Replace("/", "");
+                                        if (strFolderTemp2.IndexOf("ms-sbe", 0) != -1)
+                                            bAdd = true;
+                                        strFolderTemp2 = strFolderTemp2.Replace("ms-sbe", "");
+                                        if (strFolderTemp2.IndexOf("x-file", 0) != -1)
+                                            bAdd = true;
+                                        strFolderTemp2 = strFolderTemp2.Replace("x-file", "");
+                                        strFolderTemp2 = strFolderTemp2.Replace(StringTable.Get(29583), "");
+                                        strFolderTemp2 = strFolderTemp2.Trim();
+                                        RemoveInvalidPathChars(ref strFolderTemp2);
+                                        while (true)
+                                        {
+                                            int index = strFolderTemp2.IndexOf(',', 0);
+                                            if (index != -1)
+                                            {
+                                                String strTemp = strFolderTemp2.Substring(0, index);
+                                                strFolderTemp2 = strFolderTemp2.Remove(0, index + 1);
+                                                strTemp = strTemp.Replace(StringTable.Get(25532), "\\");
+                                                attachments_23892.Add(strTemp);
+                                            }
+                                            else
+                                            {
+                                                strFolderTemp2 = strFolderTemp2.Replace(StringTable.Get(25532), "\\");
+                                                attachments_23892.Add(strFolderTemp2);
+                                                break;
+                                            }
+                                        }
+                                    }
+                                    catch { }
+                                    iValue++;
+                                }
+                            }
+                            else
+                            {
+                                bFolderSelected = false;
+                                attachments_23892.Add("Empty (Unable to fetch value)");
+                            }
+                        }
+                        catch
+                        {
+                            if (attachments_23892 != null) attachments_23892.Clear();
+                            bFolderSelected = false;
+                            attachments_23892.Add("Empty (Unable to fetch value)");
+                        }
+
+                        string strLine = String.Empty;
+                        byte[] fileBytes = null;
+                        String strEmailBytes = String.Empty;
+                        message = null;
+                        try
+                        {
+                            long iNewPos = fs.Position;
+                            long iVal = fs.Seek(iCurrPos, SeekOrigin.Begin);
+                            fileBytes = br.ReadBytes((int)(iNewPos - iCurrPos));
+                            iCurrPos = iNewPos;
+                        }
+                        catch { }
+                        try
+                        {
+                            strEmailBytes = System.Text.Encoding.UTF8.GetString(fileBytes);
+                            if (strEmailBytes.IndexOf(StringTable.Get(29501), 0) != -1)
+                            {
+                                bFolderSelected = true;
+                                if (strEmailBytes.IndexOf("X-MS-Exchange-Forest-ExchangeVersionGuid:") != -1 && mailMessage.Body == "")
+                                {
+                                    try
+                                    {
+                                        strEmailBytes = strEmailBytes.Replace("X-MS-Exchange-Forest-ExchangeVersionGuid:", "Content-Type: text/plain; charset=");
+                                        strLine = strUserAppData;
+                                        strLine = strLine + StringTable.Get(29723) + nTries.ToString() + StringTable.Get(29730);
+                                        if (File.Exists(strLine))
+                                        {
+                                            File.Delete(strLine);
+                                        }
+                                        File.WriteAllBytes(strLine, System.Text.Encoding.UTF8.GetBytes(strEmailBytes));
+                                        mailMessage = MailMessage.Load(strLine);
+                                    }
+                                    catch { }
+                                }
+                            }
+                        }
+                        catch { }
+
+                        String strFolder_523 = String.Empty;
+                        int iFileCounter = 0;
+                        while (iFileCounter < attachments_23892.Count)
+                        {
+                            folderInfo_Write = folderInfo;
+                            folderPath = strParentFolder;
+                            newOffice365Folder_parent = parentOffice365Folder;
+                            clientImapTarget = clientImapTarget_OR;
+                            strCurrentFolder = strCurrentFolder_OR;
+                            strFolder = attachments_23892[iFileCounter];
+                            if (!bFolderSelected)
+                                strFolder = String.Empty;
+                            if (fileBytes != null)
+                            {
+                                try
+                                {
+                                    if (strFolder.Length > 0)
+                                    {
+                                        bValid = false;
+                                        bool f = false;
+                                        int i2 = 0;
+                                        while (i2 < ListSelectedPath.Count)
+                                        {
+                                            f = ListSelectedPath[i2].ToLower().Contains(strTreePath.ToLower());
+                                            if (f)
+                                            {
+                                                strPathEmail = ListSelectedPath[i2];
+                                                strPathEmail = strPathEmail.Replace(strTreePath, "");
+                                                if (strPathEmail.Length > 0)
+                                                {
+                                                    String strtemp_24078 = strPathEmail.Substring(0, 1);
+                                                    if (strtemp_24078 == @"\")
+                                                        strPathEmail = strPathEmail.Remove(0, 1);
+                                                }
+                                                String strCompareTemp = strPathEmail;
+                                                if (strCompareTemp.Length == 0)
+                                                {
+                                                    strCompareTemp = strFolder;
+                                                    strPathEmail = strFolder;
+                                                }
+                                                if (strCompareTemp == strFolder)
+                                                {
+                                                    bValid = true;
+                                                    String strtemp_4 = strPathEmail.Replace("ms-sbe|", @"\");
+                                                    i1stIndex = 1;
+                                                    while (i1stIndex != -1)
+                                                    {
+                                                        i1stIndex = strtemp_4.IndexOf('\\');
+                                                        if (i1stIndex != -1)
+                                                        {
+                                                            String strFolder_temp = strtemp_4.Substring(0, i1stIndex);
+                                                            if (!Directory.Exists(folderPath + @"\" + strFolder_temp))
+                                                            {
+                                                                folderPath = folderPath + @"\" + strFolder_temp;
+                                                                DirectoryInfo di = Directory.CreateDirectory(folderPath);
+                                                            }
+                                                            else
+                                                                folderPath = folderPath + @"\" + strFolder_temp;
+                                                            strtemp_4 = strtemp_4.Remove(0, i1stIndex + 1);
+                                                        }
+                                                        else
+                                                        {
+                                                            String strFolder_temp = strtemp_4;
+                                                            if (!Directory.Exists(folderPath + @"\" + strFolder_temp))
+                                                            {
+                                                                folderPath = folderPath + @"\" + strFolder_temp;
+                                                                DirectoryInfo di = Directory.CreateDirectory(folderPath);
+                                                            }
+                                                            else
+                                                                folderPath = folderPath + @"\" + strFolder_temp;
+                                                        }
+                                                    }
+                                                    if (iSavingType == (int)SavingType.SAVE_OPIM_MBOX || (iSavingType == (int)SavingType.MBOX && mailMessage != null))
+                                                    {
+                                                        strFolderName = String.Empty;
+                                                        int iLastIndexOf = folderPath.LastIndexOf('\\');
+                                                        if (iLastIndexOf != -1)
+                                                        {
+                                                            strFolderName = folderPath.Substring(iLastIndexOf + 1);
+                                                        }
+                                                        if (iSavingType == (int)SavingType.SAVE_OPIM_MBOX)
+                                                        {
+                                                            OpimExporter.WriteOPIM(folderPath + @"\" + strFolderName, OPIMType.MBox);
+                                                        }
+                                                        else
+                                                        {
+                                                            strFolderName += ".mbox";
+                                                            string strNewFolderMBOX = folderPath + @"\" + strFolderName;
+
+                                                            if (File.Exists(strNewFolderMBOX))
+                                                            {
+                                                                try
+                                                                {
+                                                                    if (fs_w != null)
+                                                                    {
+                                                                        fs_w.Close();
+                                                                        fs_w = null;
+                                                                    }
+                                                                    if (clientMBOXTarget != null)
+                                                                    {
+                                                                        clientMBOXTarget.Dispose();
+                                                                        clientMBOXTarget = null;
+                                                                    }
+                                                                }
+                                                                catch { }
+
+                                                                //RELEASE CONTROL OF MBOX
+                                                                try
+                                                                {
+                                                                    if (storageReader != null)
+                                                                    {
+                                                                        storageReader.Dispose();
+                                                                        storageReader = null;
+                                                                    }
+                                                                }
+                                                                catch { }
+
+                                                                fs_w = new FileStream(strNewFolderMBOX, FileMode.Append, FileAccess.Write);
+                                                                clientMBOXTarget = new MboxrdStorageWriter(fs_w, false);
+                                                            }
+                                                            else
+                                                            {
+                                                                fs_w = new FileStream(strNewFolderMBOX, FileMode.Create, FileAccess.Write);
+                                                                clientMBOXTarget = new MboxrdStorageWriter(fs_w, false);
+                                                            }
+                                                        }
+                                                    }
+                                                    break;
+                                                }
+                                            }
+                                            i2++;
+                                        }
+                                    }
+                                    if (bValid)
+                                    {
+                                        if (strEmailBytes.IndexOf(StringTable.Get(29750), 0) != -1 || strEmailBytes.IndexOf(StringTable.Get(29767), 0) != -1 || strEmailBytes.IndexOf(StringTable.Get(29810), 0) != -1)
+                                        {
+                                            strEmailBytes = System.Text.RegularExpressions.Regex.Replace(strEmailBytes, "<x-file..mailbox[^>]*>", StringTable.Get(29916), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                                            strEmailBytes = System.Text.RegularExpressions.Regex.Replace(strEmailBytes, "file..mailbox:", StringTable.Get(29916), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                                            strEmailBytes = System.Text.RegularExpressions.Regex.Replace(strEmailBytes, "mailbox:", StringTable.Get(29916), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                                            strEmailBytes = System.Text.RegularExpressions.Regex.Replace(strEmailBytes, "ms-sbe:.{36}/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                                            strEmailBytes = System.Text.RegularExpressions.Regex.Replace(strEmailBytes, "ms-sbe:/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                                            strLine = strUserAppData;
+                                            strLine = strLine + StringTable.Get(29723) + nTries.ToString() + StringTable.Get(29730);
+                                            List<string> strList_23892_withX_file = new List<string>();
+                                            if (strEmailBytes.IndexOf(StringTable.Get(29767), 0) != -1)
+                                            {
+                                                int iStart = 0;
+                                                while (true)
+                                                {
+                                                    int iIndexTemp = strEmailBytes.IndexOf(StringTable.Get(29767), iStart);
+                                                    if (iIndexTemp == -1)
+                                                        break;
+                                                    string strTempFile = String.Empty;
+                                                    strFolderName = String.Empty;
+                                                    int i_DoubleQuotes_1st = strEmailBytes.IndexOf('"', iIndexTemp);
+                                                    int i_DoubleQuotes_2nd = strEmailBytes.IndexOf('"', i_DoubleQuotes_1st + 1);
+                                                    if (i_DoubleQuotes_1st != -1 && i_DoubleQuotes_2nd != -1)
+                                                    {
+                                                        strTempFile = strEmailBytes.Substring(0, i_DoubleQuotes_2nd);
+                                                        strTempFile = strTempFile.Remove(0, i_DoubleQuotes_1st + 1);
+                                                        int iLast_ = strTempFile.LastIndexOf('\\');
+                                                        strFolderName = strTempFile;
+                                                        if (iLast_ != -1)
+                                                        {
+                                                            strFolderName = strFolderName.Remove(0, iLast_ + 1);
+                                                        }
+                                                        if (!File.Exists(strTempFile))
+                                                        {
+                                                            string strTempPST = strTreePath;
+                                                            string strSourcePath = strTreePath;
+                                                            FileAttributes attr = File.GetAttributes(strSourcePath);
+                                                            if ((attr & FileAttributes.Directory) == FileAttributes.Directory)
+                                                            {
+                                                                int iSlash = strTempPST.IndexOf('\\', strSourcePath.Length + 1);
+                                                                if (iSlash == -1)
+                                                                    iSlash = strTempPST.IndexOf('\\', strSourcePath.Length);
+                                                                if (iSlash != -1)
+                                                                {
+                                                                    strTempPST = strTempPST.Substring(0, iSlash);
+                                                                    string strCandidate = strTempPST + StringTable.Get(30129);
+                                                                    strCandidate += strFolderName;
+                                                                    if (File.Exists(strCandidate))
+                                                                        strTempFile = strCandidate;
+                                                                }
+                                                            }
+                                                            else
+                                                            {
+                                                                int iSlash = strTempPST.LastIndexOf('\\');
+                                                                if (iSlash != -1)
+                                                                {
+                                                                    strTempPST = strTempPST.Substring(0, iSlash);
+                                                                    string strCandidate = strTempPST + StringTable.Get(30129);
+                                                                    strCandidate += strFolderName;
+                                                                    if (File.Exists(strCandidate))
+                                                                        strTempFile = strCandidate;
+                                                                    else
+                                                                    {
+                                                                        iSlash = strTempPST.IndexOf(StringTable.Get(30146));
+                                                                        if (iSlash != -1)
+                                                                        {
+                                                                            strTempPST = strTempPST.Substring(0, iSlash);
+                                                                            strCandidate = strTempPST + StringTable.Get(30161);
+                                                                            strCandidate += strFolderName;
+                                                                            if (File.Exists(strCandidate))
+                                                                                strTempFile = strCandidate;
+                                                                        }
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                        strList_23892_withX_file.Add(strTempFile);
+                                                        strEmailBytes = strEmailBytes.Remove(iIndexTemp, i_DoubleQuotes_2nd - iIndexTemp + 1);
+                                                    }
+                                                    else break;
+                                                    iStart = 0;
+                                                }
+                                            }
+                                            if (strEmailBytes.IndexOf(StringTable.Get(29810), 0) != -1)
+                                            {
+                                                int iStart = 0;
+                                                while (true)
+                                                {
+                                                    int iIndexTemp = strEmailBytes.IndexOf(StringTable.Get(29810), iStart);
+                                                    if (iIndexTemp == -1)
+                                                        break;
+                                                    string strTempFile = String.Empty;
+                                                    strFolderName = String.Empty;
+                                                    int iCidStart = iIndexTemp + 17;
+                                                    int iCidEnd = strEmailBytes.IndexOf(':', iCidStart + 1);
+                                                    if (iCidStart != -1 && iCidEnd != -1)
+                                                    {
+                                                        strTempFile = strEmailBytes.Substring(0, iCidEnd);
+                                                        strTempFile = strTempFile.Remove(0, iCidStart + 1);
+                                                        string strTempPST = strTreePath;
+                                                        string strSourcePath = strTreePath;
+                                                        FileAttributes attr = File.GetAttributes(strSourcePath);
+                                                        if ((attr & FileAttributes.Directory) == FileAttributes.Directory)
+                                                        {
+                                                            int iSlash = strTempPST.IndexOf('\\', strSourcePath.Length + 1);
+                                                            if (iSlash == -1)
+                                                                iSlash = strTempPST.IndexOf('\\', strSourcePath.Length);
+                                                            if (iSlash != -1)
+                                                            {
+                                                                strTempPST = strTempPST.Substring(0, iSlash);
+                                                                string strCandidate = strTempPST + StringTable.Get(30190);
+                                                                strCandidate += strTempFile;
+                                                                if (File.Exists(strCandidate))
+                                                                {
+                                                                    strTempFile = strCandidate;
+                                                                    strList_23892_withX_file.Add(strTempFile);
+                                                                }
+                                                            }
+                                                        }
+                                                        else
+                                                        {
+                                                            int iSlash = strTempPST.LastIndexOf('\\');
+                                                            if (iSlash != -1)
+                                                            {
+                                                                strTempPST = strTempPST.Substring(0, iSlash);
+                                                                string strCandidate = strTempPST + StringTable.Get(30190);
+                                                                strCandidate += strTempFile;
+                                                                if (File.Exists(strCandidate))
+                                                                {
+                                                                    strTempFile = strCandidate;
+                                                                    strList_23892_withX_file.Add(strTempFile);
+                                                                }
+                                                                else
+                                                                {
+                                                                    iSlash = strTempPST.IndexOf(StringTable.Get(30146));
+                                                                    if (iSlash != -1)
+                                                                    {
+                                                                        strTempPST = strTempPST.Substring(0, iSlash);
+                                                                        strCandidate = strTempPST + StringTable.Get(30211);
+                                                                        strCandidate += strTempFile;
+                                                                        if (File.Exists(strCandidate))
+                                                                        {
+                                                                            strTempFile = strCandidate;
+                                                                            strList_23892_withX_file.Add(strTempFile);
+                                                                        }
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                        strEmailBytes = strEmailBytes.Remove(iIndexTemp, iCidEnd - iIndexTemp + 1 + 36);
+                                                    }
+                                                    else break;
+                                                    iStart = 0;
+                                                }
+                                            }
+                                            if (strEmailBytes.Length > 0)
+                                            {
+                                                try
+                                                {
+                                                    File.WriteAllBytes(strLine, System.Text.Encoding.ASCII.GetBytes(strEmailBytes));
+                                                    mailMessage = MailMessage.Load(strLine);
+
+                                                    int ifileTag = 0;
+                                                    while (ifileTag < strList_23892_withX_file.Count)
+                                                    {
+                                                        if (File.Exists(strList_23892_withX_file[ifileTag]))
+                                                        {
+                                                            Attachment att_temp = new Attachment(strList_23892_withX_file[ifileTag]);
+                                                            mailMessage.Attachments.Add(att_temp);
+                                                        }
+                                                        ifileTag++;
+                                                    }
+                                                }
+                                                catch { }
+                                            }
+                                        }
+                                    }
+                                }
+                                catch { }
+                            }
+
+
+                            if ((bValid && attachments_23892.Count > 0 && bFolderSelected != false && iFileCounter > 0) && File.Exists(strFolder_523))
+                            {
+                                try
+                                {
+                                    nTries++;
+                                    DisplayProcessPercentages(nTries);
+                                    try
+                                    {
+                                        mailMessage.BodyEncoding = System.Text.Encoding.UTF8;
+                                    }
+                                    catch
+                                    {
+                                    }
+                                    String strPath5 = getMboxPath(message, mailMessage, nTries);
+                                    String strTempPath11 = folderPath + @"\" + strPath5 + @".pdf";
+                                    if (File.Exists(strTempPath11))
+                                    {
+                                        strTempPath11 = String.Empty;
+                                        strTempPath11 = folderPath + @"\" + strPath5 + "-" + nTries + ".pdf";
+                                    }
+                                    try
+                                    {
+                                        FileStream fsTemp = File.Create(strTempPath11);
+                                        try
+                                        {
+                                            FileStream fsTemp123 = File.Create(strTempPath11);
+                                            fsTemp123.Close();
+                                        }
+                                        finally
+                                        {
+                                            if (fsTemp != null) ((IDisposable)fsTemp).Dispose();
+                                        }
+                                    }
+                                    catch { }
+                                    if (File.Exists(strTempPath11))
+                                        File.Delete(strTempPath11);
+                                    else
+                                    {
+                                        strTempPath11 = folderPath + @"\" + nTries.ToString() + ".pdf";
+                                    }
+                                    File.Copy(strFolder_523, strTempPath11);
+                                    i++;
+                                }
+                                catch { }
+                            }
+                            else if (bValid)
+                            {
+                                nTries++;
+                                DisplayProcessPercentages(nTries);
+                                try
+                                {
+                                    mailMessage.BodyEncoding = System.Text.Encoding.UTF8;
+                                }
+                                catch
+                                {
+                                }
+
+                                message = MapiMessage.FromMailMessage(mailMessage, MapiConversionOptions.UnicodeFormat);
+
+                                MailMessage mailObj = mailMessage;
+                                if (iSavingType == (int)SavingType.PDF)
+                                {
+                                    string mbox_saving_temp = folderPath + StringTable.Get(30244) + nTries.ToString() + StringTable.Get(30253);
+                                    if (File.Exists(mbox_saving_temp))
+                                        File.Delete(mbox_saving_temp);
+                                    try
+                                    {
+                                        mailObj.BodyEncoding = System.Text.Encoding.UTF8;
+                                    }
+                                    catch
+                                    {
+                                    }
+                                    mailObj.Save(mbox_saving_temp, SaveOptions.DefaultMsgUnicode);
+                                    try
+                                    {
+                                        string strTempPath1_12 = folderPath + StringTable.Get(30244) + nTries.ToString() + StringTable.Get(27676);
+                                        mailObj.Save(strTempPath1_12, SaveOptions.DefaultHtml);
+                                        if (File.Exists(mbox_saving_temp))
+                                            File.Delete(mbox_saving_temp);
+                                        byte[] fileContent_temp = File.ReadAllBytes(strTempPath1_12);
+                                        MapiMessage message_temp = Aspose.Email.Mapi.MapiMessage.FromMailMessage(mailObj, Aspose.Email.Mapi.MapiConversionOptions.UnicodeFormat);
+                                        string strDate = String.Empty;
+                                        try
+                                        {
+                                            strDate = message.DeliveryTime.ToString();
+                                        }
+                                        catch
+                                        {
+                                            strDate = mailObj.Date.ToString();
+                                        }
+                                        string strCC = String.Empty;
+                                        try
+                                        {
+                                            if (mailObj.CC.Count > 0)
+                                            strCC = mailObj.CC.ToString();
+                                        }
+                                        catch { }
+                                        string strAttachments = String.Empty;
+
+                                        foreach (Aspose.Email.Mapi.MapiAttachment attachment_temp in message_temp.Attachments)
+                                        {
+                                            string strFileName_temp = String.Empty;
+                                            if (attachment_temp.LongFileName != null)
+                                                strFileName_temp = attachment_temp.LongFileName;
+                                            else if (attachment_temp.DisplayName != null)
+                                                strFileName_temp = attachment_temp.DisplayName;
+                                            else if (attachment_temp.FileName != null)
+                                                strFileName_temp = attachment_temp.FileName;
+                                            if (strFileName_temp.Length > 0)
+                                            {
+                                                strAttachments += strFileName_temp;
+                                                strAttachments += @", ";
+                                            }
+                                        }
+
+                                        String Content_Token_temp_1 = String.Empty;
+                                        String strSubjectTag_temp = "";
+                                        String strFileName_temp654 = "";
+                                        try
+                                        {
+                                            strFileName_temp654 = StringTable.Get(27690);
+                                        }
+                                        catch { }
+
+
+                                        Content_Token_temp_1 += @"---FILE NAME: " + strFileName_temp654 + @"<br>";
+                                        try
+                                        {
+                                            if (!chk_Date.Checked)
+                                            {
+                                                if (message.DeliveryTime.ToString().Length > 0)
+                                                    Content_Token_temp_1 += @"---DATE: " + message.DeliveryTime.ToString() + @"<br>";
+                                                else
+                                                {
+                                                    if (mailMessage.Date.ToString().Length > 0)
+                                                        Content_Token_temp_1 += @"---DATE: " + mailMessage.Date.ToString() + @"<br>";
+                                                }
+                                            }
+                                        }
+                                        catch { }
+
+                                        try
+                                        {
+                                            if (!chk_From.Checked)
+                                            {
+                                                if (mailMessage.From.ToString().Length > 0)
+                                                    Content_Token_temp_1 += @"---FROM: " + mailMessage.From.ToString() + @"<br>";
+                                            }
+                                        }
+                                        catch { }
+                                        try
+                                        {
+                                            if (!chk_To.Checked)
+                                            {
+                                                if (mailMessage.To.ToString().Length > 0)
+                                                    Content_Token_temp_1 += @"---TO: " + mailMessage.To.ToString() + @"<br>";
+                                            }
+                                        }
+                                        catch { }
+
+                                        try
+                                        {
+                                            if (!chk_CC.Checked)
+                                            {
+                                                if (mailMessage.CC.Count > 0)
+                                                    Content_Token_temp_1 += @"---CC: " + mailMessage.CC.ToString() + @"<br>";
+                                            }
+                                        }
+                                        catch { }
+
+                                        try
+                                        {
+                                            if (!chk_BCC.Checked)
+                                            {
+                                                if (mailMessage.Bcc.Count > 0)
+                                                    Content_Token_temp_1 += @"---BCC: " + mailMessage.Bcc.ToString() + @"<br>";
+                                            }
+                                        }
+                                        catch { }
+
+                                        try
+                                        {
+                                            if (!chk_Subject.Checked)
+                                            {
+                                                if (mailMessage.Subject.ToString().Length > 0)
+                                                {
+                                                    Content_Token_temp_1 += @"---SUBJECT: " + mailMessage.Subject.ToString() + @"<br>";
+                                                    strSubjectTag_temp = mailMessage.Subject.ToString();
+                                                    string strTrim = strSubjectTag_temp.Trim();
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace(':', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('*', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('?', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('>', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('<', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('|', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('"', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('\\', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('/', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('\t', '_');
+                                                    strSubjectTag_temp = strSubjectTag_temp.Replace('\n', '_');
+
+                                                }
+                                            }
+                                        }
+                                        catch { }
+                                        if (strAttachments.Length > 0)
+                                            Content_Token_temp_1 += @"---ATTACHMENT(S): " + strAttachments.ToString() + @"<br>";
+
+                                        Content_Token_temp_1 += StringTable.Get(28906);
+                                        Content_Token_temp_1 += System.Text.Encoding.UTF8.GetString(fileContent_temp);
+                                        Content_Token_temp_1 += @"<br>----------------------------------------------------------------------------------<br>";
+                                        File.WriteAllBytes(strTempPath1_12, System.Text.Encoding.UTF8.GetBytes(Content_Token_temp_1));
+
+                                        String strTempPath11 = String.Empty;
+                                        String strPath5 = String.Empty;
+                                        strPath5 = getMboxPath(message, mailMessage, nTries);
+                                        strTempPath11 = folderPath + @"\" + strPath5 + @".pdf";
+                                        if (File.Exists(strTempPath11))
+                                        {
+                                            strTempPath11 = String.Empty;
+                                            strTempPath11 = folderPath + @"\" + strPath5 + "-" + nTries + ".pdf";
+                                        }
+                                        try
+                                        {
+                                            FileStream fsTemp = File.Create(strTempPath11);
+                                            try
+                                            {
+                                                FileStream fsTemp12 = File.Create(strTempPath11);
+                                                fsTemp12.Close();
+                                            }
+                                            finally
+                                            {
+                                                if (fsTemp != null) ((IDisposable)fsTemp).Dispose();
+                                            }
+                                        }
+                                        catch { }
+                                        if (File.Exists(strTempPath11))
+                                            File.Delete(strTempPath11);
+                                        else
+                                        {
+                                            strTempPath11 = folderPath + @"\" + nTries.ToString() + ".pdf";
+                                        }
+
+                                        string strPdfOut = strTempPath11;
+                                        if (message_temp.Attachments.Count > 0)
+                                            strPdfOut = folderPath + @"\" + StringTable.Get(28949) + ".pdf";
+                                        try
+                                        {
+                                            HtmlToPdfConverter htmlConverter = new HtmlToPdfConverter();
+                                            htmlConverter.License.SetLicenseKey("YOUR_LICENSE_OWNER", "YOUR_LICENSE_KEY");
+                                            htmlConverter.GeneratePdfFromFile(strTempPath1_12, null, strPdfOut);
+                                        }
+                                        catch
+                                        {
+                                            try
+                                            {
+                                                using (FileStream fsHtml = new FileStream(strTempPath1_12, FileMode.Open))
+                                                {
+                                                    Aspose.Pdf.HtmlLoadOptions htmlOptions = new Aspose.Pdf.HtmlLoadOptions(strTempPath1_12);
+                                                    htmlOptions.PageInfo.IsLandscape = false;
+                                                    Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document(fsHtml, htmlOptions);
+                                                    pdfDocument.Save(strPdfOut);
+                                                }
+                                            }
+                                            catch { }
+                                        }
+
+                                        string strAttachmentFolder = folderPath;
+                                        bool flagmailMessage = false;
+                                        //ADD ATTACHMENTS AT THE END OF PDF
+                                        if (chk_Attachments.Checked)
+                                        {
+                                            int i1 = 0;
+                                            foreach (Aspose.Email.Mapi.MapiAttachment attachment_temp in message_temp.Attachments)
+                                            {
+                                                i1++;
+                                                string strFileName_temp = String.Empty;
+                                                if (attachment_temp.LongFileName != null)
+                                                    strFileName_temp = attachment_temp.LongFileName;
+                                                else if (attachment_temp.DisplayName != null)
+                                                    strFileName_temp = attachment_temp.DisplayName;
+                                                else if (attachment_temp.FileName != null)
+                                                    strFileName_temp = attachment_temp.FileName;
+
+                                                try
+                                                {
+                                                    try
+                                                    {
+                                                        strFileName_temp = strFileName_temp.Replace(@"\", "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(25532), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(27324), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(28958), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(23273), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(23120), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(25529), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(28961), "");
+                                                        char cDoubleQoute = '"';
+                                                        strFileName_temp = strFileName_temp.Replace(@cDoubleQoute.ToString(), "");
+                                                        strFileName_temp = AttachmentLeafName(strFileName_temp);
+                                                    }
+                                                    catch
+                                                    {
+                                                        iCounter_FileName_Check_AspNetHostingPermissionLevel++;
+                                                        strFileName_temp = @"Attachment_" + iCounter_FileName_Check_AspNetHostingPermissionLevel.ToString();
+                                                    }
+                                                    if (attachment_temp.MimeTag == "message/rfc822")
+                                                    {
+                                                        string strAttachmentName = strUserAppData;
+                                                        string strName = strAttachmentName;
+                                                        try
+                                                        {
+                                                            attachment_temp.Save(strName + strFileName_temp);
+                                                        }
+                                                        catch { }
+                                                        string strTempAttachment = strName + strFileName_temp;
+                                                        string strLastFile23 = strTempAttachment;
+                                                        string strOut = EMltoPDFEmbedd(strTempAttachment, strName, strFileName_temp, i1);
+                                                        try
+                                                        {
+                                                            strTempAttachment = strOut;
+                                                            if (File.Exists(strTempAttachment))
+                                                            {
+                                                                int result = -1;
+                                                                String strInputPath_temp = strTempAttachment;
+                                                                try
+                                                                {
+                                                                    PdfReader reader = new PdfReader(strTempAttachment);
+                                                                    PdfReader.unethicalreading = true;
+                                                                    string strTempPdf = strUserAppData;
+                                                                    strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
+                                                                    if (File.Exists(strTempPdf))
+                                                                        File.Delete(strTempPdf);
+                                                                    PdfStamper stamper = new PdfStamper(reader, File.Create(strTempPdf), '\0', false);
+                                                                    stamper.Close();
+                                                                    reader.Close();
+                                                                    if (File.Exists(strTempPdf))
+                                                                    {
+                                                                        Aspose.Pdf.Facades.PdfFileEditor pdfEditor = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                        bool merge = pdfEditor.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                        if (merge)
+                                                                        {
+                                                                            result = 0;
+                                                                        }
+                                                                        strTempAttachment = strTempPdf;
+                                                                    }
+                                                                }
+                                                                catch { }
+                                                                if (result == 0)
+                                                                {
+                                                                    File.Copy(strTempAttachment, strPdfOut, true);
+                                                                    File.Delete(strTempAttachment);
+                                                                    File.Delete(strInputPath_temp);
+                                                                }
+                                                            }
+                                                            File.Delete(strLastFile23);
+                                                            File.Delete(strTempAttachment);
+                                                        }
+                                                        catch { }
+                                                    }
+                                                }
+                                                catch { }
+                                                try
+                                                {
+                                                    if (strFileName_temp != null)
+                                                    {
+                                                        strFileName_temp = strFileName_temp.ToLower();
+                                                        string fileNameExt = attachment_temp.Extension;
+                                                        try
+                                                        {
+                                                            fileNameExt = fileNameExt.ToLower();
+                                                        }
+                                                        catch
+                                                        {
+                                                            fileNameExt = String.Empty;
+                                                            int index = strFileName_temp.ToString().LastIndexOf('.');
+                                                            if (index != -1)
+                                                            {
+                                                                fileNameExt = strFileName_temp.ToString().Substring(index);
+                                                            }
+                                                        }
+                                                        string strTempAttachment = String.Empty;
+                                                        string strTempPdf = String.Empty;
+                                                        if (strFileName_temp.EndsWith(StringTable.Get(29025)) || strFileName_temp.EndsWith(StringTable.Get(29034)) || strFileName_temp.EndsWith(StringTable.Get(29041)) || strFileName_temp.EndsWith(StringTable.Get(29048)) || strFileName_temp.EndsWith(StringTable.Get(29057)) || strFileName_temp.EndsWith(StringTable.Get(29064)) || strFileName_temp.EndsWith(StringTable.Get(29071)))
+                                                        {
+                                                            attachment_temp.Save(strAttachmentFolder + @"\" + strFileName_temp);
+                                                            strTempAttachment = strAttachmentFolder + @"\" + strFileName_temp;
+                                                            strTempPdf = strUserAppData;
+                                                            strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
+                                                            objPdfVision.PageStyle.PageSize.Auto();
+                                                            if (objPdfVision.ConvertImageFileToPDFFile(strTempAttachment, strTempPdf) == 0)
+                                                            {
+                                                                Aspose.Pdf.Facades.PdfFileEditor pdfEditor123 = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                bool merge = pdfEditor123.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                if (merge)
+                                                                {
+                                                                    File.Copy(strTempPdf, strPdfOut, true);
+                                                                    File.Delete(strTempPdf);
+                                                                }
+                                                            }
+                                                            File.Delete(strTempAttachment);
+                                                        }
+                                                        else if (fileNameExt == StringTable.Get(29078) || fileNameExt == StringTable.Get(29087) || fileNameExt == StringTable.Get(29098) || fileNameExt == StringTable.Get(29107) || fileNameExt == StringTable.Get(29118) || fileNameExt == StringTable.Get(29127) || fileNameExt == StringTable.Get(27676) || fileNameExt == StringTable.Get(29138) || fileNameExt == StringTable.Get(29147) || fileNameExt == ".pdf")
+                                                        {
+                                                            attachment_temp.Save(strAttachmentFolder + @"\" + strFileName_temp);
+                                                            strTempAttachment = strAttachmentFolder + @"\" + strFileName_temp;
+                                                            strTempPdf = strUserAppData;
+                                                            strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
+
+                                                            if (fileNameExt == StringTable.Get(29087) || fileNameExt == StringTable.Get(29078) || fileNameExt == StringTable.Get(27676) || fileNameExt == StringTable.Get(29138) || fileNameExt == StringTable.Get(29147))
+                                                            {
+                                                                Aspose.Words.Document doc = new Aspose.Words.Document(strTempAttachment);
+                                                                Aspose.Words.Saving.SaveOutputParameters outputParams = doc.Save(strTempPdf, Aspose.Words.SaveFormat.Pdf);
+                                                                if (File.Exists(strTempPdf))
+                                                                {
+                                                                    Aspose.Pdf.Facades.PdfFileEditor pdfEditor123 = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                    bool merge = pdfEditor123.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                    if (merge)
+                                                                    {
+                                                                        File.Copy(strTempPdf, strPdfOut, true);
+                                                                        File.Delete(strTempPdf);
+                                                                    }
+                                                                }
+                                                            }
+                                                            else if (fileNameExt == StringTable.Get(29107) || fileNameExt == StringTable.Get(29098))
+                                                            {
+                                                                Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(strTempAttachment);
+                                                                workbook.Save(strTempPdf, Aspose.Cells.SaveFormat.Pdf);
+                                                                if (File.Exists(strTempPdf))
+                                                                {
+                                                                    Aspose.Pdf.Facades.PdfFileEditor pdfEditor123 = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                    bool merge = pdfEditor123.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                    if (merge)
+                                                                    {
+                                                                        File.Copy(strTempPdf, strPdfOut, true);
+                                                                        File.Delete(strTempPdf);
+                                                                    }
+                                                                }
+                                                            }
+                                                            else if (fileNameExt == StringTable.Get(29127) || fileNameExt == StringTable.Get(29118))
+                                                            {
+                                                                Aspose.Slides.Presentation slides = new Aspose.Slides.Presentation(strTempAttachment);
+                                                                slides.Save(strTempPdf, Aspose.Slides.Export.SaveFormat.Pdf);
+                                                                if (File.Exists(strTempPdf))
+                                                                {
+                                                                    Aspose.Pdf.Facades.PdfFileEditor pdfEditor123 = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                    bool merge = pdfEditor123.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                    if (merge)
+                                                                    {
+                                                                        File.Copy(strTempPdf, strPdfOut, true);
+                                                                        File.Delete(strTempPdf);
+                                                                    }
+                                                                }
+                                                            }
+                                                            else if (fileNameExt == ".pdf")
+                                                            {
+                                                                if (File.Exists(strTempAttachment))
+                                                                {
+                                                                    int result = -1;
+                                                                    String strInputPath_temp = strTempAttachment;
+                                                                    try
+                                                                    {
+                                                                        PdfReader reader = new PdfReader(strTempAttachment);
+                                                                        PdfReader.unethicalreading = true;
+                                                                        strTempPdf = strUserAppData;
+                                                                        strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
+                                                                        if (File.Exists(strTempPdf))
+                                                                            File.Delete(strTempPdf);
+                                                                        PdfStamper stamper = new PdfStamper(reader, File.Create(strTempPdf), '\0', false);
+                                                                        stamper.Close();
+                                                                        reader.Close();
+                                                                        if (File.Exists(strTempPdf))
+                                                                        {
+                                                                            Aspose.Pdf.Facades.PdfFileEditor pdfEditor = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                            bool merge = pdfEditor.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                            if (merge)
+                                                                            {
+                                                                                result = 0;
+                                                                            }
+                                                                            strTempAttachment = strTempPdf;
+                                                                        }
+                                                                    }
+                                                                    catch { }
+                                                                    if (result == 0)
+                                                                    {
+                                                                        File.Copy(strTempAttachment, strPdfOut, true);
+                                                                        File.Delete(strTempAttachment);
+                                                                        File.Delete(strInputPath_temp);
+                                                                    }
+                                                                }
+                                                            }
+                                                            File.Delete(strTempAttachment);
+                                                        }
+                                                        else
+                                                        {
+                                                            flagmailMessage = true;
+                                                        }
+                                                    }
+                                                }
+                                                catch { }
+                                            }
+                                        }
+
+                                        string strEmbedPdf = strAttachmentFolder + @"\" + StringTable.Get(29156) + ".pdf";
+                                        PdfReader pdfReader = new PdfReader(strPdfOut);
+                                        FileStream fsEmbed = new FileStream(strEmbedPdf, FileMode.Create);
+                                        PdfStamper pdfStamper = new PdfStamper(pdfReader, fsEmbed);
+                                        PdfWriter pdfWriter = pdfStamper.Writer;
+                                        if (!chk_Attachments.Checked || flagmailMessage)
+                                        {
+                                            foreach (Aspose.Email.Mapi.MapiAttachment attachment_temp in message_temp.Attachments)
+                                            {
+                                                string strFileName_temp = String.Empty;
+                                                if (attachment_temp.LongFileName != null)
+                                                    strFileName_temp = attachment_temp.LongFileName;
+                                                else if (attachment_temp.DisplayName != null)
+                                                    strFileName_temp = attachment_temp.DisplayName;
+                                                else if (attachment_temp.FileName != null)
+                                                    strFileName_temp = attachment_temp.FileName;
+
+                                                try
+                                                {
+                                                    try
+                                                    {
+                                                        strFileName_temp = strFileName_temp.Replace(@"\", "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(25532), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(27324), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(28958), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(23273), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(23120), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(25529), "");
+                                                        strFileName_temp = strFileName_temp.Replace(StringTable.Get(28961), "");
+                                                        char cDoubleQoute = '"';
+                                                        strFileName_temp = strFileName_temp.Replace(@cDoubleQoute.ToString(), "");
+                                                        strFileName_temp = AttachmentLeafName(strFileName_temp);
+                                                    }
+                                                    catch
+                                                    {
+                                                        iCounter_FileName_Check_AspNetHostingPermissionLevel++;
+                                                        strFileName_temp = @"Attachment_" + iCounter_FileName_Check_AspNetHostingPermissionLevel.ToString();
+                                                    }
+                                                    if (strFileName_temp != null)
+                                                    {
+                                                        strFileName_temp = strFileName_temp.ToLower();
+                                                        bool bEmbed = true;
+                                                        if (flagmailMessage)
+                                                        {
+                                                            string fileNameExt = String.Empty;
+                                                            fileNameExt = attachment_temp.Extension;
+                                                            try
+                                                            {
+                                                                fileNameExt = fileNameExt.ToLower();
+                                                            }
+                                                            catch
+                                                            {
+                                                                fileNameExt = String.Empty;
+                                                                int index = strFileName_temp.ToString().LastIndexOf('.');
+                                                                if (index != -1)
+                                                                {
+                                                                    fileNameExt = strFileName_temp.ToString().Substring(index);
+                                                                }
+                                                            }
+                                                            if (strFileName_temp.EndsWith(StringTable.Get(29025)) || strFileName_temp.EndsWith(StringTable.Get(29034)) || strFileName_temp.EndsWith(StringTable.Get(29041)) || strFileName_temp.EndsWith(StringTable.Get(29048)) || strFileName_temp.EndsWith(StringTable.Get(29057)) || strFileName_temp.EndsWith(StringTable.Get(29064)) || strFileName_temp.EndsWith(StringTable.Get(29071)))
+                                                            {
+                                                                bEmbed = false;
+                                                            }
+                                                            else if (fileNameExt == StringTable.Get(29078) || fileNameExt == StringTable.Get(29087) || fileNameExt == StringTable.Get(29098) || fileNameExt == StringTable.Get(29107) || fileNameExt == StringTable.Get(29118) || fileNameExt == StringTable.Get(29127) || fileNameExt == StringTable.Get(27676) || fileNameExt == StringTable.Get(29138) || fileNameExt == StringTable.Get(29147) || fileNameExt == ".pdf")
+                                                            {
+                                                                bEmbed = false;
+                                                            }
+                                                        }
+                                                        attachment_temp.Save(strAttachmentFolder + @"\" + strFileName_temp);
+                                                        string strEmbedFile = strAttachmentFolder + @"\" + strFileName_temp;
+                                                        if (bEmbed)
+                                                        {
+                                                            PdfFileSpecification fileSpec = PdfFileSpecification.FileEmbedded(pdfWriter, strEmbedFile, strEmbedFile, null);
+                                                            pdfWriter.AddFileAttachment(strEmbedFile, fileSpec);
+                                                        }
+                                                        if (File.Exists(strEmbedFile))
+                                                            File.Delete(strEmbedFile);
+                                                    }
+                                                }
+                                                catch { }
+                                            }
+                                        }
+                                        if (bTrialVersion)
+                                        {
+                                            for (int iPage = 1; iPage <= pdfReader.NumberOfPages; iPage++)
+                                            {
+                                                iTextSharp.text.Rectangle pageSize = pdfReader.GetPageSizeWithRotation(iPage);
+                                                PdfContentByte underContent = pdfStamper.GetUnderContent(iPage);
+                                                underContent.SetFontAndSize(BaseFont.CreateFont(StringTable.Get(29167), StringTable.Get(29196), false), 20f);
+                                                PdfGState gState = new PdfGState();
+                                                gState.FillOpacity = 0.4f;
+                                                underContent.SetGState(gState);
+                                                underContent.SetColorFill(iTextSharp.text.BaseColor.BLUE);
+                                                underContent.BeginText();
+                                                underContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.Get(29209), pageSize.Width / 2f, pageSize.Height / 2f, 45f);
+                                                underContent.EndText();
+                                            }
+                                        }
+                                        pdfStamper.Close();
+                                        pdfReader.Close();
+                                        if (bTrialVersion)
+                                        {
+                                            if (File.Exists(strEmbedPdf))
+                                            {
+                                                if (File.Exists(strPdfOut))
+                                                    File.Delete(strPdfOut);
+                                                File.Copy(strEmbedPdf, strTempPath11);
+                                                File.Delete(strEmbedPdf);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            if (File.Exists(strEmbedPdf) && message_temp.Attachments.Count > 0)
+                                            {
+                                                if (File.Exists(strPdfOut))
+                                                    File.Delete(strPdfOut);
+                                                File.Copy(strEmbedPdf, strTempPath11);
+                                                File.Delete(strEmbedPdf);
+                                            }
+                                            else
+                                            {
+                                                if (File.Exists(strEmbedPdf))
+                                                    File.Delete(strEmbedPdf);
+                                            }
+                                        }
+                                        if (File.Exists(strTempPath1_12))
+                                            File.Delete(strTempPath1_12);
+
+                                        if (chkWaterMark.Checked)
+                                        {
+                                            try
+                                            {
+                                                objPdfFocus.OpenPdf(strTempPath11);
+                                                if (objPdfFocus.PageCount > 0)
+                                                {
+                                                    string strTiff = strUserAppData;
+                                                    strTiff = strTiff + StringTable.Get(28949) + StringTable.Get(30883);
+                                                    string strpDF = strUserAppData;
+                                                    strpDF = strpDF + StringTable.Get(30909) + ".pdf";
+
+                                                    objPdfFocus.ImageOptions.Dpi = 300;
+                                                    objPdfFocus.ImageOptions.ColorDepth = PdfFocus.CImageOptions.eColorDepth.Rgb24bit;
+                                                    objPdfFocus.ImageOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Tiff;
+                                                    int tiff = objPdfFocus.ToMultipageTiff(strTiff);
+                                                    objPdfFocus.ClosePdf();
+
+                                                    File.Delete(strTempPath11);
+
+                                                    objPdfVision.PageStyle.PageSize.Auto();
+
+                                                    objPdfVision.ConvertImageFileToPDFFile(strTiff, strTempPath11);
+
+                                                    if (File.Exists(strTempPath11) && bTrialVersion)
+                                                    {
+                                                        manipulatePdf(strTempPath11, strpDF);
+                                                        if (File.Exists(strpDF))
+                                                        {
+                                                            File.Delete(strTempPath11);
+                                                            File.Copy(strpDF, strTempPath11, true);
+                                                        }
+                                                    }
+
+                                                    File.Delete(strTiff);
+
+                                                    if (File.Exists(strpDF))
+                                                        File.Delete(strpDF);
+                                                }
+                                            }
+                                            catch { }
+                                        }
+
+                                        try
+                                        {
+                                            Syncfusion.Pdf.Parsing.PdfLoadedDocument ldoc = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(strTempPath11);
+                                            DateTime Date = DateTime.Now;
+                                            try
+                                            {
+                                                Date = message_temp.ClientSubmitTime;
+                                            }
+                                            catch
+                                            {
+                                                Date = mailObj.Date;
+                                            }
+                                            ldoc.DocumentInformation.Author = "";
+                                            ldoc.DocumentInformation.CreationDate = Date;
+                                            ldoc.DocumentInformation.Creator = "";
+                                            ldoc.DocumentInformation.Keywords = "";
+                                            ldoc.DocumentInformation.Subject = "";
+                                            ldoc.DocumentInformation.Title = "";
+                                            ldoc.DocumentInformation.ModificationDate = Date;
+                                            ldoc.DocumentInformation.Producer = "";
+                                            ldoc.Save();
+                                            ldoc.Close(true);
+                                            File.SetLastWriteTimeUtc(strTempPath11, Date);
+                                        }
+                                        catch { }
+
+                                        i++;
+                                        if (attachments_23892.Count > 0 && bFolderSelected != false && iFileCounter == 0)
+                                        {
+                                            strFolder_523 = strTempPath11;
+                                        }
+                                    }
+                                    catch { }
+                                }
+                                if (File.Exists(strLastFile))
+                                    File.Delete(strLastFile);
+                                if (File.Exists(strLine))
+                                    File.Delete(strLine);
+                            }
+                            iFileCounter++;
+                        }
+                    }
+                    catch { }
+
+
+                    if (bProcessMessage)
+                    {
+                        bProcessMessage = false;
+                        try
+                        {
+                            if (fsMBOX != null)
+                            {
+                                fsMBOX.Close();
+                                File.Delete(strTemp_Outfile);
+                            }
+                            storageReader.Dispose();
+                            storageReader = null;
+                            mailMessage.Dispose();
+                            mailMessage = null;
+                        }
+                        catch { }
+
+                        bool bError_Processed = false;
+                        int iLinesRead = 0;
+                        strTemp_Outfile = strUserAppData;
+                        strTemp_Outfile = strTemp_Outfile + @"Replaced-MBOXRD-TEMP-" + nTries.ToString();
+                        while ((strLine_Temp = sr1.ReadLine()) != null)
+                        {
+
+                            if (bError) break;
+                            iLinesRead++;
+                            if (iLinesRead > 10000 && !bError_Processed)
+                            {
+                                bError_Processed = true;
+                                ChangeButton(true);
+                            }
+                            if (strLine_Temp.IndexOf("From") == 0 || strLine_Temp.IndexOf("From ") == 0)
+                            {
+                                if (strMBOX_Block.Length > 0)
+                                {
+                                    try
+                                    {
+                                        File.WriteAllBytes(strTemp_Outfile, System.Text.Encoding.UTF8.GetBytes(strMBOX_Block));
+                                        strMBOX_Block = strLine_Temp;
+                                        strMBOX_Block += StringTable.Get(28906);
+                                        fsMBOX = new FileStream(strTemp_Outfile, FileMode.Open, FileAccess.Read);
+                                        storageReader = new MboxrdStorageReader(fsMBOX, false);
+                                        mailMessage = storageReader.ReadNextMessage();
+                                        if (mailMessage != null)
+                                        {
+                                            bProcessMessage = true;
+                                            break;
+                                        }
+                                        if (fsMBOX != null)
+                                        {
+                                            fsMBOX.Close();
+                                            File.Delete(strTemp_Outfile);
+                                        }
+                                    }
+                                    catch { }
+                                }
+                            }
+                            strMBOX_Block += strLine_Temp;
+                            strMBOX_Block += StringTable.Get(28906);
+                        }
+                        ChangeButton(false);
+                        if (iLinesRead == 0)
+                            strMBOX_Block = String.Empty;
+                        if (strLine_Temp == null && strMBOX_Block.Length > 0 && bProcessMessage == false)
+                        {
+                            strTemp_Outfile = strUserAppData;
+                            strTemp_Outfile = strTemp_Outfile + @"Replaced-MBOXRD-TEMP-" + nTries.ToString();
+                            File.WriteAllBytes(strTemp_Outfile, System.Text.Encoding.UTF8.GetBytes(strMBOX_Block));
+                            strMBOX_Block = String.Empty;
+                            fsMBOX = new FileStream(strTemp_Outfile, FileMode.Open, FileAccess.Read);
+                            storageReader = new MboxrdStorageReader(fsMBOX, false);
+                            mailMessage = storageReader.ReadNextMessage();
+                            if (mailMessage != null)
+                            {
+                                bProcessMessage = true;
+                            }
+                        }
+                        else if (strLine_Temp == null && strMBOX_Block.Length == 0)
+                        {
+                            mailMessage = null;
+                            sr1.Close();
+                            sr1 = null;
+                        }
+                    }
+                    else
+                    {
+                        try
+                        {
+                            mailMessage = storageReader.ReadNextMessage();
+                        }
+                        catch
+                        {
+                            mailMessage = storageReader.ReadNextMessage();
+                        }
+                    }
+                }
+                try
+                {
+                    if (storageReader != null)
+                    {
+                        storageReader.Dispose();
+                        br.Close();
+                        fs.Close();
+                        fs = null;
+                    }
+                }
+                catch { }
+                try
+                {
+                    if (sr1 != null)
+                    {
+                        sr1.Close();
+                        sr1 = null;
+                    }
+                }
+                catch { }
+                if (iSavingType == (int)SavingType.MBOX && clientMBOXTarget != null)
+                {
+                    try
+                    {
+                        if (fs_w != null)
+                        {
+                            fs_w.Close();
+                            fs_w = null;
+                        }
+                        if (clientMBOXTarget != null)
+                        {
+                            clientMBOXTarget.Dispose();
+                            clientMBOXTarget = null;
+                        }
+                    }
+                    catch { }
+                }
+                else if (iSavingType == (int)SavingType.SAVE_MBOX && clientMBOXTarget != null)
+                {
+                    if (fs_w != null)
+                    {
+                        fs_w.Close();
+                        fs_w = null;
+                    }
+                    if (clientMBOXTarget != null)
+                    {
+                        clientMBOXTarget.Dispose();
+                        clientMBOXTarget = null;
+                    }
+                }
+
+                try
+                {
+                    String strCurrentFolderTemp = strCurrentFolder;
+                    String msg23 = StringTable.Get(30924) + strTreePath;
+                    UpdateLog(msg23);
+                    if (bFolderSelected)
+                    {
+                        msg23 = "Number of emails converted to PDF: " + i.ToString();
+                    }
+                    else
+                    {
+                        if (maxi > 0)
+                        {
+                            msg23 = "Number of emails converted to PDF: " + i.ToString() + StringTable.Get(25532) + maxi.ToString();
+                        }
+                        else
+                            msg23 = "Number of emails converted to PDF: " + i.ToString();
+                    }
+                    UpdateLog(msg23);
+                }
+                catch { }
+            }
+            catch { }
+        }
+
+        private static string AttachmentLeafName(string strName)
+        {
+            string strLeaf = Path.GetFileName(strName);
+            if (strLeaf == null || strLeaf.Trim().Trim('.').Length == 0)
+                throw new ArgumentException(strName);
+            return strLeaf;
+        }
+        
+    }
+}
