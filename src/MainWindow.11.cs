@@ -85,17 +85,17 @@ namespace PSTConverterWizard
 				try
 				{
 					string strLog = "Output folder: " + pathTextBox.Text.Trim();
-					WriteLog(strLog);
+					writeToLogFile(strLog);
 
 					if (isCancelRequested)
-						WriteLog("Conversion stopped by user");
+						writeToLogFile("Conversion stopped by user");
 					else
-						WriteLog("Conversion completed");
+						writeToLogFile("Conversion completed");
 				}
 				catch { }
 
 				string outputFolder = pathTextBox.Text;
-				OnConversionFinished();
+				ResetUserInterface();
 
 				DialogResult dlg = TopMostMessageBox.Show(strMessage, messageCaption);
 

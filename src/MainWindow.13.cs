@@ -7,7 +7,7 @@ public partial class MainWindow : Form
 {
     private void ReplaceSpecialCharacters(ref string text)
     {
-        string Decoded(int id) => A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(id);
+        string Decoded(int id) => Bootstrap.StringTable.Get(id);
 
         try
         {

@@ -347,7 +347,7 @@ namespace PSTConverterWizard
                                 string compairing_message = Msg.NoDestinationDirectory;
                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                                 DialogResult converionResult = MessageBox.Show(compairing_message, messageCaption, buttons, MessageBoxIcon.Warning);
-                                ShowFinishButton();
+                                ResetUserInterface();
                                 return;
                             }
                         }

@@ -173,7 +173,7 @@ namespace PSTConverterWizard
 			this.mainTabControl.ShowToolTips = true;
 			this.mainTabControl.Size = new Size(910, 549);
 			this.mainTabControl.TabIndex = 18;
-			this.mainTabControl.SelectedIndexChanged += new EventHandler(this.MainTabControl_SelectedIndexChanged);
+			this.mainTabControl.SelectedIndexChanged += new EventHandler(this.OnNoOpEventSix);
 			this.mainTabControl.Click += new EventHandler(this.OnTabSelected);
 			// 
 			// sourceTabPage
@@ -196,7 +196,7 @@ namespace PSTConverterWizard
 			this.sourceTabPage.Text = Bootstrap.StringTable.Get(6111);
 			this.sourceTabPage.ToolTipText = Bootstrap.StringTable.Get(7542);
 			this.sourceTabPage.UseVisualStyleBackColor = true;
-			this.sourceTabPage.Click += new EventHandler(this.SourceTabPage_Click);
+			this.sourceTabPage.Click += new EventHandler(this.OnNoOpEventFour);
 			// 
 			// actionButton
 			// 
@@ -261,7 +261,7 @@ namespace PSTConverterWizard
 			this.folderPanel.Name = Bootstrap.StringTable.Get(7624);
 			this.folderPanel.Size = new Size(894, 436);
 			this.folderPanel.TabIndex = 22;
-			this.folderPanel.Paint += new PaintEventHandler(this.FolderPanel_Paint);
+			this.folderPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
 			// 
 			// exportPanel
 			// 
@@ -443,7 +443,7 @@ namespace PSTConverterWizard
 			this.encodingLabel.Size = new Size(46, 20);
 			this.encodingLabel.TabIndex = 205;
 			this.encodingLabel.Text = Bootstrap.StringTable.Get(8239);
-			this.encodingLabel.Click += new EventHandler(this.EncodingLabel_Click);
+			this.encodingLabel.Click += new EventHandler(this.OnNoOpEventTwo);
 			// 
 			// timeZoneLabel
 			// 
@@ -458,7 +458,7 @@ namespace PSTConverterWizard
 			this.timeZoneLabel.Size = new Size(46, 20);
 			this.timeZoneLabel.TabIndex = 204;
 			this.timeZoneLabel.Text = Bootstrap.StringTable.Get(8239);
-			this.timeZoneLabel.Click += new EventHandler(this.TimeZoneLabel_Click);
+			this.timeZoneLabel.Click += new EventHandler(this.OnNoOpEventTwo);
 			// 
 			// sortLabel
 			// 
@@ -846,7 +846,7 @@ namespace PSTConverterWizard
 			this.browseButton.Size = new Size(37, 36);
 			this.browseButton.TabIndex = 116;
 			this.browseButton.UseVisualStyleBackColor = false;
-			this.browseButton.Click += new EventHandler(this.BrowseButton_Click);
+			this.browseButton.Click += new EventHandler(this.BrowseDestinationButton_Click);
 			// 
 			// pathLabel
 			// 
@@ -1084,7 +1084,7 @@ namespace PSTConverterWizard
 			this.searchLabel.Size = new Size(444, 20);
 			this.searchLabel.TabIndex = 20;
 			this.searchLabel.Text = Bootstrap.StringTable.Get(12823);
-			this.searchLabel.Click += new EventHandler(this.SearchLabel_Click);
+			this.searchLabel.Click += new EventHandler(this.OnNoOpEventTwo);
 			// 
 			// skipExistingCheck
 			// 
@@ -1133,7 +1133,7 @@ namespace PSTConverterWizard
 			this.folderTree.Size = new Size(894, 436);
 			this.folderTree.TabIndex = 24;
 			this.folderTree.AfterCheck += new TreeViewEventHandler(this.FolderTree_AfterCheck);
-			this.folderTree.BeforeExpand += new TreeViewCancelEventHandler(this.FolderTree_BeforeExpand);
+			this.folderTree.BeforeExpand += new TreeViewCancelEventHandler(this.OnNoOpEventOne);
 			this.folderTree.DrawNode += new DrawTreeNodeEventHandler(this.FolderTree_DrawNode);
 			this.folderTree.AfterSelect += new TreeViewEventHandler(this.OnTreeAfterSelect);
 			// 
@@ -1216,7 +1216,7 @@ namespace PSTConverterWizard
 			this.infoRichTextBox.Size = new Size(862, 319);
 			this.infoRichTextBox.TabIndex = 21;
 			this.infoRichTextBox.Text = "";
-			this.infoRichTextBox.TextChanged += new EventHandler(this.InfoRichTextBox_TextChanged);
+			this.infoRichTextBox.TextChanged += new EventHandler(this.OnNoOpEventSix);
 			// 
 			// startButton
 			// 
@@ -1254,7 +1254,7 @@ namespace PSTConverterWizard
 			this.sourcePanel.Size = new Size(13, 348);
 			this.sourcePanel.TabIndex = 16;
 			this.sourcePanel.Visible = false;
-			this.sourcePanel.Paint += new PaintEventHandler(this.SourcePanel_Paint);
+			this.sourcePanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
 			// 
 			// sourceLabel
 			// 
@@ -1266,7 +1266,7 @@ namespace PSTConverterWizard
 			this.sourceLabel.Size = new Size(90, 20);
 			this.sourceLabel.TabIndex = 22;
 			this.sourceLabel.Text = Bootstrap.StringTable.Get(14270);
-			this.sourceLabel.Click += new EventHandler(this.SourceLabel_Click);
+			this.sourceLabel.Click += new EventHandler(this.OnNoOpEventTwo);
 			// 
 			// destinationPanel
 			// 
@@ -1277,7 +1277,7 @@ namespace PSTConverterWizard
 			this.destinationPanel.Name = Bootstrap.StringTable.Get(14289);
 			this.destinationPanel.Size = new Size(20, 18);
 			this.destinationPanel.TabIndex = 21;
-			this.destinationPanel.Paint += new PaintEventHandler(this.DestinationPanel_Paint);
+			this.destinationPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
 			// 
 			// optionsPanel
 			// 
@@ -1288,7 +1288,7 @@ namespace PSTConverterWizard
 			this.optionsPanel.Name = Bootstrap.StringTable.Get(14302);
 			this.optionsPanel.Size = new Size(5, 2);
 			this.optionsPanel.TabIndex = 18;
-			this.optionsPanel.Paint += new PaintEventHandler(this.OptionsPanel_Paint);
+			this.optionsPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
 			// 
 			// optionsLabel
 			// 
@@ -1300,7 +1300,7 @@ namespace PSTConverterWizard
 			this.optionsLabel.Size = new Size(138, 20);
 			this.optionsLabel.TabIndex = 20;
 			this.optionsLabel.Text = Bootstrap.StringTable.Get(14330);
-			this.optionsLabel.Click += new EventHandler(this.OptionsLabel_Click);
+			this.optionsLabel.Click += new EventHandler(this.OnNoOpEventTwo);
 			// 
 			// filterPanel
 			// 
@@ -1311,7 +1311,7 @@ namespace PSTConverterWizard
 			this.filterPanel.Name = Bootstrap.StringTable.Get(14361);
 			this.filterPanel.Size = new Size(20, 18);
 			this.filterPanel.TabIndex = 19;
-			this.filterPanel.Paint += new PaintEventHandler(this.FilterPanel_Paint);
+			this.filterPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
 			// 
 			// filterLabel
 			// 
@@ -1323,7 +1323,7 @@ namespace PSTConverterWizard
 			this.filterLabel.Size = new Size(177, 20);
 			this.filterLabel.TabIndex = 18;
 			this.filterLabel.Text = Bootstrap.StringTable.Get(14389);
-			this.filterLabel.Click += new EventHandler(this.FilterLabel_Click);
+			this.filterLabel.Click += new EventHandler(this.OnNoOpEventTwo);
 			// 
 			// progressPanel
 			// 
@@ -1334,7 +1334,7 @@ namespace PSTConverterWizard
 			this.progressPanel.Name = Bootstrap.StringTable.Get(14428);
 			this.progressPanel.Size = new Size(20, 18);
 			this.progressPanel.TabIndex = 17;
-			this.progressPanel.Paint += new PaintEventHandler(this.ProgressPanel_Paint);
+			this.progressPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
 			// 
 			// progressLabel
 			// 
@@ -1346,7 +1346,7 @@ namespace PSTConverterWizard
 			this.progressLabel.Size = new Size(123, 17);
 			this.progressLabel.TabIndex = 0;
 			this.progressLabel.Text = Bootstrap.StringTable.Get(14456);
-			this.progressLabel.Click += new EventHandler(this.ProgressLabel_Click);
+			this.progressLabel.Click += new EventHandler(this.OnNoOpEventTwo);
 			// 
 			// titleLabel
 			// 
@@ -1356,7 +1356,7 @@ namespace PSTConverterWizard
 			this.titleLabel.Name = Bootstrap.StringTable.Get(14489);
 			this.titleLabel.Size = new Size(0, 20);
 			this.titleLabel.TabIndex = 3;
-			this.titleLabel.Click += new EventHandler(this.TitleLabel_Click);
+			this.titleLabel.Click += new EventHandler(this.OnNoOpEventTwo);
 			// 
 			// logPanel
 			// 
@@ -1524,7 +1524,7 @@ namespace PSTConverterWizard
 			this.completionTabPage.Text = Bootstrap.StringTable.Get(15002);
 			this.completionTabPage.ToolTipText = Bootstrap.StringTable.Get(15013);
 			this.completionTabPage.UseVisualStyleBackColor = true;
-			this.completionTabPage.Click += new EventHandler(this.CompletionTabPage_Click);
+			this.completionTabPage.Click += new EventHandler(this.OnNoOpEventFour);
 			// 
 			// logoPictureBox
 			// 
@@ -1558,7 +1558,7 @@ namespace PSTConverterWizard
 			this.purchaseLinkLabel.TabIndex = 21;
 			this.purchaseLinkLabel.TabStop = true;
 			this.purchaseLinkLabel.Text = Bootstrap.StringTable.Get(7364);
-			this.purchaseLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.PurchaseLinkLabel_LinkClicked);
+			this.purchaseLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnHelpLinkClick);
 			// 
 			// completionTitleLabel
 			// 
@@ -1629,7 +1629,7 @@ namespace PSTConverterWizard
 			this.companyLabel.Size = new Size(120, 20);
 			this.companyLabel.TabIndex = 16;
 			this.companyLabel.Text = Bootstrap.StringTable.Get(15510);
-			this.companyLabel.Click += new EventHandler(this.CompanyLabel_Click);
+			this.companyLabel.Click += new EventHandler(this.OnNoOpEventTwo);
 			// 
 			// copyrightLabel
 			// 
@@ -1685,7 +1685,7 @@ namespace PSTConverterWizard
 			this.headerPanel.Name = Bootstrap.StringTable.Get(15601);
 			this.headerPanel.Size = new Size(932, 112);
 			this.headerPanel.TabIndex = 19;
-			this.headerPanel.Paint += new PaintEventHandler(this.HeaderPanel_Paint);
+			this.headerPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
 			// 
 			// statusLabel2
 			// 
@@ -1715,55 +1715,55 @@ namespace PSTConverterWizard
 			// 
 			this.fileMenuItem.Name = Bootstrap.StringTable.Get(15767);
 			this.fileMenuItem.Size = new Size(32, 19);
-			this.fileMenuItem.Click += new EventHandler(this.FileMenuItem_Click);
+			this.fileMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
 			// 
 			// fileMenuSeparator
 			// 
 			this.fileMenuSeparator.Name = Bootstrap.StringTable.Get(15814);
 			this.fileMenuSeparator.Size = new Size(210, 6);
-			this.fileMenuSeparator.Click += new EventHandler(this.FileMenuSeparator_Click);
+			this.fileMenuSeparator.Click += new EventHandler(this.OnNoOpEventFive);
 			// 
 			// openMenuItem
 			// 
 			this.openMenuItem.Name = Bootstrap.StringTable.Get(15853);
 			this.openMenuItem.Size = new Size(32, 19);
-			this.openMenuItem.Click += new EventHandler(this.OpenMenuItem_Click);
+			this.openMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
 			// 
 			// openMenuSeparator
 			// 
 			this.openMenuSeparator.Name = Bootstrap.StringTable.Get(15894);
 			this.openMenuSeparator.Size = new Size(210, 6);
-			this.openMenuSeparator.Click += new EventHandler(this.OpenMenuSeparator_Click);
+			this.openMenuSeparator.Click += new EventHandler(this.OnNoOpEventFive);
 			// 
 			// selectAllMenuItem
 			// 
 			this.selectAllMenuItem.Name = Bootstrap.StringTable.Get(15933);
 			this.selectAllMenuItem.Size = new Size(32, 19);
-			this.selectAllMenuItem.Click += new EventHandler(this.SelectAllMenuItem_Click);
+			this.selectAllMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
 			// 
 			// deselectAllMenuItem
 			// 
 			this.deselectAllMenuItem.Name = Bootstrap.StringTable.Get(15998);
 			this.deselectAllMenuItem.Size = new Size(32, 19);
-			this.deselectAllMenuItem.Click += new EventHandler(this.DeselectAllMenuItem_Click);
+			this.deselectAllMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
 			// 
 			// exitMenuSeparator
 			// 
 			this.exitMenuSeparator.Name = Bootstrap.StringTable.Get(16091);
 			this.exitMenuSeparator.Size = new Size(210, 6);
-			this.exitMenuSeparator.Click += new EventHandler(this.ExitMenuSeparator_Click);
+			this.exitMenuSeparator.Click += new EventHandler(this.OnNoOpEventFive);
 			// 
 			// exitMenuItem
 			// 
 			this.exitMenuItem.Name = Bootstrap.StringTable.Get(16130);
 			this.exitMenuItem.Size = new Size(32, 19);
-			this.exitMenuItem.Click += new EventHandler(this.ExitMenuItem_Click);
+			this.exitMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
 			// 
 			// expandAllMenuItem
 			// 
 			this.expandAllMenuItem.Name = Bootstrap.StringTable.Get(16207);
 			this.expandAllMenuItem.Size = new Size(32, 19);
-			this.expandAllMenuItem.Click += new EventHandler(this.ExpandAllMenuItem_Click);
+			this.expandAllMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
 			// 
 			// treeContextMenu
 			// 
@@ -1771,11 +1771,7 @@ namespace PSTConverterWizard
 			this.treeContextMenu.RenderMode = ToolStripRenderMode.System;
 			this.treeContextMenu.ShowImageMargin = false;
 			this.treeContextMenu.Size = new Size(36, 4);
-			this.treeContextMenu.Opening += new CancelEventHandler(this.TreeContextMenu_Opening);
-			// 
-			// outputFileDialog
-			// 
-			this.outputFileDialog.Filter = Bootstrap.StringTable.Get(16277);
+			this.treeContextMenu.Opening += new CancelEventHandler(this.OnNoOpEventOne);
 			// 
 			// openFileDialog
 			// 
@@ -1787,7 +1783,6 @@ namespace PSTConverterWizard
 			// 
 			// openFileDialog2
 			// 
-			this.openFileDialog2.Filter = Bootstrap.StringTable.Get(16339);
 			this.openFileDialog2.Multiselect = true;
 			// 
 			// sourceColumn
@@ -1839,7 +1834,7 @@ namespace PSTConverterWizard
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = Bootstrap.StringTable.Get(15002);
 			this.Activated += new EventHandler(this.HandleNoOpClick);
-			this.FormClosing += new FormClosingEventHandler(this.MainWindow_FormClosing);
+			this.FormClosing += new FormClosingEventHandler(this.frmMboxToPdfWizard_Closing);
 			this.Load += new EventHandler(this.MainWindow_Load);
 			this.ResizeBegin += new EventHandler(this.OnPlaceholderEventA);
 			this.ResizeEnd += new EventHandler(this.OnPlaceholderEventB);

@@ -13,42 +13,6 @@ namespace PSTConverterWizard
 {
     public partial class MainWindow : Form
     {
-        /// <summary>
-        /// Contacts loaded for the current mailbox. Action 1 of HandleProgressStage builds the
-        /// account entries from these, and it assumes the field is set.
-        /// </summary>
-        private Contact[] contacts;
-
-        /// <summary>
-        /// Selects the column header and status texts. Modes 22 to 26 are the values tested here.
-        /// </summary>
-        private int conversionMode;
-        private string currentStatusText;
-
-        private TabControl mainTabControl;
-        private Panel exportPanel;
-        private Label statusLabel3;
-        private ProgressBar progressBar;
-        private TreeView folderTree;
-        private TabPage conversionPage;
-        private ContextMenuStrip accountsMenu;
-        private Button addMappingButton;
-        private DataGridView mailGrid;
-        private Label descriptionLabel;
-        private TextBox pathTextBox;
-
-        /// <summary>
-        /// Destination names, one grid row each, in this order. Row i of mailGrid is assumed to
-        /// hold excludedFolders[i].
-        /// </summary>
-        private List<string> excludedFolders;
-        /// <summary>
-        /// Entries of the form "name + separator + path + suffix". They fill the accounts menu and
-        /// are matched against destinations.
-        /// </summary>
-        private List<string> displayEntries;
-        private string messageCaption;
-
         //Call this method back from the thread
         private void HandleProgressStage(int action)
         {
@@ -195,7 +159,7 @@ namespace PSTConverterWizard
                                     // Every entry becomes a menu item sharing one click handler,
                                     // in the same order as displayEntries.
                                     menuItem = (ToolStripMenuItem)this.accountsMenu.Items.Add(displayEntries[i]);
-                                    menuItem.Click += new EventHandler(AccountMenuItem_Click);
+                                    menuItem.Click += new EventHandler(ContextMenuItem_Click);
                                 }
                                 catch { }
                             }

@@ -14,9 +14,9 @@ namespace PSTConverterWizard
             //if calling thread is other than main thread 
             try
             {
-                if (c72814f419d3f6810299a09b0971e880f.InvokeRequired)
+                if (exportPanel.InvokeRequired)
                 {
-                    cd56a05bad5c363c8343d7ab9bbaf8ed6 d = new cd56a05bad5c363c8343d7ab9bbaf8ed6(ResetUserInterface);
+                    MethodInvoker d = new MethodInvoker(ResetUserInterface);
 
                     //Call the delegate through Invoke.
                     object result = Invoke(d, new object[] { });
@@ -24,68 +24,68 @@ namespace PSTConverterWizard
                     return;
                 }
 
-                c8615c0355934f53280f85f25cdfe030d.Visible = false;
-                c3ad77f6ca7260ab68b6a618793467bd0.Visible = false;
-                c2990a2fc28ad0a7ac7739e0d5f335592 = false;
-                cca2c0f900c7bf7b62040af8daa27ef5f = null;
-                cd5de699809cb78046b4b81554983be1b.Enabled = true;
-                cd69fbec032bd06332f5730647068e3d6.Visible = false;
-                ca72fd148bb01da4f2891714d25c997cc.Visible = false;
-                if (c9a58683cd0a119c2a4012ada8e2877b4 >= 4)
+                progressBar.Visible = false;
+                statusLabel3.Visible = false;
+                isCancelRequested = false;
+                workerThread = null;
+                actionButton.Enabled = true;
+                descriptionLabel.Visible = false;
+                connectionGroupBox.Visible = false;
+                if (defaultTabIndex >= 4)
                 {
-                    cd5de699809cb78046b4b81554983be1b.Text = A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(6228);
+                    actionButton.Text = Bootstrap.StringTable.Get(6228);
                 }
                 else
                 {
-                    cd5de699809cb78046b4b81554983be1b.Text = A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(6155);
+                    actionButton.Text = Bootstrap.StringTable.Get(6155);
                 }
-                c90e5f560f606955ec6e874211d28f30f = false;
+                isExporting = false;
 
-                c57912ff143dde68b247ddb4282ad3e45.Enabled = true;
+                browseButton.Enabled = true;
 
-                if (ca65dd74f1529ef90424fcadd22e38af7 == 24 || ca65dd74f1529ef90424fcadd22e38af7 == 25 || ca65dd74f1529ef90424fcadd22e38af7 == 26)
+                if (conversionMode == 24 || conversionMode == 25 || conversionMode == 26)
                 {
-                    if (c3a9c1c4aca46fc0cd9949f6e2f7e20b4.Checked)
+                    if (confirmCheck.Checked)
                     {
-                        cd5de699809cb78046b4b81554983be1b.Text = A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(6245);
+                        actionButton.Text = Bootstrap.StringTable.Get(6245);
                     }
                 }
 
-                cd865a622990b56642dd9187c41e40a53.Visible = true;
-                c519a3a773552dec9b18153d8a00b56b2.Visible = true;
+                formatComboBox.Visible = true;
+                folderLabel2.Visible = true;
 
 
-                cd865a622990b56642dd9187c41e40a53.Enabled = true;
-                if (ca65dd74f1529ef90424fcadd22e38af7 == 13 || ca65dd74f1529ef90424fcadd22e38af7 == 14 || ca65dd74f1529ef90424fcadd22e38af7 == 15 || ca65dd74f1529ef90424fcadd22e38af7 == 24 || ca65dd74f1529ef90424fcadd22e38af7 == 25 || ca65dd74f1529ef90424fcadd22e38af7 == 26 || ca65dd74f1529ef90424fcadd22e38af7 == 27 || ca65dd74f1529ef90424fcadd22e38af7 == 28 || ca65dd74f1529ef90424fcadd22e38af7 == 29 || ca65dd74f1529ef90424fcadd22e38af7 == 30)
+                formatComboBox.Enabled = true;
+                if (conversionMode == 13 || conversionMode == 14 || conversionMode == 15 || conversionMode == 24 || conversionMode == 25 || conversionMode == 26 || conversionMode == 27 || conversionMode == 28 || conversionMode == 29 || conversionMode == 30)
                 {
                     Client = null;
-                    c56840a9f36d2974f32e43d38b126928f = A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7112);
+                    currentFolderPath = Bootstrap.StringTable.Get(7112);
 
-                    cd865a622990b56642dd9187c41e40a53.Enabled = false;
-                    cd865a622990b56642dd9187c41e40a53.Visible = false;
-                    c519a3a773552dec9b18153d8a00b56b2.Visible = false;
+                    formatComboBox.Enabled = false;
+                    formatComboBox.Visible = false;
+                    folderLabel2.Visible = false;
 
-                    c303c5748e100ab8d615c09a1b211ac25.Visible = false;
-                    c800b16478c4a7b0782af68dd506667ee.Visible = false;
-                    c8c6f238d65fe09845c89e204596deb41.Visible = false;
+                    overwriteCheckBox.Visible = false;
+                    pathTextBox.Visible = false;
+                    pathLabel.Visible = false;
 
 
-                    cf65343e9f66dedefa3be2eb22345f0da.Visible = true;
-                    cafd321cae95d89bb602d044937914ef5.Visible = true;
-                    cdb7b65fbd6a93e6c0160443b160a783b.Visible = true;
-                    c3075900b6d5c5fc07de0f9f99791abff.Visible = true;
+                    nameLabel.Visible = true;
+                    maxSizeTextBox.Visible = true;
+                    inputLabel.Visible = true;
+                    inputTextBox.Visible = true;
 
-                    cafd321cae95d89bb602d044937914ef5.Enabled = true;
-                    c3075900b6d5c5fc07de0f9f99791abff.Enabled = true;
-                    c59b2b4f58f8077719e13d0e8444d11a9.Enabled = true;
-                    c082708f99a48a99701d67f4f38b777c7.Enabled = true;
+                    maxSizeTextBox.Enabled = true;
+                    inputTextBox.Enabled = true;
+                    dateToTextBox.Enabled = true;
+                    dateFromTextBox.Enabled = true;
                 }
-                c800b16478c4a7b0782af68dd506667ee.Enabled = true;
-                c8c6f238d65fe09845c89e204596deb41.Enabled = true;
-                cda6b70111139d0cdc1e7673b52162651.Enabled = true;
-                c800b16478c4a7b0782af68dd506667ee.Text = "";
-                c11d82926070b1df82f43a28e9a01a1ca = false;
-                c8e37cc0edeb21cfc9c6b3416c7d45fc5 = 0;
+                pathTextBox.Enabled = true;
+                pathLabel.Enabled = true;
+                encodingComboBox.Enabled = true;
+                pathTextBox.Text = "";
+                isSearching = false;
+                processedCount2 = 0;
             }
             catch
             {
@@ -104,12 +104,12 @@ namespace PSTConverterWizard
             }
 
             ToolStripItem Item = ((ToolStripItem)sender);
-            if (Item.Text == A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21826))
+            if (Item.Text == Bootstrap.StringTable.Get(21826))
             {
-                c6840b797ec53a17c2348581d1ef3693b.Rows[(int)c0ad3a4d0644499fdd835821edbadc57d.Tag].Cells[1].Value = "";
+                mailGrid.Rows[(int)accountsMenu.Tag].Cells[1].Value = "";
             }
             else
-                c6840b797ec53a17c2348581d1ef3693b.Rows[(int)c0ad3a4d0644499fdd835821edbadc57d.Tag].Cells[1].Value = Item.Text;
+                mailGrid.Rows[(int)accountsMenu.Tag].Cells[1].Value = Item.Text;
         }
         /// <summary>
         /// Browses for destination folder
@@ -118,18 +118,18 @@ namespace PSTConverterWizard
         /// <param name="e">Event</param>
         private void BrowseDestinationButton_Click(object sender, EventArgs e)
         {
-            if (cc26f6b41c77b2ea957830fc6e524aecf.ShowDialog() == DialogResult.OK)
+            if (folderBrowseDialog.ShowDialog() == DialogResult.OK)
             {
                 DateTime csdt = DateTime.Now;
-                string medt = csdt.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(6845));
-                string ced = cc26f6b41c77b2ea957830fc6e524aecf.SelectedPath;
-                ced += A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(17925) + medt;
+                string medt = csdt.ToString(Bootstrap.StringTable.Get(6845));
+                string ced = folderBrowseDialog.SelectedPath;
+                ced += Bootstrap.StringTable.Get(17925) + medt;
                 DirectoryInfo dif = Directory.CreateDirectory(ced);
-                c800b16478c4a7b0782af68dd506667ee.Text = ced;
-                c56840a9f36d2974f32e43d38b126928f = A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7112);
-                if (ca65dd74f1529ef90424fcadd22e38af7 == 21)
+                pathTextBox.Text = ced;
+                currentFolderPath = Bootstrap.StringTable.Get(7112);
+                if (conversionMode == 21)
                 {
-                    c4f63b0db02847514e635c655bdbe4522 = c800b16478c4a7b0782af68dd506667ee.Text;
+                    defaultPath = pathTextBox.Text;
                 }
             }
         }
@@ -140,12 +140,12 @@ namespace PSTConverterWizard
         /// <returns>sucessful operation</returns>
         private bool ResetGui()
         {
-            cd865a622990b56642dd9187c41e40a53.SelectedIndex = 0;
-            cd865a622990b56642dd9187c41e40a53.Enabled = true;
-            c718b9617b20ff51fc2cd3f17126bdeba.Enabled = true;
+            formatComboBox.SelectedIndex = 0;
+            formatComboBox.Enabled = true;
+            createFolderCheckBox.Enabled = true;
             string filepath;
             DateTime mtcsdt = DateTime.Now;
-            string mfmedt = mtcsdt.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(6845));
+            string mfmedt = mtcsdt.ToString(Bootstrap.StringTable.Get(6845));
 
             string personalFolder = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
@@ -153,9 +153,9 @@ namespace PSTConverterWizard
             filepath = personalFolder;
 
 
-            filepath += A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(17925) + mfmedt;
-            c800b16478c4a7b0782af68dd506667ee.Text = filepath;
-            c56840a9f36d2974f32e43d38b126928f = A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7112);
+            filepath += Bootstrap.StringTable.Get(17925) + mfmedt;
+            pathTextBox.Text = filepath;
+            currentFolderPath = Bootstrap.StringTable.Get(7112);
             return true;
         }
         /// <summary>
@@ -304,107 +304,107 @@ namespace PSTConverterWizard
 
             try
             {
-                mm_Date = rdemm.DeliveryTime.Day.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
-                mm_Month = rdemm.DeliveryTime.Month.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
+                mm_Date = rdemm.DeliveryTime.Day.ToString(Bootstrap.StringTable.Get(21841));
+                mm_Month = rdemm.DeliveryTime.Month.ToString(Bootstrap.StringTable.Get(21841));
                 mm_Year = rdemm.DeliveryTime.Year.ToString();
-                mm_Hour = rdemm.DeliveryTime.Hour.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
-                mm_Minute = rdemm.DeliveryTime.Minute.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
-                mm_Second = rdemm.DeliveryTime.Second.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
+                mm_Hour = rdemm.DeliveryTime.Hour.ToString(Bootstrap.StringTable.Get(21841));
+                mm_Minute = rdemm.DeliveryTime.Minute.ToString(Bootstrap.StringTable.Get(21841));
+                mm_Second = rdemm.DeliveryTime.Second.ToString(Bootstrap.StringTable.Get(21841));
             }
             catch
             {
-                mm_Date = dmm.Date.Day.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
-                mm_Month = dmm.Date.Month.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
+                mm_Date = dmm.Date.Day.ToString(Bootstrap.StringTable.Get(21841));
+                mm_Month = dmm.Date.Month.ToString(Bootstrap.StringTable.Get(21841));
                 mm_Year = dmm.Date.Year.ToString();
-                mm_Hour = dmm.Date.Hour.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
-                mm_Minute = dmm.Date.Minute.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
-                mm_Second = dmm.Date.Second.ToString(A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21841));
+                mm_Hour = dmm.Date.Hour.ToString(Bootstrap.StringTable.Get(21841));
+                mm_Minute = dmm.Date.Minute.ToString(Bootstrap.StringTable.Get(21841));
+                mm_Second = dmm.Date.Second.ToString(Bootstrap.StringTable.Get(21841));
             }
-            if (c00f3257abc36fb8dc001116d3b9879ee == 0)
+            if (completedTaskCount == 0)
             {
-                filename = filename1 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Year;
+                filename = filename1 + Bootstrap.StringTable.Get(7494) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Year;
             }
             else
             {
-                if (c00f3257abc36fb8dc001116d3b9879ee == 1)
+                if (completedTaskCount == 1)
                 {
-                    filename = filename2 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename1 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date;
+                    filename = filename2 + Bootstrap.StringTable.Get(7494) + filename1 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date;
                 }
                 else
                 {
-                    if (c00f3257abc36fb8dc001116d3b9879ee == 2)
+                    if (completedTaskCount == 2)
                     {
-                        filename = filename2 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename1 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Year;
+                        filename = filename2 + Bootstrap.StringTable.Get(7494) + filename1 + Bootstrap.StringTable.Get(7494) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Year;
                     }
                     else
                     {
-                        if (c00f3257abc36fb8dc001116d3b9879ee == 3)
+                        if (completedTaskCount == 3)
                         {
-                            filename = mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename2 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename1;
+                            filename = mm_Date + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Year + Bootstrap.StringTable.Get(7494) + filename2 + Bootstrap.StringTable.Get(7494) + filename1;
                         }
                         else
                         {
-                            if (c00f3257abc36fb8dc001116d3b9879ee == 4)
+                            if (completedTaskCount == 4)
                             {
-                                filename = mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(2163) + mm_Hour + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + mm_Minute + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + mm_Second + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename2 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename1;
+                                filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(2163) + mm_Hour + Bootstrap.StringTable.Get(7494) + mm_Minute + Bootstrap.StringTable.Get(7494) + mm_Second + Bootstrap.StringTable.Get(7494) + filename2 + Bootstrap.StringTable.Get(7494) + filename1;
                             }
                             else
                             {
-                                if (c00f3257abc36fb8dc001116d3b9879ee == 5)
+                                if (completedTaskCount == 5)
                                 {
-                                    filename = mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Hour + mm_Minute;
+                                    filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + mm_Minute;
                                 }
                                 else
                                 {
-                                    if (c00f3257abc36fb8dc001116d3b9879ee == 6)
+                                    if (completedTaskCount == 6)
                                     {
-                                        filename = filename2 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Hour + mm_Minute;
+                                        filename = filename2 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + mm_Minute;
                                     }
                                     else
                                     {
-                                        if (c00f3257abc36fb8dc001116d3b9879ee == 7)
+                                        if (completedTaskCount == 7)
                                         {
-                                            filename = mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename1 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename2;
+                                            filename = mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Year + Bootstrap.StringTable.Get(7494) + filename1 + Bootstrap.StringTable.Get(7494) + filename2;
                                         }
                                         else
                                         {
-                                            if (c00f3257abc36fb8dc001116d3b9879ee == 8)
+                                            if (completedTaskCount == 8)
                                             {
-                                                filename = mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename2 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename1;
+                                                filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(7494) + filename2 + Bootstrap.StringTable.Get(7494) + filename1;
                                             }
                                             else
                                             {
-                                                if (c00f3257abc36fb8dc001116d3b9879ee == 9)
+                                                if (completedTaskCount == 9)
                                                 {
-                                                    filename = mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Hour + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Minute + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Second;
+                                                    filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Minute + Bootstrap.StringTable.Get(21846) + mm_Second;
                                                 }
                                                 else
                                                 {
-                                                    if (c00f3257abc36fb8dc001116d3b9879ee == 10)
+                                                    if (completedTaskCount == 10)
                                                     {
-                                                        filename = filename1 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Hour + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Second;
+                                                        filename = filename1 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Second;
                                                     }
                                                     else
                                                     {
-                                                        if (c00f3257abc36fb8dc001116d3b9879ee == 11)
+                                                        if (completedTaskCount == 11)
                                                         {
-                                                            filename = filename1 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename2 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Year;
+                                                            filename = filename1 + Bootstrap.StringTable.Get(7494) + filename2 + Bootstrap.StringTable.Get(7494) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Year;
                                                         }
                                                         else
                                                         {
-                                                            if (c00f3257abc36fb8dc001116d3b9879ee == 12)
+                                                            if (completedTaskCount == 12)
                                                             {
-                                                                filename = mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Hour + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Minute + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + filename3;
+                                                                filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Minute + Bootstrap.StringTable.Get(7494) + filename3;
                                                             }
                                                             else
                                                             {
-                                                                if (c00f3257abc36fb8dc001116d3b9879ee == 13)
+                                                                if (completedTaskCount == 13)
                                                                 {
-                                                                    filename = filename3 + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(7494) + mm_Year + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Month + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Date + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Hour + A.c8c2570f8e1c02def92e6bfd6be0b0845.c12e54c1dd08adcf74c46a558ac02fdcc(21846) + mm_Minute;
+                                                                    filename = filename3 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Minute;
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (c00f3257abc36fb8dc001116d3b9879ee == 14)
+                                                                    if (completedTaskCount == 14)
                                                                     {
                                                                         filename = CounterValue.ToString();
 

@@ -14,7 +14,7 @@ namespace PSTConverterWizard
                 StreamWriter Sr;
                 FileStream fs = null;
                 FileInfo fe;
-                string fileName = FilePath + "\\Logs.txt";
+                string fileName = dataFolderPath + "\\Logs.txt";
 
                 fe = new System.IO.FileInfo(fileName);
                 if (!fe.Exists)

@@ -89,7 +89,7 @@ namespace PSTConverterWizard
                             {
                                 byte[] fileBytes = System.IO.File.ReadAllBytes(entryPath);
 
-                                uint crc = Bootstrap.Crc32.c8ae9dc67ecec4646172f4203c6ec277c(fileBytes);
+                                uint crc = Bootstrap.Crc32.Compute(fileBytes);
 
                                 byte[] crcBytes = new byte[4];
                                 crcBytes[3] = (byte)((crc >> 24) & 0xFF);
@@ -252,7 +252,7 @@ namespace PSTConverterWizard
                             {
                                 byte[] fileBytes = System.IO.File.ReadAllBytes(entryPath);
 
-                                uint crc = Bootstrap.Crc32.c8ae9dc67ecec4646172f4203c6ec277c(fileBytes);
+                                uint crc = Bootstrap.Crc32.Compute(fileBytes);
 
                                 byte[] crcBytes = new byte[4];
                                 crcBytes[3] = (byte)((crc >> 24) & 0xFF);

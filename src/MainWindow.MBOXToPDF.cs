@@ -24,7 +24,7 @@ namespace PSTConverterWizard
         {
             try
             {
-                folderInfo = folderInfo_Write;
+                selectedFolder = folderInfo_Write;
                 string strParentFolder = folderPath;
                 string strPathEmail = String.Empty;
                 MapiMessage message;
@@ -62,7 +62,7 @@ namespace PSTConverterWizard
                         strTempFolderPath = strTempFolderPath.Remove(0, strTempFolderPath.Length - 40);
                         strTempFolderPath = StringTable.Get(7455) + strTempFolderPath;
                     }
-                    strCurrentFolderName = strTempFolderPath;
+                    currentStatusText = strTempFolderPath;
                 }
 
 
@@ -77,7 +77,7 @@ namespace PSTConverterWizard
                 int nTries = 0;
                 String strLine_Temp = string.Empty;
                 String strMBOX_Block = string.Empty;
-                String strTemp_Outfile = strUserAppData;
+                String strTemp_Outfile = tempDirectory;
                 Boolean bProcessMessage = false;
                 StreamReader sr1 = null;
                 FileStream fsMBOX = null;
@@ -97,7 +97,7 @@ namespace PSTConverterWizard
                     {
                         strLine_Temp = string.Empty;
                         strMBOX_Block = string.Empty;
-                        strTemp_Outfile = strUserAppData;
+                        strTemp_Outfile = tempDirectory;
                         strTemp_Outfile = strTemp_Outfile + @"Replaced-MBOXRD-TEMP-" + nTries.ToString();
                         while ((strLine_Temp = sr1.ReadLine()) != null)
                         {
@@ -129,7 +129,7 @@ namespace PSTConverterWizard
                         if (strMBOX_Block.Length > 0 && bProcessMessage == false)
                         {
 
-                            strTemp_Outfile = strUserAppData;
+                            strTemp_Outfile = tempDirectory;
                             strTemp_Outfile = strTemp_Outfile + @"Replaced-MBOXRD-TEMP-" + nTries.ToString();
                             File.WriteAllBytes(strTemp_Outfile, System.Text.Encoding.UTF8.GetBytes(strMBOX_Block));
                             fsMBOX = new FileStream(strTemp_Outfile, FileMode.Open, FileAccess.Read);
@@ -165,11 +165,11 @@ namespace PSTConverterWizard
                         string strDateTime = DateTime.Now.ToString(StringTable.Get(29428));
                         strFolderName = StringTable.Get(16680) + strDateTime + ".mbox";
                         string strNewFolderMBOX = folderPath + @"\" + strFolderName;
-                        clientMBOXTarget = new MboxrdStorageWriter(strNewFolderMBOX, false);
+                        mboxWriter = new MboxrdStorageWriter(strNewFolderMBOX, false);
                     }
                 }
 
-                string strLastFile = strUserAppData;
+                string strLastFile = tempDirectory;
                 Int64 iCurrPos = 0;
                 List<string> attachments_23892 = new List<string>();
                 int i = 0;
@@ -182,7 +182,7 @@ namespace PSTConverterWizard
                     {
 
                         if (bError) break;
-                        if (bTrialVersion && nTries >= 25)
+                        if (isTrialVersion && nTries >= 25)
                         {
                             break;
                         }
@@ -195,7 +195,7 @@ namespace PSTConverterWizard
 
                         Aspose.Email.Mime.HeaderCollection headerCollection = mailMessage.Headers;
 
-                        if (chk_folderCreationWithTrash.Checked)
+                        if (compressCheckBox.Checked)
                         {
                             int iFolder = 0;
                             while (iFolder < headerCollection.Count)
@@ -295,7 +295,7 @@ namespace PSTConverterWizard
                                     try
                                     {
                                         strEmailBytes = strEmailBytes.Replace("X-MS-Exchange-Forest-ExchangeVersionGuid:", "Content-Type: text/plain; charset=");
-                                        strLine = strUserAppData;
+                                        strLine = tempDirectory;
                                         strLine = strLine + StringTable.Get(29723) + nTries.ToString() + StringTable.Get(29730);
                                         if (File.Exists(strLine))
                                         {
@@ -314,7 +314,7 @@ namespace PSTConverterWizard
                         int iFileCounter = 0;
                         while (iFileCounter < attachments_23892.Count)
                         {
-                            folderInfo_Write = folderInfo;
+                            folderInfo_Write = selectedFolder;
                             folderPath = strParentFolder;
                             newOffice365Folder_parent = parentOffice365Folder;
                             clientImapTarget = clientImapTarget_OR;
@@ -408,10 +408,10 @@ namespace PSTConverterWizard
                                                                         fs_w.Close();
                                                                         fs_w = null;
                                                                     }
-                                                                    if (clientMBOXTarget != null)
+                                                                    if (mboxWriter != null)
                                                                     {
-                                                                        clientMBOXTarget.Dispose();
-                                                                        clientMBOXTarget = null;
+                                                                        mboxWriter.Dispose();
+                                                                        mboxWriter = null;
                                                                     }
                                                                 }
                                                                 catch { }
@@ -428,12 +428,12 @@ namespace PSTConverterWizard
                                                                 catch { }
 
                                                                 fs_w = new FileStream(strNewFolderMBOX, FileMode.Append, FileAccess.Write);
-                                                                clientMBOXTarget = new MboxrdStorageWriter(fs_w, false);
+                                                                mboxWriter = new MboxrdStorageWriter(fs_w, false);
                                                             }
                                                             else
                                                             {
                                                                 fs_w = new FileStream(strNewFolderMBOX, FileMode.Create, FileAccess.Write);
-                                                                clientMBOXTarget = new MboxrdStorageWriter(fs_w, false);
+                                                                mboxWriter = new MboxrdStorageWriter(fs_w, false);
                                                             }
                                                         }
                                                     }
@@ -452,7 +452,7 @@ namespace PSTConverterWizard
                                             strEmailBytes = System.Text.RegularExpressions.Regex.Replace(strEmailBytes, "mailbox:", StringTable.Get(29916), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                                             strEmailBytes = System.Text.RegularExpressions.Regex.Replace(strEmailBytes, "ms-sbe:.{36}/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                                             strEmailBytes = System.Text.RegularExpressions.Regex.Replace(strEmailBytes, "ms-sbe:/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                                            strLine = strUserAppData;
+                                            strLine = tempDirectory;
                                             strLine = strLine + StringTable.Get(29723) + nTries.ToString() + StringTable.Get(29730);
                                             List<string> strList_23892_withX_file = new List<string>();
                                             if (strEmailBytes.IndexOf(StringTable.Get(29767), 0) != -1)
@@ -632,7 +632,7 @@ namespace PSTConverterWizard
                                 try
                                 {
                                     nTries++;
-                                    DisplayProcessPercentages(nTries);
+                                    ShowProgressStatus(nTries);
                                     try
                                     {
                                         mailMessage.BodyEncoding = System.Text.Encoding.UTF8;
@@ -640,7 +640,7 @@ namespace PSTConverterWizard
                                     catch
                                     {
                                     }
-                                    String strPath5 = getMboxPath(message, mailMessage, nTries);
+                                    String strPath5 = GenerateFileName(message, mailMessage, nTries);
                                     String strTempPath11 = folderPath + @"\" + strPath5 + @".pdf";
                                     if (File.Exists(strTempPath11))
                                     {
@@ -675,7 +675,7 @@ namespace PSTConverterWizard
                             else if (bValid)
                             {
                                 nTries++;
-                                DisplayProcessPercentages(nTries);
+                                ShowProgressStatus(nTries);
                                 try
                                 {
                                     mailMessage.BodyEncoding = System.Text.Encoding.UTF8;
@@ -755,7 +755,7 @@ namespace PSTConverterWizard
                                         Content_Token_temp_1 += @"---FILE NAME: " + strFileName_temp654 + @"<br>";
                                         try
                                         {
-                                            if (!chk_Date.Checked)
+                                            if (!hiddenFilesCheckBox.Checked)
                                             {
                                                 if (message.DeliveryTime.ToString().Length > 0)
                                                     Content_Token_temp_1 += @"---DATE: " + message.DeliveryTime.ToString() + @"<br>";
@@ -770,7 +770,7 @@ namespace PSTConverterWizard
 
                                         try
                                         {
-                                            if (!chk_From.Checked)
+                                            if (!emptyFolderCheckBox.Checked)
                                             {
                                                 if (mailMessage.From.ToString().Length > 0)
                                                     Content_Token_temp_1 += @"---FROM: " + mailMessage.From.ToString() + @"<br>";
@@ -779,7 +779,7 @@ namespace PSTConverterWizard
                                         catch { }
                                         try
                                         {
-                                            if (!chk_To.Checked)
+                                            if (!duplicateCheckBox.Checked)
                                             {
                                                 if (mailMessage.To.ToString().Length > 0)
                                                     Content_Token_temp_1 += @"---TO: " + mailMessage.To.ToString() + @"<br>";
@@ -789,7 +789,7 @@ namespace PSTConverterWizard
 
                                         try
                                         {
-                                            if (!chk_CC.Checked)
+                                            if (!archiveCheckBox.Checked)
                                             {
                                                 if (mailMessage.CC.Count > 0)
                                                     Content_Token_temp_1 += @"---CC: " + mailMessage.CC.ToString() + @"<br>";
@@ -799,7 +799,7 @@ namespace PSTConverterWizard
 
                                         try
                                         {
-                                            if (!chk_BCC.Checked)
+                                            if (!signCheckBox.Checked)
                                             {
                                                 if (mailMessage.Bcc.Count > 0)
                                                     Content_Token_temp_1 += @"---BCC: " + mailMessage.Bcc.ToString() + @"<br>";
@@ -809,7 +809,7 @@ namespace PSTConverterWizard
 
                                         try
                                         {
-                                            if (!chk_Subject.Checked)
+                                            if (!encryptCheckBox.Checked)
                                             {
                                                 if (mailMessage.Subject.ToString().Length > 0)
                                                 {
@@ -842,7 +842,7 @@ namespace PSTConverterWizard
 
                                         String strTempPath11 = String.Empty;
                                         String strPath5 = String.Empty;
-                                        strPath5 = getMboxPath(message, mailMessage, nTries);
+                                        strPath5 = GenerateFileName(message, mailMessage, nTries);
                                         strTempPath11 = folderPath + @"\" + strPath5 + @".pdf";
                                         if (File.Exists(strTempPath11))
                                         {
@@ -897,7 +897,7 @@ namespace PSTConverterWizard
                                         string strAttachmentFolder = folderPath;
                                         bool flagmailMessage = false;
                                         //ADD ATTACHMENTS AT THE END OF PDF
-                                        if (chk_Attachments.Checked)
+                                        if (proFeatureCheckBox.Checked)
                                         {
                                             int i1 = 0;
                                             foreach (Aspose.Email.Mapi.MapiAttachment attachment_temp in message_temp.Attachments)
@@ -934,7 +934,7 @@ namespace PSTConverterWizard
                                                     }
                                                     if (attachment_temp.MimeTag == "message/rfc822")
                                                     {
-                                                        string strAttachmentName = strUserAppData;
+                                                        string strAttachmentName = tempDirectory;
                                                         string strName = strAttachmentName;
                                                         try
                                                         {
@@ -955,7 +955,7 @@ namespace PSTConverterWizard
                                                                 {
                                                                     PdfReader reader = new PdfReader(strTempAttachment);
                                                                     PdfReader.unethicalreading = true;
-                                                                    string strTempPdf = strUserAppData;
+                                                                    string strTempPdf = tempDirectory;
                                                                     strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
                                                                     if (File.Exists(strTempPdf))
                                                                         File.Delete(strTempPdf);
@@ -1013,10 +1013,10 @@ namespace PSTConverterWizard
                                                         {
                                                             attachment_temp.Save(strAttachmentFolder + @"\" + strFileName_temp);
                                                             strTempAttachment = strAttachmentFolder + @"\" + strFileName_temp;
-                                                            strTempPdf = strUserAppData;
+                                                            strTempPdf = tempDirectory;
                                                             strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
-                                                            objPdfVision.PageStyle.PageSize.Auto();
-                                                            if (objPdfVision.ConvertImageFileToPDFFile(strTempAttachment, strTempPdf) == 0)
+                                                            pdfVisionEngine.PageStyle.PageSize.Auto();
+                                                            if (pdfVisionEngine.ConvertImageFileToPDFFile(strTempAttachment, strTempPdf) == 0)
                                                             {
                                                                 Aspose.Pdf.Facades.PdfFileEditor pdfEditor123 = new Aspose.Pdf.Facades.PdfFileEditor();
                                                                 bool merge = pdfEditor123.Concatenate(strPdfOut, strTempPdf, strTempPdf);
@@ -1032,7 +1032,7 @@ namespace PSTConverterWizard
                                                         {
                                                             attachment_temp.Save(strAttachmentFolder + @"\" + strFileName_temp);
                                                             strTempAttachment = strAttachmentFolder + @"\" + strFileName_temp;
-                                                            strTempPdf = strUserAppData;
+                                                            strTempPdf = tempDirectory;
                                                             strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
 
                                                             if (fileNameExt == StringTable.Get(29087) || fileNameExt == StringTable.Get(29078) || fileNameExt == StringTable.Get(27676) || fileNameExt == StringTable.Get(29138) || fileNameExt == StringTable.Get(29147))
@@ -1090,7 +1090,7 @@ namespace PSTConverterWizard
                                                                     {
                                                                         PdfReader reader = new PdfReader(strTempAttachment);
                                                                         PdfReader.unethicalreading = true;
-                                                                        strTempPdf = strUserAppData;
+                                                                        strTempPdf = tempDirectory;
                                                                         strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
                                                                         if (File.Exists(strTempPdf))
                                                                             File.Delete(strTempPdf);
@@ -1134,7 +1134,7 @@ namespace PSTConverterWizard
                                         FileStream fsEmbed = new FileStream(strEmbedPdf, FileMode.Create);
                                         PdfStamper pdfStamper = new PdfStamper(pdfReader, fsEmbed);
                                         PdfWriter pdfWriter = pdfStamper.Writer;
-                                        if (!chk_Attachments.Checked || flagmailMessage)
+                                        if (!proFeatureCheckBox.Checked || flagmailMessage)
                                         {
                                             foreach (Aspose.Email.Mapi.MapiAttachment attachment_temp in message_temp.Attachments)
                                             {
@@ -1211,7 +1211,7 @@ namespace PSTConverterWizard
                                                 catch { }
                                             }
                                         }
-                                        if (bTrialVersion)
+                                        if (isTrialVersion)
                                         {
                                             for (int iPage = 1; iPage <= pdfReader.NumberOfPages; iPage++)
                                             {
@@ -1229,7 +1229,7 @@ namespace PSTConverterWizard
                                         }
                                         pdfStamper.Close();
                                         pdfReader.Close();
-                                        if (bTrialVersion)
+                                        if (isTrialVersion)
                                         {
                                             if (File.Exists(strEmbedPdf))
                                             {
@@ -1257,31 +1257,31 @@ namespace PSTConverterWizard
                                         if (File.Exists(strTempPath1_12))
                                             File.Delete(strTempPath1_12);
 
-                                        if (chkWaterMark.Checked)
+                                        if (ocrCheckBox.Checked)
                                         {
                                             try
                                             {
-                                                objPdfFocus.OpenPdf(strTempPath11);
-                                                if (objPdfFocus.PageCount > 0)
+                                                pdfFocusEngine.OpenPdf(strTempPath11);
+                                                if (pdfFocusEngine.PageCount > 0)
                                                 {
-                                                    string strTiff = strUserAppData;
+                                                    string strTiff = tempDirectory;
                                                     strTiff = strTiff + StringTable.Get(28949) + StringTable.Get(30883);
-                                                    string strpDF = strUserAppData;
+                                                    string strpDF = tempDirectory;
                                                     strpDF = strpDF + StringTable.Get(30909) + ".pdf";
 
-                                                    objPdfFocus.ImageOptions.Dpi = 300;
-                                                    objPdfFocus.ImageOptions.ColorDepth = PdfFocus.CImageOptions.eColorDepth.Rgb24bit;
-                                                    objPdfFocus.ImageOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Tiff;
-                                                    int tiff = objPdfFocus.ToMultipageTiff(strTiff);
-                                                    objPdfFocus.ClosePdf();
+                                                    pdfFocusEngine.ImageOptions.Dpi = 300;
+                                                    pdfFocusEngine.ImageOptions.ColorDepth = PdfFocus.CImageOptions.eColorDepth.Rgb24bit;
+                                                    pdfFocusEngine.ImageOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Tiff;
+                                                    int tiff = pdfFocusEngine.ToMultipageTiff(strTiff);
+                                                    pdfFocusEngine.ClosePdf();
 
                                                     File.Delete(strTempPath11);
 
-                                                    objPdfVision.PageStyle.PageSize.Auto();
+                                                    pdfVisionEngine.PageStyle.PageSize.Auto();
 
-                                                    objPdfVision.ConvertImageFileToPDFFile(strTiff, strTempPath11);
+                                                    pdfVisionEngine.ConvertImageFileToPDFFile(strTiff, strTempPath11);
 
-                                                    if (File.Exists(strTempPath11) && bTrialVersion)
+                                                    if (File.Exists(strTempPath11) && isTrialVersion)
                                                     {
                                                         manipulatePdf(strTempPath11, strpDF);
                                                         if (File.Exists(strpDF))
@@ -1364,7 +1364,7 @@ namespace PSTConverterWizard
 
                         bool bError_Processed = false;
                         int iLinesRead = 0;
-                        strTemp_Outfile = strUserAppData;
+                        strTemp_Outfile = tempDirectory;
                         strTemp_Outfile = strTemp_Outfile + @"Replaced-MBOXRD-TEMP-" + nTries.ToString();
                         while ((strLine_Temp = sr1.ReadLine()) != null)
                         {
@@ -1374,7 +1374,7 @@ namespace PSTConverterWizard
                             if (iLinesRead > 10000 && !bError_Processed)
                             {
                                 bError_Processed = true;
-                                ChangeButton(true);
+                                SetNoticeVisible(true);
                             }
                             if (strLine_Temp.IndexOf("From") == 0 || strLine_Temp.IndexOf("From ") == 0)
                             {
@@ -1405,12 +1405,12 @@ namespace PSTConverterWizard
                             strMBOX_Block += strLine_Temp;
                             strMBOX_Block += StringTable.Get(28906);
                         }
-                        ChangeButton(false);
+                        SetNoticeVisible(false);
                         if (iLinesRead == 0)
                             strMBOX_Block = String.Empty;
                         if (strLine_Temp == null && strMBOX_Block.Length > 0 && bProcessMessage == false)
                         {
-                            strTemp_Outfile = strUserAppData;
+                            strTemp_Outfile = tempDirectory;
                             strTemp_Outfile = strTemp_Outfile + @"Replaced-MBOXRD-TEMP-" + nTries.ToString();
                             File.WriteAllBytes(strTemp_Outfile, System.Text.Encoding.UTF8.GetBytes(strMBOX_Block));
                             strMBOX_Block = String.Empty;
@@ -1461,7 +1461,7 @@ namespace PSTConverterWizard
                     }
                 }
                 catch { }
-                if (iSavingType == (int)SavingType.MBOX && clientMBOXTarget != null)
+                if (iSavingType == (int)SavingType.MBOX && mboxWriter != null)
                 {
                     try
                     {
@@ -1470,25 +1470,25 @@ namespace PSTConverterWizard
                             fs_w.Close();
                             fs_w = null;
                         }
-                        if (clientMBOXTarget != null)
+                        if (mboxWriter != null)
                         {
-                            clientMBOXTarget.Dispose();
-                            clientMBOXTarget = null;
+                            mboxWriter.Dispose();
+                            mboxWriter = null;
                         }
                     }
                     catch { }
                 }
-                else if (iSavingType == (int)SavingType.SAVE_MBOX && clientMBOXTarget != null)
+                else if (iSavingType == (int)SavingType.SAVE_MBOX && mboxWriter != null)
                 {
                     if (fs_w != null)
                     {
                         fs_w.Close();
                         fs_w = null;
                     }
-                    if (clientMBOXTarget != null)
+                    if (mboxWriter != null)
                     {
-                        clientMBOXTarget.Dispose();
-                        clientMBOXTarget = null;
+                        mboxWriter.Dispose();
+                        mboxWriter = null;
                     }
                 }
 
@@ -1496,7 +1496,7 @@ namespace PSTConverterWizard
                 {
                     String strCurrentFolderTemp = strCurrentFolder;
                     String msg23 = StringTable.Get(30924) + strTreePath;
-                    UpdateLog(msg23);
+                    writeToLogFile(msg23);
                     if (bFolderSelected)
                     {
                         msg23 = "Number of emails converted to PDF: " + i.ToString();
@@ -1510,7 +1510,7 @@ namespace PSTConverterWizard
                         else
                             msg23 = "Number of emails converted to PDF: " + i.ToString();
                     }
-                    UpdateLog(msg23);
+                    writeToLogFile(msg23);
                 }
                 catch { }
             }

@@ -14,6 +14,10 @@ namespace PSTConverterWizard
     public partial class MainWindow : Form
     {
         private int processedCount;
+        /// <summary>
+        /// Contacts loaded for the current mailbox. Action 1 of HandleProgressStage builds the
+        /// account entries from these, and it assumes the field is set.
+        /// </summary>
         private Aspose.Email.PersonalInfo.Contact[] contacts;
         private Aspose.Email.Clients.Imap.ImapClient imapClient;
         private TreeNode currentNode;
@@ -35,6 +39,9 @@ namespace PSTConverterWizard
         private Aspose.Email.Clients.Exchange.ExchangeFolderInfo exchangeFolder;
         public List<string> ListSelectedPath;
         private int completedTaskCount;
+        /// <summary>
+        /// Selects the column header and status texts. Modes 22 to 26 are the values tested here.
+        /// </summary>
         private int conversionMode;
         public string strSourceDirectory;
         private bool isCancelRequested;
@@ -192,7 +199,15 @@ namespace PSTConverterWizard
         TreeNode hoverNode = null;
         List<TreeNode> allNodes = new List<TreeNode>();
         Aspose.Email.Storage.Mbox.MboxrdStorageWriter mboxWriter = null;
+        /// <summary>
+        /// Destination names, one grid row each, in this order. Row i of mailGrid is assumed to
+        /// hold excludedFolders[i].
+        /// </summary>
         private List<string> excludedFolders = new List<string>();
+        /// <summary>
+        /// Entries of the form "name + separator + path + suffix". They fill the accounts menu and
+        /// are matched against destinations.
+        /// </summary>
         private List<string> displayEntries = new List<string>();
         private bool isSearching = false;
         private bool isConnected = false;
