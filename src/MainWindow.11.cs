@@ -278,7 +278,7 @@ namespace PSTConverterWizard
 			{
 				// Get Msg/Eml/Mht Files from Directory
 				string sMessage = string.Empty;
-				String[] files = System.IO.Directory.GetFiles(d, "*", System.IO.SearchOption.TopDirectoryOnly);
+				String[] files = BackslashPaths(System.IO.Directory.GetFiles(d, "*", System.IO.SearchOption.TopDirectoryOnly));
 
 				int fileindex = files.GetLength(0);
 
@@ -374,7 +374,7 @@ namespace PSTConverterWizard
 
 				// Get Directory from Current Directory
 				sMessage = string.Empty;
-				String[] dirs = System.IO.Directory.GetDirectories(d, "*", System.IO.SearchOption.TopDirectoryOnly);
+				String[] dirs = BackslashPaths(System.IO.Directory.GetDirectories(d, "*", System.IO.SearchOption.TopDirectoryOnly));
 
 				for (int x = 0; x < dirs.Length; ++x)
 				{
@@ -584,7 +584,7 @@ namespace PSTConverterWizard
 				else
 				{
 					string strFile = string.Empty;
-					string[] fileNames = openFileDialog2.FileNames;
+					string[] fileNames = BackslashPaths(openFileDialog2.FileNames);
 					int length = fileNames.Length;
 
 					if (fileNames.Length > 0)

@@ -159,7 +159,7 @@ namespace PSTConverterWizard
                 if (result != DialogResult.Cancel)
                 {
                     fileSelected = true;
-                    string[] filenames = openFileDialog2.FileNames;
+                    string[] filenames = BackslashPaths(openFileDialog2.FileNames);
                     int j = filenames.Length;
                     if (j > 0)
                     {

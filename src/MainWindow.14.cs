@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Aspose.Email;
@@ -68,11 +69,29 @@ namespace PSTConverterWizard
         }
 
         /// <summary>
-        /// The tree draws its node texts itself; each node gets the default drawing.
+        /// The tree draws its node texts itself: a selected node on the highlight colour, the
+        /// others in the tree's colours.
         /// </summary>
         private void FolderTree_DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
-            e.DrawDefault = true;
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            using (SolidBrush back = new SolidBrush(selected ? SystemColors.Highlight : folderTree.BackColor))
+                e.Graphics.FillRectangle(back, e.Bounds);
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, folderTree.Font, e.Bounds,
+                selected ? SystemColors.HighlightText : folderTree.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+        }
+
+        /// <summary>
+        /// The code takes paths apart at backslashes, as Windows writes them; Mono writes the paths it
+        /// reads from the disk and the dialogs with slashes, so they are turned into the backslash
+        /// form, which MONO_IOMAP=all maps back when a file is opened.
+        /// </summary>
+        private static string[] BackslashPaths(string[] paths)
+        {
+            string[] result = new string[paths.Length];
+            for (int i = 0; i < paths.Length; i++)
+                result[i] = paths[i].Replace('/', '\\');
+            return result;
         }
 
         private void WebsiteLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -58,7 +58,7 @@ namespace SautinSoft
         public int ToMultipageTiff(string tiffPath)
         {
             bool written = PdfTools.Run("gs", "-q -dNOPAUSE -dBATCH -dSAFER -sDEVICE=tiff24nc -r" + ImageOptions.Dpi
-                + " -sOutputFile=\"" + tiffPath + "\" \"" + pdfPath + "\"");
+                + " -sOutputFile=\"" + PdfTools.Native(tiffPath) + "\" \"" + PdfTools.Native(pdfPath) + "\"");
             return written && File.Exists(tiffPath) ? 0 : 1;
         }
 

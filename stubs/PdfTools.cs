@@ -59,6 +59,10 @@ namespace StubSupport
             }
         }
 
+        /// <summary>A path as an outside program needs it: the wizard writes Windows backslashes,
+        /// which Mono maps (MONO_IOMAP) but other programs do not.</summary>
+        public static string Native(string path) { return path.Replace('\\', '/'); }
+
         /// <summary>HTML file to PDF through wkhtmltopdf; the input is copied to a .html name first,
         /// since the caller's file name need not end in .html.</summary>
         public static void HtmlToPdf(string htmlFile, string pdfFile)
@@ -67,7 +71,7 @@ namespace StubSupport
             File.Copy(htmlFile, temp);
             try
             {
-                if (!Run("wkhtmltopdf", "--quiet --encoding utf-8 \"" + temp + "\" \"" + pdfFile + "\"") || !File.Exists(pdfFile))
+                if (!Run("wkhtmltopdf", "--quiet --no-background --encoding utf-8 \"" + temp + "\" \"" + Native(pdfFile) + "\"") || !File.Exists(pdfFile))
                     throw new InvalidOperationException("wkhtmltopdf could not convert " + htmlFile);
             }
             finally { File.Delete(temp); }
@@ -89,7 +93,8 @@ namespace StubSupport
         public static void ImageToPdf(string imageFile, string pdfFile)
         {
             using (var document = new PdfDocument())
-            using (Image image = Image.FromFile(imageFile))
+            using (FileStream input = File.OpenRead(imageFile))
+            using (Image image = Image.FromStream(input))
             {
                 int frames = image.GetFrameCount(FrameDimension.Page);
                 for (int i = 0; i < frames; i++)
@@ -102,8 +107,8 @@ namespace StubSupport
                         using (XImage ximage = XImage.FromStream(frame))
                         {
                             PdfPage page = document.AddPage();
-                            page.Width = ximage.PointWidth;
-                            page.Height = ximage.PointHeight;
+                            page.Width = image.Width * 72.0 / image.HorizontalResolution;
+                            page.Height = image.Height * 72.0 / image.VerticalResolution;
                             using (XGraphics gfx = XGraphics.FromPdfPage(page))
                                 gfx.DrawImage(ximage, 0, 0, page.Width, page.Height);
                         }
