@@ -613,16 +613,6 @@ namespace PSTConverterWizard
 									strFileName = strFile.ToString().Substring(fileIndex + 1);
 								}
 
-								// ".mbox" is hidden from the display name, so "inbox.mbox" shows
-								// as "inbox". Replace removes every occurrence, so "old.mbox.mbox"
-								// shows as "old". A name of exactly ".mbox" is kept.
-								if (strFileName.Length > 5)
-								{
-									string strTempFileName = strFileName.Substring(strFileName.Length - 5, 5);
-									if ((strTempFileName == ".mbox"))
-										strFileName = strFileName.Replace(".mbox", "");
-								}
-
 								folderTree.Invoke(new Add(Add1), parentNode, strFileName, 23, 23);
 								TreeNode treeNode = currentNode;
 								bool blnFound = ExpandNode(treeNode, strFile, true);

@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using GlobalUtility;
+using Xunit;
+
+namespace PSTConverterWizard.Tests
+{
+    /// <summary>One test a job of ../shared/JOBS.md, through MainWindow as the program joins it.</summary>
+    public class JobTests
+    {
+        /// <summary>Three messages (a PDF attachment, an attached message, CC and BCC) and a
+        /// 30-message mailbox with no .mbox ending, an .eml file, a subfolder with another mbox,
+        /// and a folder with no mail.</summary>
+        internal static string MakeSource(string root)
+        {
+            string source = Path.Combine(root, "mail");
+            var forwarded = Mail.Message(20, "Inner note", "Body of the attached message.");
+            Mail.Mbox(Path.Combine(source, "a.mbox"),
+                Mail.WithAttachment(Mail.Message(14, "Quarterly report", "Report attached."), Mail.PdfFile("report.pdf", Mail.Pdf("Report page"))),
+                Mail.WithAttachment(Mail.Message(15, "Forwarded", "See the attached message."), new MimeKit.MessagePart { Message = forwarded }),
+                Mail.Message(16, "Team meeting", "Meeting at ten.", cc: "carol@example.org", bcc: "dave@example.org"));
+            Mail.Mbox(Path.Combine(source, "inbox"), Enumerable.Range(1, 30).Select(i => Mail.Message(1 + i % 28, "Bulk " + i, "Body " + i)).ToArray());
+            Mail.Message(17, "Single", "eml body").WriteTo(Path.Combine(source, "note.eml"));
+            Mail.Mbox(Path.Combine(source, "sub", "other.mbox"), Mail.Message(18, "Filed", "In folders", folders: "Work,Private"));
+            Directory.CreateDirectory(Path.Combine(source, "nomail"));
+            File.WriteAllText(Path.Combine(source, "nomail", "readme.txt"), "no mail here");
+            return source;
+        }
+
+        [Fact]
+        public void Job1_StartOpensStepOneWithTheTrialAndTheDayFolder()
+        {
+            using (var wizard = new Wizard())
+            {
+                Assert.Equal(1, wizard.Get<int>("defaultTabIndex"));
+                Assert.True(wizard.Control<RichTextBox>("infoRichTextBox").Visible, "terms shown");
+                Assert.Contains("Terms and Agreement", wizard.Control<RichTextBox>("infoRichTextBox").Text);
+                Assert.Equal(Msg.Upload_Files_From_Mail_Client, wizard.Control<TabControl>("mainTabControl").TabPages[0].Text);
+                Assert.True(wizard.Get<bool>("isTrialVersion"), "trial");
+                Assert.Equal("Open Outlook 2010 PST", wizard.Window.Text);
+                Assert.True(wizard.Control<Button>("backButton").Visible, "back button kept");
+                Assert.EndsWith("\\MBOXTOPDFWIZARD\\" + DateTime.Now.ToString("yyyyMMdd") + "\\", wizard.DayFolder);
+                Assert.True(Directory.Exists(wizard.DayFolder), wizard.DayFolder);
+            }
+        }
+
+        [Fact]
+        public void Job2_ChooseTheSourceAndNextWithoutOneWarns()
+        {
+            using (var wizard = new Wizard())
+            {
+                wizard.Click("NextButton_Click");
+                Assert.Equal(2, wizard.Get<int>("defaultTabIndex"));
+                wizard.Click("NextButton_Click");
+                Assert.True(wizard.Boxes.Saw(Msg.BrowseBtn2));
+                Assert.Equal(2, wizard.Get<int>("defaultTabIndex"));
+
+                wizard.Control<FolderBrowserDialog>("folderBrowseDialog").SelectedPath = wizard.Folder;
+                wizard.Click("BrowseSourceButton_Click");
+                Assert.Equal(wizard.Folder, wizard.Control<TextBox>("folderPathTextBox").Text);
+
+                string mbox = Path.Combine(wizard.Folder, "mail", "Inbox.mbox");
+                Mail.Mbox(mbox, Mail.Message(1, "One", "one"));
+                wizard.Control<OpenFileDialog>("openFileDialog2").FileName = mbox;
+                wizard.Click("OnBrowseClick");
+                Assert.Equal(Path.Combine(wizard.Folder, "mail").Replace('/', '\\'), wizard.Control<TextBox>("folderPathTextBox").Text);
+            }
+        }
+
+        [Fact]
+        public void Job3_TheScanFillsTheTreeAndNextCollectsTheCheckedMailboxes()
+        {
+            using (var wizard = new Wizard())
+            {
+                string source = MakeSource(wizard.Folder);
+                wizard.ScanFolder(source);
+                Assert.Equal(3, wizard.Get<int>("defaultTabIndex"));
+                string[] texts = wizard.Nodes().Select(n => n.Text).ToArray();
+                Assert.Equal(new[] { Environment.MachineName, source, "a.mbox", "Message", "inbox", "Message", "note.eml", "Message", "sub", "other.mbox", "Message" }, texts);
+                Assert.True(wizard.Nodes().Where(n => n.Text != "Message").All(n => n.Checked));
+
+                // Selecting a mailbox loads the folders its messages name.
+                wizard.Control<TreeView>("folderTree").SelectedNode = wizard.Node("other.mbox");
+                Assert.True(Wizard.WaitFor(() => wizard.Node("other.mbox").Nodes.Count == 2, 30));
+                Assert.Equal(new[] { "Private", "Work" }, wizard.Node("other.mbox").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+
+                // Unchecking a folder unchecks what it holds; only the checked mailboxes are taken.
+                wizard.Node("sub").Checked = false;
+                Assert.False(wizard.Node("Work").Checked);
+                wizard.Click("NextButton_Click");
+                Assert.Equal(4, wizard.Get<int>("defaultTabIndex"));
+                string[] collected = wizard.Get<System.Collections.ArrayList>("srcMboxFiles").Cast<string>().ToArray();
+                Assert.Equal(new[] { "a.mbox", "inbox", "note.eml" }, collected.Select(p => p.Substring(p.LastIndexOf('\\') + 1)).ToArray());
+
+                wizard.Click("BackButton_Click");
+                wizard.Node(Environment.MachineName).Checked = false;
+                wizard.Click("NextButton_Click");
+                Assert.True(wizard.Boxes.Saw(Msg.NoFileSelectedForConversion));
+                Assert.Equal(3, wizard.Get<int>("defaultTabIndex"));
+            }
+        }
+
+        [Fact]
+        public void Job4_TheOutputStepShowsItsChoicesAndBrowseMakesTheDatedFolder()
+        {
+            using (var wizard = new Wizard())
+            {
+                wizard.ScanFolder(MakeSource(wizard.Folder));
+                wizard.Click("NextButton_Click");
+                Assert.True(wizard.Control<Panel>("exportPanel").Visible);
+                Assert.Equal(15, wizard.Control<ComboBox>("formatComboBox").Items.Count);
+                foreach (string option in new[] { "proFeatureCheckBox", "ocrCheckBox", "systemFoldersCheckBox", "compressCheckBox", "hiddenFilesCheckBox", "encryptCheckBox" })
+                    Assert.True(wizard.Control<CheckBox>(option).Visible, option);
+                Assert.False(wizard.Control<ComboBox>("encodingComboBox").Visible);
+                Assert.Equal(0, wizard.Get<int>("conversionMode"));
+
+                wizard.Click("NextButton_Click");
+                Assert.True(wizard.Boxes.Saw(Msg.NoDestinationDirectory));
+                Assert.Null(wizard.Get<Thread>("workerThread"));
+
+                wizard.Control<ComboBox>("formatComboBox").SelectedIndex = 14;
+                Assert.Equal(14, wizard.Get<int>("completedTaskCount"));
+                wizard.Control<FolderBrowserDialog>("folderBrowseDialog").SelectedPath = wizard.Folder;
+                wizard.Click("BrowseDestinationButton_Click");
+                string destination = wizard.Control<TextBox>("pathTextBox").Text;
+                Assert.Equal(wizard.Folder + "17925" + "6845", destination);
+                Assert.True(Directory.Exists(destination));
+                Assert.Equal(Msg.Selected_Export_Format, wizard.Get<string>("currentFolderPath"));
+            }
+        }
+    }
+}
