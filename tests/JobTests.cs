@@ -131,5 +131,148 @@ namespace PSTConverterWizard.Tests
                 Assert.Equal(Msg.Selected_Export_Format, wizard.Get<string>("currentFolderPath"));
             }
         }
+        [Fact]
+        public void Job5_ConvertWritesAPdfPerMessageWithTheTrialCapAndTheReport()
+        {
+            using (var wizard = new Wizard())
+            {
+                string source = MakeSource(wizard.Folder);
+                wizard.ScanFolder(source);
+                wizard.Node("note.eml").Checked = false;
+                wizard.Node("sub").Checked = false;
+                string destination = wizard.ChooseDestination(wizard.Folder);
+                wizard.Convert();
+
+                string[] mailbox = Directory.GetFiles(Path.Combine(destination, "a.mbox"));
+                Assert.Equal(3, mailbox.Length);
+                Assert.Equal(25, Directory.GetFiles(Path.Combine(destination, "inbox"), "*.pdf").Length);
+
+                string meeting = mailbox.Single(f => Path.GetFileName(f).StartsWith("Team meeting"));
+                string text = Tool.Text(meeting);
+                foreach (string line in new[] { "---FILE NAME:", "---DATE:", "---FROM:", "---TO: bob@example.org", "---CC: carol@example.org", "---BCC: dave@example.org", "---SUBJECT: Team meeting", "Meeting at ten." })
+                    Assert.Contains(line, text);
+                Assert.Contains("Nov 16", Tool.Info(meeting));
+                Assert.Contains("29209", Tool.Run("pdftotext", "-raw \"" + meeting + "\" -").Replace("\n", ""));
+
+                string report = mailbox.Single(f => Path.GetFileName(f).StartsWith("Quarterly report"));
+                Assert.Contains("report.pdf", Tool.Attachments(report));
+                Assert.Contains("---ATTACHMENT(S): report.pdf", Tool.Text(report));
+
+                string log = File.ReadAllText(Path.Combine(wizard.Folder, "LogReport.txt"));
+                Assert.Contains("Number of emails converted to PDF: 3", log);
+                Assert.Contains("Number of emails converted to PDF: 25", log);
+                Assert.True(wizard.Boxes.Saw("all mbox(s) have been converted\r\nOutput folder: " + destination));
+                Assert.True(Wizard.WaitFor(() => File.Exists(Path.Combine(wizard.Folder, "explorer-stand-in.log")), 10));
+                Assert.Contains(destination, File.ReadAllText(Path.Combine(wizard.Folder, "explorer-stand-in.log")));
+
+                Assert.Null(wizard.Get<Thread>("workerThread"));
+                Assert.Equal("6228", wizard.Control<Button>("actionButton").Text);
+                Assert.False(wizard.Control<ProgressBar>("progressBar").Visible);
+            }
+        }
+
+        [Fact]
+        public void Job6_StopAskedNoGoesOnAndYesEndsAfterTheCurrentMailbox()
+        {
+            int asked = 0;
+            using (var wizard = new Wizard(text => text == Msg.Cancel_Conversion && ++asked == 1 ? DialogResult.No : DialogResult.Yes))
+            {
+                string source = Path.Combine(wizard.Folder, "mail");
+                Mail.Mbox(Path.Combine(source, "a.mbox"), Enumerable.Range(1, 30).Select(i => Mail.Message(1 + i % 28, "Bulk " + i, "Body " + i)).ToArray());
+                Mail.Mbox(Path.Combine(source, "b.mbox"), Mail.Message(3, "Later", "later"));
+                wizard.ScanFolder(source);
+                string destination = wizard.ChooseDestination(wizard.Folder);
+                wizard.Convert(delegate
+                {
+                    Assert.Equal(Msg.Conversion_Button_Stop_text, wizard.Control<Button>("actionButton").Text);
+                    wizard.Click("NextButton_Click");
+                    Assert.False(wizard.Get<bool>("isCancelRequested"));
+                    wizard.Click("NextButton_Click");
+                    Assert.True(wizard.Get<bool>("isCancelRequested"));
+                });
+                Assert.Equal(2, asked);
+                Assert.Equal(25, Directory.GetFiles(Path.Combine(destination, "a.mbox"), "*.pdf").Length);
+                Assert.False(Directory.Exists(Path.Combine(destination, "b.mbox")));
+                Assert.True(wizard.Boxes.Saw("conversion has been stopped"));
+            }
+        }
+
+        [Fact]
+        public void Job7_BackAsksThenStepsBackAndWaitsWhileConverting()
+        {
+            int asked = 0;
+            using (var wizard = new Wizard(text => text == Msg.BtnBackText && ++asked == 1 ? DialogResult.No : DialogResult.Yes))
+            {
+                wizard.ScanFolder(MakeSource(wizard.Folder));
+                wizard.Click("BackButton_Click");
+                Assert.Equal(3, wizard.Get<int>("defaultTabIndex"));
+                wizard.Click("BackButton_Click");
+                Assert.Equal(2, wizard.Get<int>("defaultTabIndex"));
+                Assert.True(wizard.Control<Button>("browseSourceButton").Visible);
+
+                wizard.Set("workerThread", new Thread(() => { }));
+                wizard.Click("BackButton_Click");
+                Assert.True(wizard.Boxes.Saw(Msg.BtnWaitText));
+                Assert.Equal(2, wizard.Get<int>("defaultTabIndex"));
+            }
+        }
+
+        [Fact]
+        public void Job8_CloseAsksIsRefusedWhileConvertingAndYesEndsAndDeletesTheDayFolder()
+        {
+            using (var wizard = new Wizard(text => DialogResult.No))
+            {
+                var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                wizard.Call("frmMboxToPdfWizard_Closing", wizard.Window, closing);
+                Assert.True(wizard.Boxes.Saw("Do you really want to close?"));
+                Assert.True(closing.Cancel);
+
+                var converting = new Thread(() => Thread.Sleep(3000)) { IsBackground = true };
+                converting.Start();
+                wizard.Set("workerThread", converting);
+                closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                wizard.Call("frmMboxToPdfWizard_Closing", wizard.Window, closing);
+                Assert.True(wizard.Boxes.Saw("Wizard is running"));
+                Assert.True(closing.Cancel);
+            }
+
+            // Yes ends the process itself, so it runs in a child: this test assembly's own Main.
+            var child = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(JobTests).Assembly.Location + "\" close")
+            { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = System.Diagnostics.Process.Start(child))
+            {
+                string dayFolder = process.StandardOutput.ReadLine();
+                Assert.True(process.WaitForExit(60000));
+                Assert.False(string.IsNullOrEmpty(dayFolder));
+                Assert.False(Directory.Exists(dayFolder));
+            }
+        }
+
+        [Fact]
+        public void Job9_LinksHandTheirAddressToProcessStartAndTheViewerNeedsItsProgram()
+        {
+            using (var wizard = new Wizard())
+            {
+                Assert.Equal("http://www.converter-vendor.example/awizardform.htm", Msg.WindowsLiveMailLink);
+                AssertStartsProcess(() => wizard.Control<Button>("startButton").PerformClick(), "HelpLink_Click");
+                foreach (var link in new[] { "purchaseLinkLabel", "websiteLinkLabel", "supportLinkLabel" })
+                {
+                    LinkLabel label = wizard.Control<LinkLabel>(link);
+                    AssertStartsProcess(() => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(label, new object[] { new LinkLabelLinkClickedEventArgs(label.Links[0]) }), null);
+                }
+                wizard.Control<Button>("loginButton").PerformClick();
+            }
+        }
+
+        /// <summary>Mono 6.8 cannot open a URL, so Process.Start throws: its stack shows who called it.</summary>
+        private static void AssertStartsProcess(Action click, string handler)
+        {
+            Exception error = Record.Exception(click);
+            while (error is System.Reflection.TargetInvocationException) error = error.InnerException;
+            Assert.IsType<System.ComponentModel.Win32Exception>(error);
+            Assert.Contains("System.Diagnostics.Process.Start", error.StackTrace);
+            if (handler != null) Assert.Contains(handler, error.StackTrace);
+        }
     }
 }
