@@ -20,7 +20,7 @@ namespace PSTConverterWizard.Tests
             var forwarded = Mail.Message(20, "Inner note", "Body of the attached message.");
             Mail.Mbox(Path.Combine(source, "a.mbox"),
                 Mail.WithAttachment(Mail.Message(14, "Quarterly report", "Report attached."), Mail.PdfFile("report.pdf", Mail.Pdf("Report page"))),
-                Mail.WithAttachment(Mail.Message(15, "Forwarded", "See the attached message."), new MimeKit.MessagePart { Message = forwarded }),
+                Mail.WithAttachment(Mail.Message(15, "Forwarded", "See the attached message."), new MimeKit.MessagePart { Message = forwarded, ContentDisposition = new MimeKit.ContentDisposition(MimeKit.ContentDisposition.Attachment) }),
                 Mail.Message(16, "Team meeting", "Meeting at ten.", cc: "carol@example.org", bcc: "dave@example.org"));
             Mail.Mbox(Path.Combine(source, "inbox"), Enumerable.Range(1, 30).Select(i => Mail.Message(1 + i % 28, "Bulk " + i, "Body " + i)).ToArray());
             Mail.Message(17, "Single", "eml body").WriteTo(Path.Combine(source, "note.eml"));
