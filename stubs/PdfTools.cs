@@ -73,8 +73,29 @@ namespace StubSupport
             {
                 if (!Run("wkhtmltopdf", "--quiet --no-background --encoding utf-8 \"" + temp + "\" \"" + Native(pdfFile) + "\"") || !File.Exists(pdfFile))
                     throw new InvalidOperationException("wkhtmltopdf could not convert " + htmlFile);
+                ClearPageBackground(pdfFile);
             }
             finally { File.Delete(temp); }
+        }
+
+        /// <summary>Debian's wkhtmltopdf (unpatched Qt) paints every page white before the HTML, even
+        /// with --no-background, which would hide what is later drawn under the content; that
+        /// full-page fill is dropped, so the page stays clear as the HTML leaves it.</summary>
+        private static void ClearPageBackground(string pdfFile)
+        {
+            var fill = new System.Text.RegularExpressions.Regex(@"(1 1 1 scn\s+/GSa gs\s+q\s+[-\d.\s]+cm\s+0 0 [\d.]+ [\d.]+ re\s+)f\b");
+            using (PdfDocument document = OpenForChange(pdfFile))
+            {
+                foreach (PdfPage page in document.Pages)
+                    for (int i = 0; i < page.Contents.Elements.Count; i++)
+                    {
+                        PdfDictionary content = page.Contents.Elements.GetDictionary(i);
+                        string text = System.Text.Encoding.GetEncoding(28591).GetString(content.Stream.UnfilteredValue);
+                        content.Stream.Value = System.Text.Encoding.GetEncoding(28591).GetBytes(fill.Replace(text, "${1}n", 1));
+                        content.Elements.Remove("/Filter");
+                    }
+                document.Save(pdfFile);
+            }
         }
 
         /// <summary>A one-page PDF that only names the given file (what a renderer would have drawn).</summary>
