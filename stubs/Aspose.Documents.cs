@@ -8,10 +8,7 @@ using StubSupport;
 
 namespace Aspose.Pdf
 {
-    public class License
-    {
-        public void SetLicense(Stream stream) { throw new InvalidOperationException("No licence key is valid for this stand-in."); }
-    }
+    public class License : StubSupport.RefusedLicense { }
 
     public class PageInfo
     {
@@ -61,10 +58,7 @@ namespace Aspose.Pdf.Facades
 
 namespace Aspose.Words
 {
-    public class License
-    {
-        public void SetLicense(Stream stream) { throw new InvalidOperationException("No licence key is valid for this stand-in."); }
-    }
+    public class License : StubSupport.RefusedLicense { }
 
     public enum SaveFormat { Pdf }
 
@@ -87,10 +81,7 @@ namespace Aspose.Words.Saving
 
 namespace Aspose.Cells
 {
-    public class License
-    {
-        public void SetLicense(Stream stream) { throw new InvalidOperationException("No licence key is valid for this stand-in."); }
-    }
+    public class License : StubSupport.RefusedLicense { }
 
     public enum SaveFormat { Pdf }
 
@@ -104,10 +95,7 @@ namespace Aspose.Cells
 
 namespace Aspose.Slides
 {
-    public class License
-    {
-        public void SetLicense(Stream stream) { throw new InvalidOperationException("No licence key is valid for this stand-in."); }
-    }
+    public class License : StubSupport.RefusedLicense { }
 
     public class Presentation
     {

@@ -12,10 +12,7 @@ using MimeKit;
 
 namespace Aspose.Email
 {
-    public class License
-    {
-        public void SetLicense(Stream stream) { throw new InvalidOperationException("No licence key is valid for this stand-in."); }
-    }
+    public class License : StubSupport.RefusedLicense { }
 
     public enum SaveOptions { DefaultMsgUnicode, DefaultHtml }
 

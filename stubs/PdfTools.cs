@@ -26,6 +26,12 @@ namespace StubSupport
         public byte[] GetFont(string faceName) { return File.ReadAllBytes(Folder + faceName + ".ttf"); }
     }
 
+    /// <summary>The licence calls of the paid libraries: no key is valid for a stand-in.</summary>
+    public class RefusedLicense
+    {
+        public void SetLicense(Stream stream) { throw new InvalidOperationException("No licence key is valid for this stand-in."); }
+    }
+
     internal static class PdfTools
     {
         private static readonly object gate = new object();
