@@ -67,6 +67,14 @@ namespace PSTConverterWizard.Tests
                 wizard.Control<OpenFileDialog>("openFileDialog2").FileName = mbox;
                 wizard.Click("OnBrowseClick");
                 Assert.Equal(Path.Combine(wizard.Folder, "mail").Replace('/', '\\'), wizard.Control<TextBox>("folderPathTextBox").Text);
+
+                // The chosen files are scanned under their folder, and Next takes them.
+                wizard.Click("NextButton_Click");
+                System.ComponentModel.BackgroundWorker scan = wizard.Get<System.ComponentModel.BackgroundWorker>("scanWorker");
+                Wizard.WaitFor(() => !scan.IsBusy, 60);
+                Assert.Contains(wizard.Nodes(), n => n.Text == "Inbox.mbox" && n.Checked);
+                wizard.Click("NextButton_Click");
+                Assert.EndsWith("\\Inbox.mbox", (string)wizard.Get<System.Collections.ArrayList>("srcMboxFiles")[0]);
             }
         }
 
