@@ -70,8 +70,7 @@ namespace PSTConverterWizard.Tests
 
                 // The chosen files are scanned under their folder, and Next takes them.
                 wizard.Click("NextButton_Click");
-                System.ComponentModel.BackgroundWorker scan = wizard.Get<System.ComponentModel.BackgroundWorker>("scanWorker");
-                Wizard.WaitFor(() => !scan.IsBusy, 60);
+                wizard.WaitForScan();
                 Assert.Contains(wizard.Nodes(), n => n.Text == "Inbox.mbox" && n.Checked);
                 wizard.Click("NextButton_Click");
                 Assert.EndsWith("\\Inbox.mbox", (string)wizard.Get<System.Collections.ArrayList>("srcMboxFiles")[0]);

@@ -94,6 +94,12 @@ namespace PSTConverterWizard.Tests
             Control<FolderBrowserDialog>("folderBrowseDialog").SelectedPath = source;
             Click("BrowseSourceButton_Click");
             Click("NextButton_Click");
+            WaitForScan();
+        }
+
+        /// <summary>Waits until the scan worker of step 3 has ended.</summary>
+        public void WaitForScan()
+        {
             System.ComponentModel.BackgroundWorker scan = Get<System.ComponentModel.BackgroundWorker>("scanWorker");
             WaitFor(() => !scan.IsBusy, 60);
             Pump(100);
