@@ -70,7 +70,7 @@ namespace PSTConverterWizard.Tests
 
                 // The chosen files are scanned under their folder, and Next takes them.
                 wizard.Click("NextButton_Click");
-                wizard.WaitForScan();
+                wizard.WaitForWorker("scanWorker");
                 Assert.Contains(wizard.Nodes(), n => n.Text == "Inbox.mbox" && n.Checked);
                 wizard.Click("NextButton_Click");
                 Assert.EndsWith("\\Inbox.mbox", (string)wizard.Get<System.Collections.ArrayList>("srcMboxFiles")[0]);
@@ -91,7 +91,8 @@ namespace PSTConverterWizard.Tests
 
                 // Selecting a mailbox loads the folders its messages name.
                 wizard.Control<TreeView>("folderTree").SelectedNode = wizard.Node("other.mbox");
-                Assert.True(Wizard.WaitFor(() => wizard.Node("other.mbox").Nodes.Count == 2, 30));
+                wizard.WaitForWorker("convertWorker");
+                Assert.Equal(2, wizard.Node("other.mbox").Nodes.Count);
                 Assert.Equal(new[] { "Private", "Work" }, wizard.Node("other.mbox").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
 
                 // Unchecking a folder unchecks what it holds; only the checked mailboxes are taken.

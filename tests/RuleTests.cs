@@ -110,7 +110,8 @@ namespace PSTConverterWizard.Tests
                     Mail.Message(3, "Plain", "no folder"));
                 wizard.ScanFolder(source);
                 wizard.Control<TreeView>("folderTree").SelectedNode = wizard.Node("f.mbox");
-                Assert.True(Wizard.WaitFor(() => wizard.Node("f.mbox").Nodes.Count == 2, 30));
+                wizard.WaitForWorker("convertWorker");
+                Assert.Equal(2, wizard.Node("f.mbox").Nodes.Count);
                 wizard.Node("f.mbox").Checked = false;
                 wizard.Node("Work").Checked = true;
                 string destination = wizard.ChooseDestination(wizard.Folder);

@@ -94,14 +94,14 @@ namespace PSTConverterWizard.Tests
             Control<FolderBrowserDialog>("folderBrowseDialog").SelectedPath = source;
             Click("BrowseSourceButton_Click");
             Click("NextButton_Click");
-            WaitForScan();
+            WaitForWorker("scanWorker");
         }
 
-        /// <summary>Waits until the scan worker of step 3 has ended.</summary>
-        public void WaitForScan()
+        /// <summary>Waits until the named worker (the scan of step 3, or a mailbox load) has ended.</summary>
+        public void WaitForWorker(string name)
         {
-            System.ComponentModel.BackgroundWorker scan = Get<System.ComponentModel.BackgroundWorker>("scanWorker");
-            WaitFor(() => !scan.IsBusy, 60);
+            System.ComponentModel.BackgroundWorker worker = Get<System.ComponentModel.BackgroundWorker>(name);
+            WaitFor(() => !worker.IsBusy, 60);
             Pump(100);
         }
 
