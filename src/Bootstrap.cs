@@ -20,14 +20,19 @@ namespace Bootstrap
     /// </summary>
     public static class Crc32
     {
-        public static uint Compute(byte[] data)
+        public static uint Compute(System.IO.Stream data)
         {
             uint crc = 0xFFFFFFFF;
-            foreach (byte b in data)
+            byte[] buffer = new byte[81920];
+            int read;
+            while ((read = data.Read(buffer, 0, buffer.Length)) > 0)
             {
-                crc ^= b;
-                for (int bit = 0; bit < 8; bit++)
-                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+                for (int i = 0; i < read; i++)
+                {
+                    crc ^= buffer[i];
+                    for (int bit = 0; bit < 8; bit++)
+                        crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+                }
             }
             return ~crc;
         }

@@ -8,10 +8,14 @@ namespace PSTConverterWizard
     {
         private void CreateZipArchive(string sourceFolder, string zipPath)
         {
+            System.IO.FileStream zipStream = null;
             try
             {
                 //Offsets of the local file headers
                 System.Collections.Generic.List<long> headerOffsets = new System.Collections.Generic.List<long>();
+
+                //The entries whose local records were written whole, in the order of headerOffsets
+                System.Collections.Generic.List<string> zippedEntries = new System.Collections.Generic.List<string>();
 
                 string entryName = string.Empty;
 
@@ -19,7 +23,7 @@ namespace PSTConverterWizard
                 string[] entries = System.IO.Directory.GetFileSystemEntries(
                     sourceFolder, "*", System.IO.SearchOption.AllDirectories);
 
-                System.IO.FileStream zipStream = System.IO.File.Create(zipPath);
+                zipStream = System.IO.File.Create(zipPath);
 
                 //Local File Header
                 byte[] localHeader = new byte[]
@@ -52,7 +56,7 @@ namespace PSTConverterWizard
                         entryName = entryName.Replace("\\", "/");
 
                         //If the entry is a folder, add a / at the end as well
-                        if (entryInfo.Attributes == System.IO.FileAttributes.Directory)
+                        if ((entryInfo.Attributes & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory)
                         {
                             entryName = string.Concat(entryName, "/");
                         }
@@ -82,14 +86,14 @@ namespace PSTConverterWizard
                         }
 
                         //Current file size
-                        int fileSize = 0;
+                        long fileSize = 0;
                         try
                         {
-                            if (!(entryInfo.Attributes == System.IO.FileAttributes.Directory))
+                            if (!((entryInfo.Attributes & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory))
                             {
-                                byte[] fileBytes = System.IO.File.ReadAllBytes(entryPath);
-
-                                uint crc = Bootstrap.Crc32.Compute(fileBytes);
+                                uint crc;
+                                using (System.IO.FileStream fileStream = System.IO.File.OpenRead(entryPath))
+                                    crc = Bootstrap.Crc32.Compute(fileStream);
 
                                 byte[] crcBytes = new byte[4];
                                 crcBytes[3] = (byte)((crc >> 24) & 0xFF);
@@ -100,7 +104,7 @@ namespace PSTConverterWizard
                                 //Writing CRC Value
                                 zipStream.Write(crcBytes, 0, 4);
 
-                                fileSize = fileBytes.Length;
+                                fileSize = entryInfo.Length;
                             }
                             else
                             {
@@ -111,6 +115,8 @@ namespace PSTConverterWizard
                         }
                         catch
                         {
+                            //The file could not be read: its CRC field is kept, empty
+                            zipStream.Write(new byte[4], 0, 4);
                         }
 
                         byte[] sizeMarkers = new byte[]
@@ -171,19 +177,31 @@ namespace PSTConverterWizard
                         zipStream.Write(sizeBytes, 0, 4);
 
                         byte[] upperSizeBytes = new byte[4];
+                        upperSizeBytes[3] = (byte)((fileSize >> 56) & 0xFF);
+                        upperSizeBytes[2] = (byte)((fileSize >> 48) & 0xFF);
+                        upperSizeBytes[1] = (byte)((fileSize >> 40) & 0xFF);
+                        upperSizeBytes[0] = (byte)((fileSize >> 32) & 0xFF);
                         zipStream.Write(upperSizeBytes, 0, 4);
                         zipStream.Write(sizeBytes, 0, 4);
                         zipStream.Write(upperSizeBytes, 0, 4);
 
                         //Write the file data
-                        if (!(entryInfo.Attributes == System.IO.FileAttributes.Directory))
+                        if (!((entryInfo.Attributes & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory))
                         {
-                            byte[] fileData = System.IO.File.ReadAllBytes(entryPath);
-                            zipStream.Write(fileData, 0, fileData.Length);
+                            using (System.IO.FileStream fileData = System.IO.File.OpenRead(entryPath))
+                                fileData.CopyTo(zipStream);
                         }
+                        zippedEntries.Add(entryPath);
                     }
                     catch
                     {
+                        //A record that failed after its offset was stored is cut off again
+                        if (headerOffsets.Count > zippedEntries.Count)
+                        {
+                            zipStream.Position = headerOffsets[headerOffsets.Count - 1];
+                            zipStream.SetLength(zipStream.Position);
+                            headerOffsets.RemoveAt(headerOffsets.Count - 1);
+                        }
                     }
                 }
 
@@ -205,7 +223,7 @@ namespace PSTConverterWizard
                     0x00,
                 };
                 int headerIndex = 0;
-                foreach (string entryPath in entries)
+                foreach (string entryPath in zippedEntries)
                 {
                     try
                     {
@@ -220,7 +238,7 @@ namespace PSTConverterWizard
                         entryName = entryName.Replace("\\", "/");
 
                         //If the entry is a folder, add a / at the end as well
-                        if (entryInfo.Attributes == System.IO.FileAttributes.Directory)
+                        if ((entryInfo.Attributes & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory)
                             entryName = string.Concat(entryName, "/");
 
                         //Writing the common part of the central directory
@@ -245,14 +263,14 @@ namespace PSTConverterWizard
                         }
 
                         //Current file size
-                        int fileSize = 0;
+                        long fileSize = 0;
                         try
                         {
-                            if (!(entryInfo.Attributes == System.IO.FileAttributes.Directory))
+                            if (!((entryInfo.Attributes & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory))
                             {
-                                byte[] fileBytes = System.IO.File.ReadAllBytes(entryPath);
-
-                                uint crc = Bootstrap.Crc32.Compute(fileBytes);
+                                uint crc;
+                                using (System.IO.FileStream fileStream = System.IO.File.OpenRead(entryPath))
+                                    crc = Bootstrap.Crc32.Compute(fileStream);
 
                                 byte[] crcBytes = new byte[4];
                                 crcBytes[3] = (byte)((crc >> 24) & 0xFF);
@@ -263,7 +281,7 @@ namespace PSTConverterWizard
                                 //Write CRC32
                                 zipStream.Write(crcBytes, 0, 4);
 
-                                fileSize = fileBytes.Length;
+                                fileSize = entryInfo.Length;
                             }
                             else
                             {
@@ -274,6 +292,8 @@ namespace PSTConverterWizard
                         }
                         catch
                         {
+                            //The file could not be read: its CRC field is kept, empty
+                            zipStream.Write(new byte[4], 0, 4);
                         }
 
                         byte[] sizeMarkers = new byte[]
@@ -349,6 +369,10 @@ namespace PSTConverterWizard
                         zipStream.Write(sizeBytes, 0, 4);
 
                         byte[] upperSizeBytes = new byte[4];
+                        upperSizeBytes[3] = (byte)((fileSize >> 56) & 0xFF);
+                        upperSizeBytes[2] = (byte)((fileSize >> 48) & 0xFF);
+                        upperSizeBytes[1] = (byte)((fileSize >> 40) & 0xFF);
+                        upperSizeBytes[0] = (byte)((fileSize >> 32) & 0xFF);
                         zipStream.Write(upperSizeBytes, 0, 4);
                         zipStream.Write(sizeBytes, 0, 4);
                         zipStream.Write(upperSizeBytes, 0, 4);
@@ -533,8 +557,12 @@ namespace PSTConverterWizard
 
                 zipStream.Close();
             }
-            catch
+            catch (System.Exception ex)
             {
+                if (zipStream != null)
+                    zipStream.Close();
+                System.Windows.Forms.DialogResult result =
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
     }
