@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using Aspose.Email;
@@ -78,7 +79,7 @@ namespace PSTConverterWizard
                                 if (File.Exists(strFilepath))
                                 {
                                     long Length = new System.IO.FileInfo(strFilepath).Length;
-                                    string strData = " <tr> <td style =\"padding: 10px;\"" + "<b>";
+                                    string strData = " <tr> <td style =\"padding: 10px;\">" + "<b>";
 
                                     string strFileExt = string.Empty;
 
@@ -104,7 +105,7 @@ namespace PSTConverterWizard
                                     }
 
                                     strData = strData + " <b>" + "Type : " + "</b> " + outlookAttachment.MimeTag.ToString() + " &nbsp &nbsp";
-                                    strData = strData + " <b>" + "FileName : " + "</b> " + strAttachment + " &nbsp &nbsp";
+                                    strData = strData + " <b>" + "FileName : " + "</b> " + WebUtility.HtmlEncode(strAttachment) + " &nbsp &nbsp";
 
                                     string strURL = string.Empty;
                                     string strSavePath = strFilepath;
@@ -112,7 +113,7 @@ namespace PSTConverterWizard
                                     strURL = strSavePath.Remove(0, pathTextBox.Text.ToString().Length + 1);
                                     strURL = strURL.Replace("\\", @"/");
 
-                                    strData = strData + " <b>" + "URL : " + "</b> " + " <a href=" + strURL + "> " + "</a> " + "</td> </tr>";
+                                    strData = strData + " <b>" + "URL : " + "</b> " + " <a href=\"" + WebUtility.HtmlEncode(strURL) + "\"> " + "</a> " + "</td> </tr>";
 
                                     strTable = strTable + strData;
                                 }
@@ -137,7 +138,7 @@ namespace PSTConverterWizard
                             if (File.Exists(strFilepath))
                             {
                                 long Length = new System.IO.FileInfo(strFilepath).Length;
-                                string strData = " <tr> <td style =\"padding: 10px;\"" + "<b>";
+                                string strData = " <tr> <td style =\"padding: 10px;\">" + "<b>";
 
                                 string strFileExt = string.Empty;
 
@@ -150,7 +151,7 @@ namespace PSTConverterWizard
                                 strData = strData + "Extension : " + "</b> " + strFileExt + " &nbsp &nbsp";
                                 strData = strData + " <b>" + "Size : " + "</b> " + Length.ToString("N0") + " Bytes" + " &nbsp &nbsp";
                                 strData = strData + " <b>" + "Type : " + "</b> " + tempAttachment.ContentType.MediaType.ToString() + " &nbsp &nbsp";
-                                strData = strData + " <b>" + "FileName : " + "</b> " + tempAttachment.Name + " &nbsp &nbsp";
+                                strData = strData + " <b>" + "FileName : " + "</b> " + WebUtility.HtmlEncode(tempAttachment.Name) + " &nbsp &nbsp";
 
                                 string strURL = string.Empty;
                                 string strSavePath = strFilepath;
@@ -158,7 +159,7 @@ namespace PSTConverterWizard
                                 strURL = strSavePath.Remove(0, pathTextBox.Text.ToString().Length + 1);
                                 strURL = strURL.Replace("\\", @"/");
 
-                                strData = strData + " <b>" + "URL : " + "</b> " + " <a href=" + strURL + "> " + "</a> " + "</td> </tr>";
+                                strData = strData + " <b>" + "URL : " + "</b> " + " <a href=\"" + WebUtility.HtmlEncode(strURL) + "\"> " + "</a> " + "</td> </tr>";
 
                                 strTable = strTable + strData;
                             }
@@ -241,8 +242,8 @@ namespace PSTConverterWizard
                             string strAddress = tempMessage.CC[ite].Address;
 
                             StrInsert = StrInsert + @"<td>";
-                            StrInsert = StrInsert + @"<p>" + strAddress + @"</p>";
-                            StrInsert = StrInsert + @"<p style=" + @"color:Blue;" + @">" + "<b>" + strName + @"</b>" + @"</p>";
+                            StrInsert = StrInsert + @"<p>" + WebUtility.HtmlEncode(strAddress) + @"</p>";
+                            StrInsert = StrInsert + @"<p style=" + @"color:Blue;" + @">" + "<b>" + WebUtility.HtmlEncode(strName) + @"</b>" + @"</p>";
                             StrInsert = StrInsert + @"</td>";
                         }
                     }
@@ -283,8 +284,8 @@ namespace PSTConverterWizard
                         string strAddress = tempMessage.From[ite].Address;
 
                         StrInsert = StrInsert + @"<td>";
-                        StrInsert = StrInsert + @"<p>" + strAddress + @"</p>";
-                        StrInsert = StrInsert + @"<p style=" + @"color:Blue;" + @">" + "<b>" + strName + @"</b>" + @"</p>";
+                        StrInsert = StrInsert + @"<p>" + WebUtility.HtmlEncode(strAddress) + @"</p>";
+                        StrInsert = StrInsert + @"<p style=" + @"color:Blue;" + @">" + "<b>" + WebUtility.HtmlEncode(strName) + @"</b>" + @"</p>";
                         StrInsert = StrInsert + @"</td>";
                     }
 
@@ -317,8 +318,8 @@ namespace PSTConverterWizard
                         string strAddress = tempMessage.To[ite].Address;
 
                         StrInsert = StrInsert + @"<td>";
-                        StrInsert = StrInsert + @"<p>" + strAddress + @"</p>";
-                        StrInsert = StrInsert + @"<p style=" + @"color:Blue;" + @">" + "<b>" + strName + @"</b>" + @"</p>";
+                        StrInsert = StrInsert + @"<p>" + WebUtility.HtmlEncode(strAddress) + @"</p>";
+                        StrInsert = StrInsert + @"<p style=" + @"color:Blue;" + @">" + "<b>" + WebUtility.HtmlEncode(strName) + @"</b>" + @"</p>";
                         StrInsert = StrInsert + @"</td>";
                     }
 
@@ -343,7 +344,7 @@ namespace PSTConverterWizard
                     fileContent = fileContent.Remove(iStart1, iEnd1 - iStart1);
                     string StrInsert = string.Empty;
 
-                    StrInsert = strStart + @"<b>" + tempOutlookMessage.Subject + strEnd;
+                    StrInsert = strStart + @"<b>" + WebUtility.HtmlEncode(tempOutlookMessage.Subject) + strEnd;
 
                     fileContent = fileContent.Insert(iStart1, StrInsert);
                 }
@@ -443,8 +444,9 @@ namespace PSTConverterWizard
 
                 File.WriteAllBytes(strPath, Encoding.UTF8.GetBytes(fileContent));
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
