@@ -22,15 +22,18 @@ namespace PSTConverterWizard
 
         public void ReadFolderStructure(int iSavingType, FolderInfo folderInfo_Write, string folderPath, string strTreePath, string strCurrentFolder, ExchangeFolderInfo parentOffice365Folder, ImapClient clientImapTarget)
         {
+            FileStream fs = null;
+            BinaryReader br = null;
+            MboxrdStorageReader storageReader = null;
+            FileStream fs_w = null;
+            StreamReader sr1 = null;
+            FileStream fsMBOX = null;
             try
             {
                 selectedFolder = folderInfo_Write;
                 string strParentFolder = folderPath;
                 string strPathEmail = String.Empty;
                 MapiMessage message;
-                FileStream fs = null;
-                BinaryReader br = null;
-                MboxrdStorageReader storageReader = null;
                 try
                 {
                     fs = new FileStream(strTreePath, FileMode.Open, FileAccess.Read);
@@ -39,13 +42,13 @@ namespace PSTConverterWizard
                 }
                 catch (Exception ex)
                 {
+                    if (fs != null) fs.Close();
                     bError = true;
                     TopMostMessageBox.Show(ex.Message, "Error: MBOX to PDF");
                     return;
                 }
 
 
-                FileStream fs_w = null;
                 string strFolder = String.Empty;
                 ExchangeFolderInfo newOffice365Folder_parent = parentOffice365Folder;
                 ImapClient clientImapTarget_OR = clientImapTarget;
@@ -79,8 +82,6 @@ namespace PSTConverterWizard
                 String strMBOX_Block = string.Empty;
                 String strTemp_Outfile = tempDirectory;
                 Boolean bProcessMessage = false;
-                StreamReader sr1 = null;
-                FileStream fsMBOX = null;
                 if (messagesCount <= 1 || mailMessage == null)
                 {
                     messagesCount = 0;
@@ -101,7 +102,7 @@ namespace PSTConverterWizard
                         strTemp_Outfile = strTemp_Outfile + @"Replaced-MBOXRD-TEMP-" + nTries.ToString();
                         while ((strLine_Temp = sr1.ReadLine()) != null)
                         {
-                            if (strLine_Temp.IndexOf("From") == 0 || strLine_Temp.IndexOf("From ") == 0)
+                            if (strLine_Temp.IndexOf("From ") == 0)
                             {
                                 if (strMBOX_Block.Length > 0)
                                 {
@@ -416,22 +417,15 @@ namespace PSTConverterWizard
                                                                 }
                                                                 catch { }
 
-                                                                //RELEASE CONTROL OF MBOX
-                                                                try
-                                                                {
-                                                                    if (storageReader != null)
-                                                                    {
-                                                                        storageReader.Dispose();
-                                                                        storageReader = null;
-                                                                    }
-                                                                }
-                                                                catch { }
-
                                                                 fs_w = new FileStream(strNewFolderMBOX, FileMode.Append, FileAccess.Write);
                                                                 mboxWriter = new MboxrdStorageWriter(fs_w, false);
                                                             }
                                                             else
                                                             {
+                                                                if (mboxWriter != null)
+                                                                    mboxWriter.Dispose();
+                                                                if (fs_w != null)
+                                                                    fs_w.Close();
                                                                 fs_w = new FileStream(strNewFolderMBOX, FileMode.Create, FileAccess.Write);
                                                                 mboxWriter = new MboxrdStorageWriter(fs_w, false);
                                                             }
@@ -604,7 +598,7 @@ namespace PSTConverterWizard
                                             {
                                                 try
                                                 {
-                                                    File.WriteAllBytes(strLine, System.Text.Encoding.ASCII.GetBytes(strEmailBytes));
+                                                    File.WriteAllBytes(strLine, System.Text.Encoding.UTF8.GetBytes(strEmailBytes));
                                                     mailMessage = MailMessage.Load(strLine);
 
                                                     int ifileTag = 0;
@@ -959,9 +953,17 @@ namespace PSTConverterWizard
                                                                     strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
                                                                     if (File.Exists(strTempPdf))
                                                                         File.Delete(strTempPdf);
-                                                                    PdfStamper stamper = new PdfStamper(reader, File.Create(strTempPdf), '\0', false);
-                                                                    stamper.Close();
-                                                                    reader.Close();
+                                                                    FileStream fsStamp = File.Create(strTempPdf);
+                                                                    try
+                                                                    {
+                                                                        PdfStamper stamper = new PdfStamper(reader, fsStamp, '\0', false);
+                                                                        stamper.Close();
+                                                                    }
+                                                                    finally
+                                                                    {
+                                                                        fsStamp.Close();
+                                                                        reader.Close();
+                                                                    }
                                                                     if (File.Exists(strTempPdf))
                                                                     {
                                                                         Aspose.Pdf.Facades.PdfFileEditor pdfEditor = new Aspose.Pdf.Facades.PdfFileEditor();
@@ -1094,9 +1096,17 @@ namespace PSTConverterWizard
                                                                         strTempPdf = strTempPdf + StringTable.Get(29010) + ".pdf";
                                                                         if (File.Exists(strTempPdf))
                                                                             File.Delete(strTempPdf);
-                                                                        PdfStamper stamper = new PdfStamper(reader, File.Create(strTempPdf), '\0', false);
-                                                                        stamper.Close();
-                                                                        reader.Close();
+                                                                        FileStream fsStamp = File.Create(strTempPdf);
+                                                                        try
+                                                                        {
+                                                                            PdfStamper stamper = new PdfStamper(reader, fsStamp, '\0', false);
+                                                                            stamper.Close();
+                                                                        }
+                                                                        finally
+                                                                        {
+                                                                            fsStamp.Close();
+                                                                            reader.Close();
+                                                                        }
                                                                         if (File.Exists(strTempPdf))
                                                                         {
                                                                             Aspose.Pdf.Facades.PdfFileEditor pdfEditor = new Aspose.Pdf.Facades.PdfFileEditor();
@@ -1332,7 +1342,10 @@ namespace PSTConverterWizard
                                             strFolder_523 = strTempPath11;
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception ex)
+                                    {
+                                        writeToLogFile(ex.Message);
+                                    }
                                 }
                                 if (File.Exists(strLastFile))
                                     File.Delete(strLastFile);
@@ -1376,7 +1389,7 @@ namespace PSTConverterWizard
                                 bError_Processed = true;
                                 SetNoticeVisible(true);
                             }
-                            if (strLine_Temp.IndexOf("From") == 0 || strLine_Temp.IndexOf("From ") == 0)
+                            if (strLine_Temp.IndexOf("From ") == 0)
                             {
                                 if (strMBOX_Block.Length > 0)
                                 {
@@ -1514,7 +1527,22 @@ namespace PSTConverterWizard
                 }
                 catch { }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // A failure that ends the reading lets the mailbox go and is told in the report.
+                try
+                {
+                    if (storageReader != null) storageReader.Dispose();
+                    if (fs != null) fs.Close();
+                    if (fsMBOX != null) fsMBOX.Close();
+                    if (sr1 != null) sr1.Close();
+                    if (fs_w != null) fs_w.Close();
+                    if (mboxWriter != null) { mboxWriter.Dispose(); mboxWriter = null; }
+                    writeToLogFile(StringTable.Get(30924) + strTreePath);
+                    writeToLogFile(ex.Message);
+                }
+                catch { }
+            }
         }
 
         private static string AttachmentLeafName(string strName)
