@@ -389,7 +389,23 @@ namespace PSTConverterWizard
 					}
 
 					//Get File from DIrectory
-					files = System.IO.Directory.GetFiles(sMessage, "*", System.IO.SearchOption.AllDirectories);
+					try
+					{
+						files = System.IO.Directory.GetFiles(sMessage, "*", System.IO.SearchOption.AllDirectories);
+					}
+					catch
+					{
+						// A folder below it cannot be read: the subfolder's own files decide, and
+						// one that cannot be read at all is left out. Its siblings are still scanned.
+						try
+						{
+							files = System.IO.Directory.GetFiles(sMessage, "*", System.IO.SearchOption.TopDirectoryOnly);
+						}
+						catch
+						{
+							continue;
+						}
+					}
 
 					// A subfolder is shown only if some file anywhere below it is a mail message
 					// or an mbox. The search stops at the first match.

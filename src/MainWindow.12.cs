@@ -28,7 +28,7 @@ namespace PSTConverterWizard
                     {
                         nodes[nodes.Count - 1].ImageIndex = 3;
                     }
-                    else if (value.ToLower().Trim().Contains("calender"))
+                    else if (value.ToLower().Trim().Contains("calendar"))
                     {
                         nodes[nodes.Count - 1].ImageIndex = 4;
                     }
@@ -309,7 +309,7 @@ namespace PSTConverterWizard
                 }
             }
             // success stays true only when no row resolves to "unknown".
-            if (success == true)
+            if (success == false)
             {
                 string msg = "Please Choose exchange Folder";
                 MessageBoxButtons btn = MessageBoxButtons.OK;

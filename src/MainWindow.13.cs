@@ -117,7 +117,7 @@ public partial class MainWindow : Form
                     text = text.Replace(Decoded(7494), Decoded(2163));
                 }
             }
-            else if (text.IndexOf(Decoded(23173), 0) > 0)
+            else if (text.IndexOf(Decoded(23173), 0) >= 0)
             {
                 text = text.Replace(Decoded(34227), Decoded(28958));
                 text = text.Replace(Decoded(34238), Decoded(33450));

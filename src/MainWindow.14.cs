@@ -39,7 +39,7 @@ namespace PSTConverterWizard
         private readonly string strIconKey3b = "ipf.note";
         private readonly string strIconKey3c = "mailboxes";
         private readonly string strIconKey3d = "ipf.note";
-        private readonly string strIconKey4 = "calender";
+        private readonly string strIconKey4 = "calendar";
         private readonly string strIconKey5 = "contacts";
         private readonly string strIconKey8 = "deleted items";
         private readonly string strIconKey13 = "task";

@@ -271,14 +271,14 @@ namespace PSTConverterWizard
                             // The worker is paused while the question is open. The cancel flag is
                             // set before it resumes, so it carries on with the answer already in
                             // place.
-                            if (workerThread != null) workerThread.Suspend();
+                            if (workerThread != null && workerThread.IsAlive) workerThread.Suspend();
                             string message = Msg.Cancel_Conversion;
                             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
 
                             DialogResult result1 = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Question);
                             if (result1 == DialogResult.Yes) isCancelRequested = true;
                             else isCancelRequested = false;
-                            if (workerThread != null) workerThread.Resume();
+                            if (workerThread != null && workerThread.IsAlive) workerThread.Resume();
                         }
                         else
                         {
@@ -451,20 +451,20 @@ namespace PSTConverterWizard
                 {
                     if (node.Checked)
                     {
+                        string SystemName = System.Environment.MachineName + "\\";
+                        // FullPath joins node texts with backslashes: "HOST\C:\mail\a.mbox"
+                        // becomes "C:\mail\a.mbox". Only the leading machine name is taken off.
+                        string path = node.FullPath.StartsWith(SystemName) ? node.FullPath.Substring(SystemName.Length) : node.FullPath;
                         // Attributes stay 0 for any path that is not an existing directory, so
                         // files and nodes without a real path are kept.
                         FileAttributes attr = 0;
-                        if (Directory.Exists(node.FullPath))
+                        if (Directory.Exists(path))
                         {
-                            attr = File.GetAttributes(node.FullPath);
+                            attr = File.GetAttributes(path);
                         }
 
                         if ((attr & FileAttributes.Directory) != FileAttributes.Directory)
                         {
-                            string SystemName = System.Environment.MachineName + "\\";
-                            // FullPath joins node texts with backslashes: "HOST\C:\mail\a.mbox"
-                            // becomes "C:\mail\a.mbox".
-                            string path = node.FullPath.Replace(SystemName, "");
                             selectedPathList.Add(path);
                         }
                     }

@@ -327,7 +327,7 @@ namespace PSTConverterWizard{
 						{
 							currentFolderPath=StringTable.Get(7112);
 							strAppData+="\\Outlook.pst"; 
-							if (Directory.Exists(strAppData))
+							if (File.Exists(strAppData))
 							{
 								hasDefaultPath=true; 
 								defaultPath=strAppData; 

@@ -94,6 +94,7 @@ namespace PSTConverterWizard
 
 
                                 }
+                                objSearchMail.Dispose();
                             }
                             // Fallback: one entry per contact, built from its first e-mail
                             // address.

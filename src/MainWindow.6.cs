@@ -231,7 +231,7 @@ namespace PSTConverterWizard
                 if (dmm.From.ToString().Length > 0)
                 {
                     filename2 = dmm.From.ToString();
-                    filename2.Trim();
+                    filename2 = filename2.Trim();
                     filename2 = filename2.Replace(':', '_');
 
                     filename2 = filename2.Replace('*', '_');
@@ -268,7 +268,7 @@ namespace PSTConverterWizard
                 if (dmm.MessageId.ToString().Length > 0)
                 {
                     filename3 = dmm.MessageId.ToString();
-                    filename3.Trim();
+                    filename3 = filename3.Trim();
                     filename3 = filename3.Replace(':', '_');
 
                     filename3 = filename3.Replace('*', '_');
@@ -382,7 +382,7 @@ namespace PSTConverterWizard
                                                 {
                                                     if (completedTaskCount == 10)
                                                     {
-                                                        filename = filename1 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Second;
+                                                        filename = filename1 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Minute + Bootstrap.StringTable.Get(21846) + mm_Second;
                                                     }
                                                     else
                                                     {

@@ -252,7 +252,7 @@ namespace PSTConverterWizard
 
                 try
                 {
-                    string data1 = WebUtility.HtmlEncode(c.ProfessionalInfo.DepartmentName);
+                    string data1 = WebUtility.HtmlEncode(c.PersonalInfo.BusinessHomePage);
 
                     if (data1.Length > 0)
                     {
@@ -309,7 +309,7 @@ namespace PSTConverterWizard
 
                 #endregion
 
-                #region City
+                #region StateOrProvince
 
                 try
                 {
@@ -319,7 +319,7 @@ namespace PSTConverterWizard
 
                         data1 = data1.Replace("\n", "<BR />");
 
-                        string starter = "<div id = \"City\">", ender = "</div>";
+                        string starter = "<div id = \"StateOrProvince\">", ender = "</div>";
 
                         int iStart = data.IndexOf(starter, 0);
                         int iEnd = data.IndexOf(ender, iStart);
@@ -418,7 +418,7 @@ namespace PSTConverterWizard
                         string replace = "<div id = \"UserEmail\">";
                         string address = data1;
                         replace += "<BR>";
-                        replace = replace + "<a href=" + "\"" + address + "\"" + ">";
+                        replace = replace + "<a href=" + "\"" + "mailto:" + address + "\"" + ">";
                         replace += "Send E-mail";
                         replace += "</a>";
                         replace += ender;
@@ -572,11 +572,17 @@ namespace PSTConverterWizard
                     }
 
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
 
                 #endregion
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
         #endregion
     }

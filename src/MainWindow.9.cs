@@ -26,8 +26,14 @@ namespace PSTConverterWizard
                     fs =new FileStream(fileName,FileMode.Append);
                 }
                 Sr = new StreamWriter(fs);
-                Sr.WriteLine(text);
-                Sr.Close();
+                try
+                {
+                    Sr.WriteLine(text);
+                }
+                finally
+                {
+                    Sr.Close();
+                }
             }
             catch (Exception)
             {

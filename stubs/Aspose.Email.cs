@@ -274,6 +274,7 @@ namespace Aspose.Email.Mapi
     {
         public ContactElectronicAddresses ElectronicAddresses { get; } = new ContactElectronicAddresses();
         public ContactNameInfo NameInfo { get; } = new ContactNameInfo();
+        public ContactPersonalInfo PersonalInfo { get; } = new ContactPersonalInfo();
         public ContactPhysicalAddresses PhysicalAddresses { get; } = new ContactPhysicalAddresses();
         public ContactProfessionalInfo ProfessionalInfo { get; } = new ContactProfessionalInfo();
         public ContactTelephones Telephones { get; } = new ContactTelephones();
@@ -295,6 +296,7 @@ namespace Aspose.Email.Mapi
         public string StateOrProvince { get; set; } = "";
         public string Street { get; set; } = "";
     }
+    public class ContactPersonalInfo { public string BusinessHomePage { get; set; } = ""; }
     public class ContactPhysicalAddresses { public ContactAddress WorkAddress { get; } = new ContactAddress(); }
     public class ContactProfessionalInfo
     {
