@@ -17,6 +17,7 @@ namespace PSTConverterWizard
 		private void RunConversion()
 		{
 			processedCount2 = 0;
+			bError = false;
 			try
 			{
 

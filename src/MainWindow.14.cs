@@ -14,7 +14,8 @@ namespace PSTConverterWizard
     public partial class MainWindow : Form
     {
         /// <summary>
-        /// Set when a mailbox cannot be opened; ReadFolderStructure then stops reading.
+        /// Set when a mailbox cannot be opened; ReadFolderStructure then stops reading for the rest
+        /// of the run.
         /// </summary>
         private bool bError = false;
         private int iCounter_FileName_Check_AspNetHostingPermissionLevel = 0;

@@ -126,6 +126,28 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
+        public void AMailboxThatCannotBeOpenedIsReportedAndTheNextRunConvertsAgain()
+        {
+            using (var wizard = new Wizard())
+            {
+                string source = Path.Combine(wizard.Folder, "mail");
+                Mail.Mbox(Path.Combine(source, "a.mbox"), Mail.Message(1, "Gone", "g"), Mail.Message(2, "Gone too", "g"));
+                Mail.Mbox(Path.Combine(source, "b.mbox"), Mail.Message(3, "Kept", "k"), Mail.Message(4, "Kept too", "k"));
+                wizard.ScanFolder(source);
+                wizard.ChooseDestination(wizard.Folder);
+                File.Delete(Path.Combine(source, "a.mbox"));
+                wizard.Convert();
+                Assert.True(wizard.Boxes.Saw("a.mbox"));
+
+                wizard.Click("BackButton_Click");
+                wizard.Node("a.mbox").Checked = false;
+                string destination = wizard.ChooseDestination(wizard.Folder);
+                wizard.Convert();
+                Assert.Equal(2, Directory.GetFiles(Path.Combine(destination, "b.mbox"), "*.pdf").Length);
+            }
+        }
+
+        [Fact]
         public void CancellingTheScanStopsItsSearchForMailboxes()
         {
             using (var wizard = new Wizard())
