@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using System.Net;
 using System.Collections.Generic;
 using Aspose.Email;
 using Aspose.Email.Mapi;
@@ -767,7 +768,7 @@ namespace PSTConverterWizard
                                             if (!emptyFolderCheckBox.Checked)
                                             {
                                                 if (mailMessage.From.ToString().Length > 0)
-                                                    Content_Token_temp_1 += @"---FROM: " + mailMessage.From.ToString() + @"<br>";
+                                                    Content_Token_temp_1 += @"---FROM: " + WebUtility.HtmlEncode(mailMessage.From.ToString()) + @"<br>";
                                             }
                                         }
                                         catch { }
@@ -776,7 +777,7 @@ namespace PSTConverterWizard
                                             if (!duplicateCheckBox.Checked)
                                             {
                                                 if (mailMessage.To.ToString().Length > 0)
-                                                    Content_Token_temp_1 += @"---TO: " + mailMessage.To.ToString() + @"<br>";
+                                                    Content_Token_temp_1 += @"---TO: " + WebUtility.HtmlEncode(mailMessage.To.ToString()) + @"<br>";
                                             }
                                         }
                                         catch { }
@@ -786,7 +787,7 @@ namespace PSTConverterWizard
                                             if (!archiveCheckBox.Checked)
                                             {
                                                 if (mailMessage.CC.Count > 0)
-                                                    Content_Token_temp_1 += @"---CC: " + mailMessage.CC.ToString() + @"<br>";
+                                                    Content_Token_temp_1 += @"---CC: " + WebUtility.HtmlEncode(mailMessage.CC.ToString()) + @"<br>";
                                             }
                                         }
                                         catch { }
@@ -796,7 +797,7 @@ namespace PSTConverterWizard
                                             if (!signCheckBox.Checked)
                                             {
                                                 if (mailMessage.Bcc.Count > 0)
-                                                    Content_Token_temp_1 += @"---BCC: " + mailMessage.Bcc.ToString() + @"<br>";
+                                                    Content_Token_temp_1 += @"---BCC: " + WebUtility.HtmlEncode(mailMessage.Bcc.ToString()) + @"<br>";
                                             }
                                         }
                                         catch { }
@@ -807,7 +808,7 @@ namespace PSTConverterWizard
                                             {
                                                 if (mailMessage.Subject.ToString().Length > 0)
                                                 {
-                                                    Content_Token_temp_1 += @"---SUBJECT: " + mailMessage.Subject.ToString() + @"<br>";
+                                                    Content_Token_temp_1 += @"---SUBJECT: " + WebUtility.HtmlEncode(mailMessage.Subject.ToString()) + @"<br>";
                                                     strSubjectTag_temp = mailMessage.Subject.ToString();
                                                     string strTrim = strSubjectTag_temp.Trim();
                                                     strSubjectTag_temp = strSubjectTag_temp.Replace(':', '_');
@@ -827,7 +828,7 @@ namespace PSTConverterWizard
                                         }
                                         catch { }
                                         if (strAttachments.Length > 0)
-                                            Content_Token_temp_1 += @"---ATTACHMENT(S): " + strAttachments.ToString() + @"<br>";
+                                            Content_Token_temp_1 += @"---ATTACHMENT(S): " + WebUtility.HtmlEncode(strAttachments.ToString()) + @"<br>";
 
                                         Content_Token_temp_1 += StringTable.Get(28906);
                                         Content_Token_temp_1 += System.Text.Encoding.UTF8.GetString(fileContent_temp);

@@ -157,7 +157,7 @@ namespace PSTConverterWizard.Tests
 
                 string meeting = mailbox.Single(f => Path.GetFileName(f).StartsWith("Team meeting"));
                 string text = Tool.Text(meeting);
-                foreach (string line in new[] { "---FILE NAME:", "---DATE:", "---FROM:", "---TO: bob@example.org", "---CC: carol@example.org", "---BCC: dave@example.org", "---SUBJECT: Team meeting", "Meeting at ten." })
+                foreach (string line in new[] { "---FILE NAME:", "---DATE:", "---FROM: \"Alice Sender\" <alice@example.org>", "---TO: bob@example.org", "---CC: carol@example.org", "---BCC: dave@example.org", "---SUBJECT: Team meeting", "Meeting at ten." })
                     Assert.Contains(line, text);
                 Assert.Contains("Nov 16", Tool.Info(meeting));
                 Assert.Contains("29209", Tool.Run("pdftotext", "-raw \"" + meeting + "\" -").Replace("\n", ""));
