@@ -301,7 +301,6 @@ namespace Aspose.Email.Mapi
     public class ContactProfessionalInfo
     {
         public string CompanyName { get; set; } = "";
-        public string DepartmentName { get; set; } = "";
         public string Title { get; set; } = "";
     }
     public class ContactTelephones
