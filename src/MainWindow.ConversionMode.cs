@@ -8,7 +8,7 @@ namespace PSTConverterWizard{
 		/// Every call first resets the shared controls, so nothing shown for the previous mode
 		/// stays visible after a change.
 		/// </summary>
-		private void OnWizardStepChanged(object sender, System.EventArgs e)
+		private void ConversionModeComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			actionButton.Text="Convert"; 
 			dateToLabel.Visible=false; 
@@ -383,7 +383,7 @@ namespace PSTConverterWizard{
 				}
 			}
 		}
-		private void OnFolderSelectionChanged(object sender, System.EventArgs e)
+		private void FormatComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Takes the format combo's index directly, which is -1 when nothing is selected.
 			completedTaskCount=formatComboBox.SelectedIndex; 

@@ -178,16 +178,16 @@ namespace PSTConverterWizard
 			catch { }
 		}
 
-		private void OnPlaceholderEventA(object sender, System.EventArgs e)
+		private void MainWindow_ResizeBegin(object sender, System.EventArgs e)
 		{
 
 		}
 
-		private void OnPlaceholderEventB(object sender, System.EventArgs e)
+		private void MainWindow_ResizeEnd(object sender, System.EventArgs e)
 		{
 		}
 
-		private void OnPlaceholderEventC(object sender, System.EventArgs e)
+		private void MainWindow_SizeChanged(object sender, System.EventArgs e)
 		{
 		}
 

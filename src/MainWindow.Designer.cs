@@ -173,8 +173,8 @@ namespace PSTConverterWizard
 			this.mainTabControl.ShowToolTips = true;
 			this.mainTabControl.Size = new Size(910, 549);
 			this.mainTabControl.TabIndex = 18;
-			this.mainTabControl.SelectedIndexChanged += new EventHandler(this.OnNoOpEventSix);
-			this.mainTabControl.Click += new EventHandler(this.OnTabSelected);
+			this.mainTabControl.SelectedIndexChanged += new EventHandler(this.Control_Changed);
+			this.mainTabControl.Click += new EventHandler(this.MainTabControl_Click);
 			// 
 			// sourceTabPage
 			// 
@@ -196,7 +196,7 @@ namespace PSTConverterWizard
 			this.sourceTabPage.Text = Bootstrap.StringTable.Get(6111);
 			this.sourceTabPage.ToolTipText = Bootstrap.StringTable.Get(7542);
 			this.sourceTabPage.UseVisualStyleBackColor = true;
-			this.sourceTabPage.Click += new EventHandler(this.OnNoOpEventFour);
+			this.sourceTabPage.Click += new EventHandler(this.TabPage_Click);
 			// 
 			// actionButton
 			// 
@@ -261,7 +261,7 @@ namespace PSTConverterWizard
 			this.folderPanel.Name = Bootstrap.StringTable.Get(7624);
 			this.folderPanel.Size = new Size(894, 436);
 			this.folderPanel.TabIndex = 22;
-			this.folderPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
+			this.folderPanel.Paint += new PaintEventHandler(this.Panel_Paint);
 			// 
 			// exportPanel
 			// 
@@ -443,7 +443,7 @@ namespace PSTConverterWizard
 			this.encodingLabel.Size = new Size(46, 20);
 			this.encodingLabel.TabIndex = 205;
 			this.encodingLabel.Text = Bootstrap.StringTable.Get(8239);
-			this.encodingLabel.Click += new EventHandler(this.OnNoOpEventTwo);
+			this.encodingLabel.Click += new EventHandler(this.Label_Click);
 			// 
 			// timeZoneLabel
 			// 
@@ -458,7 +458,7 @@ namespace PSTConverterWizard
 			this.timeZoneLabel.Size = new Size(46, 20);
 			this.timeZoneLabel.TabIndex = 204;
 			this.timeZoneLabel.Text = Bootstrap.StringTable.Get(8239);
-			this.timeZoneLabel.Click += new EventHandler(this.OnNoOpEventTwo);
+			this.timeZoneLabel.Click += new EventHandler(this.Label_Click);
 			// 
 			// sortLabel
 			// 
@@ -558,7 +558,7 @@ namespace PSTConverterWizard
 			this.confirmCheck.Text = Bootstrap.StringTable.Get(9264);
 			this.confirmCheck.UseVisualStyleBackColor = true;
 			this.confirmCheck.Visible = false;
-			this.confirmCheck.CheckedChanged += new EventHandler(this.OnSourceCheckChanged);
+			this.confirmCheck.CheckedChanged += new EventHandler(this.ConfirmCheck_CheckedChanged);
 			// 
 			// charsetComboBox
 			// 
@@ -578,7 +578,7 @@ namespace PSTConverterWizard
 			this.charsetComboBox.Size = new Size(29, 26);
 			this.charsetComboBox.TabIndex = 195;
 			this.charsetComboBox.Visible = false;
-			this.charsetComboBox.SelectedIndexChanged += new EventHandler(this.OnSecondComboChanged);
+			this.charsetComboBox.SelectedIndexChanged += new EventHandler(this.CharsetComboBox_SelectedIndexChanged);
 			// 
 			// includeSubfoldersCheckBox
 			// 
@@ -590,7 +590,7 @@ namespace PSTConverterWizard
 			this.includeSubfoldersCheckBox.Text = Bootstrap.StringTable.Get(9421);
 			this.includeSubfoldersCheckBox.UseVisualStyleBackColor = true;
 			this.includeSubfoldersCheckBox.Visible = false;
-			this.includeSubfoldersCheckBox.CheckedChanged += new EventHandler(this.OnSecondCheckChanged);
+			this.includeSubfoldersCheckBox.CheckedChanged += new EventHandler(this.IncludeSubfoldersCheckBox_CheckedChanged);
 			// 
 			// includeAttachmentsCheckBox
 			// 
@@ -676,7 +676,7 @@ namespace PSTConverterWizard
 			this.exportCheck.Text = Bootstrap.StringTable.Get(9794);
 			this.exportCheck.UseVisualStyleBackColor = true;
 			this.exportCheck.Visible = false;
-			this.exportCheck.CheckedChanged += new EventHandler(this.OnFormatCheckChanged);
+			this.exportCheck.CheckedChanged += new EventHandler(this.ExportCheck_CheckedChanged);
 			// 
 			// createFolderCheckBox
 			// 
@@ -705,7 +705,7 @@ namespace PSTConverterWizard
 			this.firstCombo.Size = new Size(80, 26);
 			this.firstCombo.TabIndex = 125;
 			this.firstCombo.Visible = false;
-			this.firstCombo.SelectedIndexChanged += new EventHandler(this.OnFormatComboChanged);
+			this.firstCombo.SelectedIndexChanged += new EventHandler(this.FirstCombo_SelectedIndexChanged);
 			// 
 			// previewCheck
 			// 
@@ -761,7 +761,7 @@ namespace PSTConverterWizard
 			this.formatComboBox.Name = Bootstrap.StringTable.Get(11038);
 			this.formatComboBox.Size = new Size(587, 26);
 			this.formatComboBox.TabIndex = 122;
-			this.formatComboBox.SelectedIndexChanged += new EventHandler(this.OnFolderSelectionChanged);
+			this.formatComboBox.SelectedIndexChanged += new EventHandler(this.FormatComboBox_SelectedIndexChanged);
 			// 
 			// folderLabel2
 			// 
@@ -919,7 +919,7 @@ namespace PSTConverterWizard
 			this.encodingComboBox.Size = new Size(44, 26);
 			this.encodingComboBox.TabIndex = 113;
 			this.encodingComboBox.Visible = false;
-			this.encodingComboBox.SelectedIndexChanged += new EventHandler(this.OnWizardStepChanged);
+			this.encodingComboBox.SelectedIndexChanged += new EventHandler(this.ConversionModeComboBox_SelectedIndexChanged);
 			// 
 			// pathTextBox
 			// 
@@ -997,7 +997,7 @@ namespace PSTConverterWizard
 			this.cancelButton.Text = Bootstrap.StringTable.Get(6705);
 			this.cancelButton.UseVisualStyleBackColor = false;
 			this.cancelButton.Visible = false;
-			this.cancelButton.Click += new EventHandler(this.OnConfirmClick);
+			this.cancelButton.Click += new EventHandler(this.CancelButton_Click);
 			// 
 			// statusLabel
 			// 
@@ -1045,7 +1045,7 @@ namespace PSTConverterWizard
 			this.backButton2.Text = Bootstrap.StringTable.Get(12603);
 			this.backButton2.TextImageRelation = TextImageRelation.ImageBeforeText;
 			this.backButton2.UseVisualStyleBackColor = true;
-			this.backButton2.Click += new EventHandler(this.OnBrowseClick);
+			this.backButton2.Click += new EventHandler(this.BrowseFilesButton_Click);
 			// 
 			// browseSourceButton
 			// 
@@ -1084,7 +1084,7 @@ namespace PSTConverterWizard
 			this.searchLabel.Size = new Size(444, 20);
 			this.searchLabel.TabIndex = 20;
 			this.searchLabel.Text = Bootstrap.StringTable.Get(12823);
-			this.searchLabel.Click += new EventHandler(this.OnNoOpEventTwo);
+			this.searchLabel.Click += new EventHandler(this.Label_Click);
 			// 
 			// skipExistingCheck
 			// 
@@ -1099,7 +1099,7 @@ namespace PSTConverterWizard
 			this.skipExistingCheck.Text = Bootstrap.StringTable.Get(12957);
 			this.skipExistingCheck.UseVisualStyleBackColor = true;
 			this.skipExistingCheck.Visible = false;
-			this.skipExistingCheck.CheckedChanged += new EventHandler(this.OnNoOpEventOne);
+			this.skipExistingCheck.CheckedChanged += new EventHandler(this.IgnoreEvent);
 			// 
 			// passwordLabel
 			// 
@@ -1133,9 +1133,9 @@ namespace PSTConverterWizard
 			this.folderTree.Size = new Size(894, 436);
 			this.folderTree.TabIndex = 24;
 			this.folderTree.AfterCheck += new TreeViewEventHandler(this.FolderTree_AfterCheck);
-			this.folderTree.BeforeExpand += new TreeViewCancelEventHandler(this.OnNoOpEventOne);
+			this.folderTree.BeforeExpand += new TreeViewCancelEventHandler(this.IgnoreEvent);
 			this.folderTree.DrawNode += new DrawTreeNodeEventHandler(this.FolderTree_DrawNode);
-			this.folderTree.AfterSelect += new TreeViewEventHandler(this.OnTreeAfterSelect);
+			this.folderTree.AfterSelect += new TreeViewEventHandler(this.FolderTree_AfterSelect);
 			// 
 			// iconImageList
 			// 
@@ -1216,7 +1216,7 @@ namespace PSTConverterWizard
 			this.infoRichTextBox.Size = new Size(862, 319);
 			this.infoRichTextBox.TabIndex = 21;
 			this.infoRichTextBox.Text = "";
-			this.infoRichTextBox.TextChanged += new EventHandler(this.OnNoOpEventSix);
+			this.infoRichTextBox.TextChanged += new EventHandler(this.Control_Changed);
 			// 
 			// startButton
 			// 
@@ -1233,7 +1233,7 @@ namespace PSTConverterWizard
 			this.startButton.Text = Bootstrap.StringTable.Get(14235);
 			this.startButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 			this.startButton.UseVisualStyleBackColor = false;
-			this.startButton.Click += new EventHandler(this.HelpLink_Click);
+			this.startButton.Click += new EventHandler(this.HelpButton_Click);
 			// 
 			// sourcePanel
 			// 
@@ -1254,7 +1254,7 @@ namespace PSTConverterWizard
 			this.sourcePanel.Size = new Size(13, 348);
 			this.sourcePanel.TabIndex = 16;
 			this.sourcePanel.Visible = false;
-			this.sourcePanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
+			this.sourcePanel.Paint += new PaintEventHandler(this.Panel_Paint);
 			// 
 			// sourceLabel
 			// 
@@ -1266,7 +1266,7 @@ namespace PSTConverterWizard
 			this.sourceLabel.Size = new Size(90, 20);
 			this.sourceLabel.TabIndex = 22;
 			this.sourceLabel.Text = Bootstrap.StringTable.Get(14270);
-			this.sourceLabel.Click += new EventHandler(this.OnNoOpEventTwo);
+			this.sourceLabel.Click += new EventHandler(this.Label_Click);
 			// 
 			// destinationPanel
 			// 
@@ -1277,7 +1277,7 @@ namespace PSTConverterWizard
 			this.destinationPanel.Name = Bootstrap.StringTable.Get(14289);
 			this.destinationPanel.Size = new Size(20, 18);
 			this.destinationPanel.TabIndex = 21;
-			this.destinationPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
+			this.destinationPanel.Paint += new PaintEventHandler(this.Panel_Paint);
 			// 
 			// optionsPanel
 			// 
@@ -1288,7 +1288,7 @@ namespace PSTConverterWizard
 			this.optionsPanel.Name = Bootstrap.StringTable.Get(14302);
 			this.optionsPanel.Size = new Size(5, 2);
 			this.optionsPanel.TabIndex = 18;
-			this.optionsPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
+			this.optionsPanel.Paint += new PaintEventHandler(this.Panel_Paint);
 			// 
 			// optionsLabel
 			// 
@@ -1300,7 +1300,7 @@ namespace PSTConverterWizard
 			this.optionsLabel.Size = new Size(138, 20);
 			this.optionsLabel.TabIndex = 20;
 			this.optionsLabel.Text = Bootstrap.StringTable.Get(14330);
-			this.optionsLabel.Click += new EventHandler(this.OnNoOpEventTwo);
+			this.optionsLabel.Click += new EventHandler(this.Label_Click);
 			// 
 			// filterPanel
 			// 
@@ -1311,7 +1311,7 @@ namespace PSTConverterWizard
 			this.filterPanel.Name = Bootstrap.StringTable.Get(14361);
 			this.filterPanel.Size = new Size(20, 18);
 			this.filterPanel.TabIndex = 19;
-			this.filterPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
+			this.filterPanel.Paint += new PaintEventHandler(this.Panel_Paint);
 			// 
 			// filterLabel
 			// 
@@ -1323,7 +1323,7 @@ namespace PSTConverterWizard
 			this.filterLabel.Size = new Size(177, 20);
 			this.filterLabel.TabIndex = 18;
 			this.filterLabel.Text = Bootstrap.StringTable.Get(14389);
-			this.filterLabel.Click += new EventHandler(this.OnNoOpEventTwo);
+			this.filterLabel.Click += new EventHandler(this.Label_Click);
 			// 
 			// progressPanel
 			// 
@@ -1334,7 +1334,7 @@ namespace PSTConverterWizard
 			this.progressPanel.Name = Bootstrap.StringTable.Get(14428);
 			this.progressPanel.Size = new Size(20, 18);
 			this.progressPanel.TabIndex = 17;
-			this.progressPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
+			this.progressPanel.Paint += new PaintEventHandler(this.Panel_Paint);
 			// 
 			// progressLabel
 			// 
@@ -1346,7 +1346,7 @@ namespace PSTConverterWizard
 			this.progressLabel.Size = new Size(123, 17);
 			this.progressLabel.TabIndex = 0;
 			this.progressLabel.Text = Bootstrap.StringTable.Get(14456);
-			this.progressLabel.Click += new EventHandler(this.OnNoOpEventTwo);
+			this.progressLabel.Click += new EventHandler(this.Label_Click);
 			// 
 			// titleLabel
 			// 
@@ -1356,7 +1356,7 @@ namespace PSTConverterWizard
 			this.titleLabel.Name = Bootstrap.StringTable.Get(14489);
 			this.titleLabel.Size = new Size(0, 20);
 			this.titleLabel.TabIndex = 3;
-			this.titleLabel.Click += new EventHandler(this.OnNoOpEventTwo);
+			this.titleLabel.Click += new EventHandler(this.Label_Click);
 			// 
 			// logPanel
 			// 
@@ -1501,7 +1501,7 @@ namespace PSTConverterWizard
 			this.mailGrid.RowTemplate.Resizable = DataGridViewTriState.False;
 			this.mailGrid.Size = new Size(846, 256);
 			this.mailGrid.TabIndex = 1;
-			this.mailGrid.CellContentClick += new DataGridViewCellEventHandler(this.OnRowsCellClick);
+			this.mailGrid.CellContentClick += new DataGridViewCellEventHandler(this.MailGrid_CellContentClick);
 			// 
 			// completionTabPage
 			// 
@@ -1524,7 +1524,7 @@ namespace PSTConverterWizard
 			this.completionTabPage.Text = Bootstrap.StringTable.Get(15002);
 			this.completionTabPage.ToolTipText = Bootstrap.StringTable.Get(15013);
 			this.completionTabPage.UseVisualStyleBackColor = true;
-			this.completionTabPage.Click += new EventHandler(this.OnNoOpEventFour);
+			this.completionTabPage.Click += new EventHandler(this.TabPage_Click);
 			// 
 			// logoPictureBox
 			// 
@@ -1558,7 +1558,7 @@ namespace PSTConverterWizard
 			this.purchaseLinkLabel.TabIndex = 21;
 			this.purchaseLinkLabel.TabStop = true;
 			this.purchaseLinkLabel.Text = Bootstrap.StringTable.Get(7364);
-			this.purchaseLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnHelpLinkClick);
+			this.purchaseLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.PurchaseLinkLabel_LinkClicked);
 			// 
 			// completionTitleLabel
 			// 
@@ -1629,7 +1629,7 @@ namespace PSTConverterWizard
 			this.companyLabel.Size = new Size(120, 20);
 			this.companyLabel.TabIndex = 16;
 			this.companyLabel.Text = Bootstrap.StringTable.Get(15510);
-			this.companyLabel.Click += new EventHandler(this.OnNoOpEventTwo);
+			this.companyLabel.Click += new EventHandler(this.Label_Click);
 			// 
 			// copyrightLabel
 			// 
@@ -1685,7 +1685,7 @@ namespace PSTConverterWizard
 			this.headerPanel.Name = Bootstrap.StringTable.Get(15601);
 			this.headerPanel.Size = new Size(932, 112);
 			this.headerPanel.TabIndex = 19;
-			this.headerPanel.Paint += new PaintEventHandler(this.OnNoOpEventThree);
+			this.headerPanel.Paint += new PaintEventHandler(this.Panel_Paint);
 			// 
 			// statusLabel2
 			// 
@@ -1715,55 +1715,55 @@ namespace PSTConverterWizard
 			// 
 			this.fileMenuItem.Name = Bootstrap.StringTable.Get(15767);
 			this.fileMenuItem.Size = new Size(32, 19);
-			this.fileMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
+			this.fileMenuItem.Click += new EventHandler(this.MenuItem_Click);
 			// 
 			// fileMenuSeparator
 			// 
 			this.fileMenuSeparator.Name = Bootstrap.StringTable.Get(15814);
 			this.fileMenuSeparator.Size = new Size(210, 6);
-			this.fileMenuSeparator.Click += new EventHandler(this.OnNoOpEventFive);
+			this.fileMenuSeparator.Click += new EventHandler(this.MenuItem_Click);
 			// 
 			// openMenuItem
 			// 
 			this.openMenuItem.Name = Bootstrap.StringTable.Get(15853);
 			this.openMenuItem.Size = new Size(32, 19);
-			this.openMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
+			this.openMenuItem.Click += new EventHandler(this.MenuItem_Click);
 			// 
 			// openMenuSeparator
 			// 
 			this.openMenuSeparator.Name = Bootstrap.StringTable.Get(15894);
 			this.openMenuSeparator.Size = new Size(210, 6);
-			this.openMenuSeparator.Click += new EventHandler(this.OnNoOpEventFive);
+			this.openMenuSeparator.Click += new EventHandler(this.MenuItem_Click);
 			// 
 			// selectAllMenuItem
 			// 
 			this.selectAllMenuItem.Name = Bootstrap.StringTable.Get(15933);
 			this.selectAllMenuItem.Size = new Size(32, 19);
-			this.selectAllMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
+			this.selectAllMenuItem.Click += new EventHandler(this.MenuItem_Click);
 			// 
 			// deselectAllMenuItem
 			// 
 			this.deselectAllMenuItem.Name = Bootstrap.StringTable.Get(15998);
 			this.deselectAllMenuItem.Size = new Size(32, 19);
-			this.deselectAllMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
+			this.deselectAllMenuItem.Click += new EventHandler(this.MenuItem_Click);
 			// 
 			// exitMenuSeparator
 			// 
 			this.exitMenuSeparator.Name = Bootstrap.StringTable.Get(16091);
 			this.exitMenuSeparator.Size = new Size(210, 6);
-			this.exitMenuSeparator.Click += new EventHandler(this.OnNoOpEventFive);
+			this.exitMenuSeparator.Click += new EventHandler(this.MenuItem_Click);
 			// 
 			// exitMenuItem
 			// 
 			this.exitMenuItem.Name = Bootstrap.StringTable.Get(16130);
 			this.exitMenuItem.Size = new Size(32, 19);
-			this.exitMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
+			this.exitMenuItem.Click += new EventHandler(this.MenuItem_Click);
 			// 
 			// expandAllMenuItem
 			// 
 			this.expandAllMenuItem.Name = Bootstrap.StringTable.Get(16207);
 			this.expandAllMenuItem.Size = new Size(32, 19);
-			this.expandAllMenuItem.Click += new EventHandler(this.OnNoOpEventFive);
+			this.expandAllMenuItem.Click += new EventHandler(this.MenuItem_Click);
 			// 
 			// treeContextMenu
 			// 
@@ -1771,7 +1771,7 @@ namespace PSTConverterWizard
 			this.treeContextMenu.RenderMode = ToolStripRenderMode.System;
 			this.treeContextMenu.ShowImageMargin = false;
 			this.treeContextMenu.Size = new Size(36, 4);
-			this.treeContextMenu.Opening += new CancelEventHandler(this.OnNoOpEventOne);
+			this.treeContextMenu.Opening += new CancelEventHandler(this.IgnoreEvent);
 			// 
 			// openFileDialog
 			// 
@@ -1779,7 +1779,7 @@ namespace PSTConverterWizard
 			// 
 			// scanWorker
 			// 
-			this.scanWorker.DoWork += new DoWorkEventHandler(this.OnTreeFillWork);
+			this.scanWorker.DoWork += new DoWorkEventHandler(this.ScanWorker_DoWork);
 			// 
 			// openFileDialog2
 			// 
@@ -1833,12 +1833,12 @@ namespace PSTConverterWizard
 			this.Name = Bootstrap.StringTable.Get(16587);
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = Bootstrap.StringTable.Get(15002);
-			this.Activated += new EventHandler(this.HandleNoOpClick);
+			this.Activated += new EventHandler(this.MainWindow_Activated);
 			this.FormClosing += new FormClosingEventHandler(this.frmMboxToPdfWizard_Closing);
 			this.Load += new EventHandler(this.MainWindow_Load);
-			this.ResizeBegin += new EventHandler(this.OnPlaceholderEventA);
-			this.ResizeEnd += new EventHandler(this.OnPlaceholderEventB);
-			this.SizeChanged += new EventHandler(this.OnPlaceholderEventC);
+			this.ResizeBegin += new EventHandler(this.MainWindow_ResizeBegin);
+			this.ResizeEnd += new EventHandler(this.MainWindow_ResizeEnd);
+			this.SizeChanged += new EventHandler(this.MainWindow_SizeChanged);
 			this.mainTabControl.ResumeLayout(false);
 			this.sourceTabPage.ResumeLayout(false);
 			this.sourceTabPage.PerformLayout();

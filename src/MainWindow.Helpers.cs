@@ -234,8 +234,8 @@ namespace PSTConverterWizard
         /// </summary>
         private void CheckSplitOption()
         {
-            OnFormatCheckChanged(exportCheck, EventArgs.Empty);
-            OnSecondCheckChanged(includeSubfoldersCheckBox, EventArgs.Empty);
+            ExportCheck_CheckedChanged(exportCheck, EventArgs.Empty);
+            IncludeSubfoldersCheckBox_CheckedChanged(includeSubfoldersCheckBox, EventArgs.Empty);
         }
 
         /// <summary>

@@ -418,7 +418,7 @@ namespace PSTConverterWizard
 
         }
 
-        private void HelpLink_Click(object sender, EventArgs e)
+        private void HelpButton_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process pro = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(Msg.WindowsLiveMailLink));
         }
@@ -486,7 +486,7 @@ namespace PSTConverterWizard
             }
             base.Dispose(disposing);
         }
-        private void HandleNoOpClick(object sender, EventArgs e)
+        private void MainWindow_Activated(object sender, EventArgs e)
         {
         }
 

@@ -136,7 +136,7 @@ namespace PSTConverterWizard
             {
             }
         }
-        private void OnTreeFillWork(object sender, DoWorkEventArgs e)
+        private void ScanWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
@@ -149,7 +149,7 @@ namespace PSTConverterWizard
             }
         }
 
-        private void OnBrowseClick(object sender, EventArgs e)
+        private void BrowseFilesButton_Click(object sender, EventArgs e)
         {
             try
             {
@@ -182,7 +182,7 @@ namespace PSTConverterWizard
             }
         }
 
-        private void OnConfirmClick(object sender, EventArgs e)
+        private void CancelButton_Click(object sender, EventArgs e)
         {
           string sMessage = "Do you wish to cancel the migration of PST Mailboxes ?";
           MessageBoxButtons messageButtons = MessageBoxButtons.YesNo;
@@ -198,12 +198,12 @@ namespace PSTConverterWizard
 
         }
 
-        private void OnFormatComboChanged(object sender, EventArgs e)
+        private void FirstCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             firstComboIndex = firstCombo.SelectedIndex;
         }
 
-        private void OnFormatCheckChanged(object sender, EventArgs e)
+        private void ExportCheck_CheckedChanged(object sender, EventArgs e)
         {
             if (exportCheck.Checked)
                 firstCombo.Enabled = true;
@@ -212,25 +212,25 @@ namespace PSTConverterWizard
 
         }
 
-        private void OnNoOpEventOne(object sender, EventArgs e)
+        private void IgnoreEvent(object sender, EventArgs e)
         {
         }
 
-        private void OnHelpLinkClick(object sender, EventArgs e)
+        private void PurchaseLinkLabel_LinkClicked(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.converter-vendor.example/awizardform.htm#_Upgrade");
         }
 
-        private void OnNoOpEventTwo(object sender, EventArgs e)
+        private void Label_Click(object sender, EventArgs e)
         {
         }
 
-        private void OnSecondComboChanged(object sender, EventArgs e)
+        private void CharsetComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             processedCount = charsetComboBox.SelectedIndex;
         }
 
-        private void OnSecondCheckChanged(object sender, EventArgs e)
+        private void IncludeSubfoldersCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (includeSubfoldersCheckBox.Checked)
                 charsetComboBox.Enabled = true;
@@ -239,27 +239,27 @@ namespace PSTConverterWizard
 
         }
 
-        private void OnNoOpEventThree(object sender, EventArgs e)
+        private void Panel_Paint(object sender, EventArgs e)
         {
 
         }
 
-        private void OnNoOpEventFour(object sender, EventArgs e)
+        private void TabPage_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void OnNoOpEventFive(object sender, EventArgs e)
+        private void MenuItem_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void OnNoOpEventSix(object sender, EventArgs e)
+        private void Control_Changed(object sender, EventArgs e)
         {
 
         }
 
-        private void OnRowsCellClick(object sender, DataGridViewCellEventArgs e)
+        private void MailGrid_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // Header clicks (RowIndex -1) and every column except 2 are ignored. Tag carries the
             // row index to the menu handler.
@@ -348,7 +348,7 @@ namespace PSTConverterWizard
             actionButton.Text = "Start >";
         }
 
-        private void OnTabSelected(object sender, EventArgs e)
+        private void MainTabControl_Click(object sender, EventArgs e)
         {
             string strSelectedTab = mainTabControl.SelectedTab.Text.Trim();
             if ("Migration Completed" == strSelectedTab)
@@ -366,7 +366,7 @@ namespace PSTConverterWizard
             processedCount = charsetComboBox.SelectedIndex;
         }
 
-        private void OnSourceCheckChanged(object sender, EventArgs e)
+        private void ConfirmCheck_CheckedChanged(object sender, EventArgs e)
         {
             if (confirmCheck.Checked)
                 actionButton.Text = "Start >";
@@ -376,7 +376,7 @@ namespace PSTConverterWizard
             }
         }
 
-        private void OnTreeAfterSelect(object sender, TreeViewEventArgs e)
+        private void FolderTree_AfterSelect(object sender, TreeViewEventArgs e)
         {
           try
           {

@@ -23,8 +23,9 @@ namespace GlobalUtility
         public static readonly string WindowsLiveMailLink = "http://www.converter-vendor.example/awizardform.htm";
 
         /// <summary>
-        /// What marks a chosen export destination: the same value that OnWizardStepChanged and
-        /// BrowseDestinationButton_Click store in currentFolderPath.
+        /// What marks a chosen export destination: the same value that
+        /// ConversionModeComboBox_SelectedIndexChanged and BrowseDestinationButton_Click store in
+        /// currentFolderPath.
         /// </summary>
         public static readonly string Selected_Export_Format = Bootstrap.StringTable.Get(7112);
     }

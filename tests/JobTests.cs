@@ -65,7 +65,7 @@ namespace PSTConverterWizard.Tests
                 string mbox = Path.Combine(wizard.Folder, "mail", "Inbox.mbox");
                 Mail.Mbox(mbox, Mail.Message(1, "One", "one"));
                 wizard.Control<OpenFileDialog>("openFileDialog2").FileName = mbox;
-                wizard.Click("OnBrowseClick");
+                wizard.Click("BrowseFilesButton_Click");
                 Assert.Equal(Path.Combine(wizard.Folder, "mail").Replace('/', '\\'), wizard.Control<TextBox>("folderPathTextBox").Text);
 
                 // The chosen files are scanned under their folder, and Next takes them.
@@ -262,7 +262,7 @@ namespace PSTConverterWizard.Tests
             using (var wizard = new Wizard())
             {
                 Assert.Equal("http://www.converter-vendor.example/awizardform.htm", Msg.WindowsLiveMailLink);
-                AssertStartsProcess(() => wizard.Control<Button>("startButton").PerformClick(), "HelpLink_Click");
+                AssertStartsProcess(() => wizard.Control<Button>("startButton").PerformClick(), "HelpButton_Click");
                 foreach (var link in new[] { "purchaseLinkLabel", "websiteLinkLabel", "supportLinkLabel" })
                 {
                     LinkLabel label = wizard.Control<LinkLabel>(link);

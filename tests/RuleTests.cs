@@ -156,7 +156,7 @@ namespace PSTConverterWizard.Tests
                 wizard.Click("NextButton_Click");
                 wizard.Control<FolderBrowserDialog>("folderBrowseDialog").SelectedPath = source;
                 wizard.Click("BrowseSourceButton_Click");
-                wizard.Click("OnConfirmClick");
+                wizard.Click("CancelButton_Click");
                 Assert.True(wizard.Get<bool>("confirmed"));
                 wizard.Call("FillTree");
                 Assert.DoesNotContain(wizard.Nodes(), n => n.Text == "a.mbox" || n.Text == "inbox");
