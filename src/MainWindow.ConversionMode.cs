@@ -26,10 +26,10 @@ namespace PSTConverterWizard{
 			// Removed on every change so the page never carries over from the previous selection.
 			mainTabControl.TabPages.Remove(conversionPage);			
 				
-			// The numbers tested below are list positions in encodingComboBox, so reordering its
+			// The numbers tested below are list positions in conversionModeComboBox, so reordering its
 			// items changes which branch runs. With nothing selected the index is -1, which
 			// matches no mode and falls to the last else branch.
-			conversionMode=encodingComboBox.SelectedIndex; 
+			conversionMode=conversionModeComboBox.SelectedIndex; 
 
 			if (conversionMode==0)
 			{

@@ -21,7 +21,7 @@ namespace PSTConverterWizard
 			try
 			{
 
-				if (ocrCheckBox.Checked)
+				if (rasterizeCheckBox.Checked)
 				{
 					try
 					{

@@ -18,24 +18,24 @@ namespace PSTConverterWizard
 			this.sourceTabPage = new TabPage();
 			this.actionButton = new Button();
 			this.treeImageList = new ImageList(this.components);
-			this.browseButton2 = new Button();
+			this.previousStepButton = new Button();
 			this.folderPanel = new Panel();
 			this.exportPanel = new Panel();
-			this.encryptCheckBox = new CheckBox();
-			this.signCheckBox = new CheckBox();
-			this.archiveCheckBox = new CheckBox();
-			this.duplicateCheckBox = new CheckBox();
-			this.emptyFolderCheckBox = new CheckBox();
-			this.hiddenFilesCheckBox = new CheckBox();
-			this.systemFoldersCheckBox = new CheckBox();
-			this.compressCheckBox = new CheckBox();
+			this.omitSubjectCheckBox = new CheckBox();
+			this.omitBccCheckBox = new CheckBox();
+			this.omitCcCheckBox = new CheckBox();
+			this.omitToCheckBox = new CheckBox();
+			this.omitFromCheckBox = new CheckBox();
+			this.omitDateCheckBox = new CheckBox();
+			this.omitHeadersCheckBox = new CheckBox();
+			this.headerFoldersCheckBox = new CheckBox();
 			this.encodingLabel = new Label();
 			this.timeZoneLabel = new Label();
 			this.sortLabel = new Label();
 			this.languageLabel = new Label();
 			this.charsetLabel = new Label();
 			this.proFeatureCheckBox = new CheckBox();
-			this.ocrCheckBox = new CheckBox();
+			this.rasterizeCheckBox = new CheckBox();
 			this.descriptionLabel = new Label();
 			this.instructionLabel = new Label();
 			this.confirmCheck = new CheckBox();
@@ -61,7 +61,7 @@ namespace PSTConverterWizard
 			this.browseButton = new Button();
 			this.pathLabel = new Label();
 			this.fileNameLabel = new Label();
-			this.encodingComboBox = new ComboBox();
+			this.conversionModeComboBox = new ComboBox();
 			this.pathTextBox = new TextBox();
 			this.statusLabel3 = new Label();
 			this.progressBar = new ProgressBar();
@@ -70,7 +70,7 @@ namespace PSTConverterWizard
 			this.statusLabel = new Label();
 			this.connectProgressBar = new ProgressBar();
 			this.exchangeLabel = new Label();
-			this.backButton2 = new Button();
+			this.browseFilesButton = new Button();
 			this.browseSourceButton = new Button();
 			this.folderPathTextBox = new TextBox();
 			this.searchLabel = new Label();
@@ -82,7 +82,7 @@ namespace PSTConverterWizard
 			this.serverLabel = new Label();
 			this.mboxOptionRadioButton = new RadioButton();
 			this.infoRichTextBox = new RichTextBox();
-			this.startButton = new Button();
+			this.helpButton = new Button();
 			this.sourcePanel = new Panel();
 			this.sourceLabel = new Label();
 			this.destinationPanel = new Panel();
@@ -179,10 +179,10 @@ namespace PSTConverterWizard
 			// sourceTabPage
 			// 
 			this.sourceTabPage.Controls.Add(this.actionButton);
-			this.sourceTabPage.Controls.Add(this.browseButton2);
+			this.sourceTabPage.Controls.Add(this.previousStepButton);
 			this.sourceTabPage.Controls.Add(this.folderPanel);
 			this.sourceTabPage.Controls.Add(this.infoRichTextBox);
-			this.sourceTabPage.Controls.Add(this.startButton);
+			this.sourceTabPage.Controls.Add(this.helpButton);
 			this.sourceTabPage.Controls.Add(this.sourcePanel);
 			this.sourceTabPage.Controls.Add(this.titleLabel);
 			this.sourceTabPage.Controls.Add(this.logPanel);
@@ -221,23 +221,23 @@ namespace PSTConverterWizard
 			this.treeImageList.ImageSize = new Size(16, 16);
 			this.treeImageList.TransparentColor = Color.White;
 			// 
-			// browseButton2
+			// previousStepButton
 			// 
-			this.browseButton2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			this.browseButton2.BackColor = Color.Transparent;
-			this.browseButton2.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.browseButton2.ForeColor = Color.Black;
-			this.browseButton2.ImageKey = Bootstrap.StringTable.Get(2653);
-			this.browseButton2.ImageList = this.treeImageList;
-			this.browseButton2.Location = new Point(611, 459);
-			this.browseButton2.Margin = new Padding(4);
-			this.browseButton2.Name = Bootstrap.StringTable.Get(2662);
-			this.browseButton2.Size = new Size(131, 39);
-			this.browseButton2.TabIndex = 23;
-			this.browseButton2.Text = Bootstrap.StringTable.Get(7599);
-			this.browseButton2.TextImageRelation = TextImageRelation.ImageBeforeText;
-			this.browseButton2.UseVisualStyleBackColor = false;
-			this.browseButton2.Click += new EventHandler(this.BackButton_Click);
+			this.previousStepButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+			this.previousStepButton.BackColor = Color.Transparent;
+			this.previousStepButton.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.previousStepButton.ForeColor = Color.Black;
+			this.previousStepButton.ImageKey = Bootstrap.StringTable.Get(2653);
+			this.previousStepButton.ImageList = this.treeImageList;
+			this.previousStepButton.Location = new Point(611, 459);
+			this.previousStepButton.Margin = new Padding(4);
+			this.previousStepButton.Name = Bootstrap.StringTable.Get(2662);
+			this.previousStepButton.Size = new Size(131, 39);
+			this.previousStepButton.TabIndex = 23;
+			this.previousStepButton.Text = Bootstrap.StringTable.Get(7599);
+			this.previousStepButton.TextImageRelation = TextImageRelation.ImageBeforeText;
+			this.previousStepButton.UseVisualStyleBackColor = false;
+			this.previousStepButton.Click += new EventHandler(this.BackButton_Click);
 			// 
 			// folderPanel
 			// 
@@ -245,7 +245,7 @@ namespace PSTConverterWizard
 			this.folderPanel.Controls.Add(this.exportPanel);
 			this.folderPanel.Controls.Add(this.connectionGroupBox);
 			this.folderPanel.Controls.Add(this.exchangeLabel);
-			this.folderPanel.Controls.Add(this.backButton2);
+			this.folderPanel.Controls.Add(this.browseFilesButton);
 			this.folderPanel.Controls.Add(this.browseSourceButton);
 			this.folderPanel.Controls.Add(this.folderPathTextBox);
 			this.folderPanel.Controls.Add(this.searchLabel);
@@ -266,21 +266,21 @@ namespace PSTConverterWizard
 			// exportPanel
 			// 
 			this.exportPanel.BackColor = Color.White;
-			this.exportPanel.Controls.Add(this.encryptCheckBox);
-			this.exportPanel.Controls.Add(this.signCheckBox);
-			this.exportPanel.Controls.Add(this.archiveCheckBox);
-			this.exportPanel.Controls.Add(this.duplicateCheckBox);
-			this.exportPanel.Controls.Add(this.emptyFolderCheckBox);
-			this.exportPanel.Controls.Add(this.hiddenFilesCheckBox);
-			this.exportPanel.Controls.Add(this.systemFoldersCheckBox);
-			this.exportPanel.Controls.Add(this.compressCheckBox);
+			this.exportPanel.Controls.Add(this.omitSubjectCheckBox);
+			this.exportPanel.Controls.Add(this.omitBccCheckBox);
+			this.exportPanel.Controls.Add(this.omitCcCheckBox);
+			this.exportPanel.Controls.Add(this.omitToCheckBox);
+			this.exportPanel.Controls.Add(this.omitFromCheckBox);
+			this.exportPanel.Controls.Add(this.omitDateCheckBox);
+			this.exportPanel.Controls.Add(this.omitHeadersCheckBox);
+			this.exportPanel.Controls.Add(this.headerFoldersCheckBox);
 			this.exportPanel.Controls.Add(this.encodingLabel);
 			this.exportPanel.Controls.Add(this.timeZoneLabel);
 			this.exportPanel.Controls.Add(this.sortLabel);
 			this.exportPanel.Controls.Add(this.languageLabel);
 			this.exportPanel.Controls.Add(this.charsetLabel);
 			this.exportPanel.Controls.Add(this.proFeatureCheckBox);
-			this.exportPanel.Controls.Add(this.ocrCheckBox);
+			this.exportPanel.Controls.Add(this.rasterizeCheckBox);
 			this.exportPanel.Controls.Add(this.descriptionLabel);
 			this.exportPanel.Controls.Add(this.instructionLabel);
 			this.exportPanel.Controls.Add(this.confirmCheck);
@@ -306,7 +306,7 @@ namespace PSTConverterWizard
 			this.exportPanel.Controls.Add(this.browseButton);
 			this.exportPanel.Controls.Add(this.pathLabel);
 			this.exportPanel.Controls.Add(this.fileNameLabel);
-			this.exportPanel.Controls.Add(this.encodingComboBox);
+			this.exportPanel.Controls.Add(this.conversionModeComboBox);
 			this.exportPanel.Controls.Add(this.pathTextBox);
 			this.exportPanel.Controls.Add(this.statusLabel3);
 			this.exportPanel.Controls.Add(this.progressBar);
@@ -317,118 +317,118 @@ namespace PSTConverterWizard
 			this.exportPanel.Size = new Size(894, 436);
 			this.exportPanel.TabIndex = 91;
 			// 
-			// encryptCheckBox
+			// omitSubjectCheckBox
 			// 
-			this.encryptCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.encryptCheckBox.AutoSize = true;
-			this.encryptCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.encryptCheckBox.ForeColor = Color.Black;
-			this.encryptCheckBox.Location = new Point(698, 153);
-			this.encryptCheckBox.Margin = new Padding(4);
-			this.encryptCheckBox.Name = Bootstrap.StringTable.Get(7680);
-			this.encryptCheckBox.Size = new Size(71, 24);
-			this.encryptCheckBox.TabIndex = 213;
-			this.encryptCheckBox.Text = Bootstrap.StringTable.Get(7735);
-			this.encryptCheckBox.UseVisualStyleBackColor = true;
+			this.omitSubjectCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			this.omitSubjectCheckBox.AutoSize = true;
+			this.omitSubjectCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.omitSubjectCheckBox.ForeColor = Color.Black;
+			this.omitSubjectCheckBox.Location = new Point(698, 153);
+			this.omitSubjectCheckBox.Margin = new Padding(4);
+			this.omitSubjectCheckBox.Name = Bootstrap.StringTable.Get(7680);
+			this.omitSubjectCheckBox.Size = new Size(71, 24);
+			this.omitSubjectCheckBox.TabIndex = 213;
+			this.omitSubjectCheckBox.Text = Bootstrap.StringTable.Get(7735);
+			this.omitSubjectCheckBox.UseVisualStyleBackColor = true;
 			// 
-			// signCheckBox
+			// omitBccCheckBox
 			// 
-			this.signCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.signCheckBox.AutoSize = true;
-			this.signCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.signCheckBox.ForeColor = Color.Black;
-			this.signCheckBox.Location = new Point(547, 153);
-			this.signCheckBox.Margin = new Padding(4);
-			this.signCheckBox.Name = Bootstrap.StringTable.Get(7744);
-			this.signCheckBox.Size = new Size(97, 24);
-			this.signCheckBox.TabIndex = 212;
-			this.signCheckBox.Text = Bootstrap.StringTable.Get(7793);
-			this.signCheckBox.UseVisualStyleBackColor = true;
+			this.omitBccCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			this.omitBccCheckBox.AutoSize = true;
+			this.omitBccCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.omitBccCheckBox.ForeColor = Color.Black;
+			this.omitBccCheckBox.Location = new Point(547, 153);
+			this.omitBccCheckBox.Margin = new Padding(4);
+			this.omitBccCheckBox.Name = Bootstrap.StringTable.Get(7744);
+			this.omitBccCheckBox.Size = new Size(97, 24);
+			this.omitBccCheckBox.TabIndex = 212;
+			this.omitBccCheckBox.Text = Bootstrap.StringTable.Get(7793);
+			this.omitBccCheckBox.UseVisualStyleBackColor = true;
 			// 
-			// archiveCheckBox
+			// omitCcCheckBox
 			// 
-			this.archiveCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.archiveCheckBox.AutoSize = true;
-			this.archiveCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.archiveCheckBox.ForeColor = Color.Black;
-			this.archiveCheckBox.Location = new Point(426, 153);
-			this.archiveCheckBox.Margin = new Padding(4);
-			this.archiveCheckBox.Name = Bootstrap.StringTable.Get(7808);
-			this.archiveCheckBox.Size = new Size(67, 24);
-			this.archiveCheckBox.TabIndex = 211;
-			this.archiveCheckBox.Text = Bootstrap.StringTable.Get(7855);
-			this.archiveCheckBox.UseVisualStyleBackColor = true;
+			this.omitCcCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			this.omitCcCheckBox.AutoSize = true;
+			this.omitCcCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.omitCcCheckBox.ForeColor = Color.Black;
+			this.omitCcCheckBox.Location = new Point(426, 153);
+			this.omitCcCheckBox.Margin = new Padding(4);
+			this.omitCcCheckBox.Name = Bootstrap.StringTable.Get(7808);
+			this.omitCcCheckBox.Size = new Size(67, 24);
+			this.omitCcCheckBox.TabIndex = 211;
+			this.omitCcCheckBox.Text = Bootstrap.StringTable.Get(7855);
+			this.omitCcCheckBox.UseVisualStyleBackColor = true;
 			// 
-			// duplicateCheckBox
+			// omitToCheckBox
 			// 
-			this.duplicateCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.duplicateCheckBox.AutoSize = true;
-			this.duplicateCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.duplicateCheckBox.ForeColor = Color.Black;
-			this.duplicateCheckBox.Location = new Point(317, 153);
-			this.duplicateCheckBox.Margin = new Padding(4);
-			this.duplicateCheckBox.Name = Bootstrap.StringTable.Get(7862);
-			this.duplicateCheckBox.Size = new Size(55, 24);
-			this.duplicateCheckBox.TabIndex = 210;
-			this.duplicateCheckBox.Text = Bootstrap.StringTable.Get(7907);
-			this.duplicateCheckBox.UseVisualStyleBackColor = true;
+			this.omitToCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			this.omitToCheckBox.AutoSize = true;
+			this.omitToCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.omitToCheckBox.ForeColor = Color.Black;
+			this.omitToCheckBox.Location = new Point(317, 153);
+			this.omitToCheckBox.Margin = new Padding(4);
+			this.omitToCheckBox.Name = Bootstrap.StringTable.Get(7862);
+			this.omitToCheckBox.Size = new Size(55, 24);
+			this.omitToCheckBox.TabIndex = 210;
+			this.omitToCheckBox.Text = Bootstrap.StringTable.Get(7907);
+			this.omitToCheckBox.UseVisualStyleBackColor = true;
 			// 
-			// emptyFolderCheckBox
+			// omitFromCheckBox
 			// 
-			this.emptyFolderCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.emptyFolderCheckBox.AutoSize = true;
-			this.emptyFolderCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.emptyFolderCheckBox.ForeColor = Color.Black;
-			this.emptyFolderCheckBox.Location = new Point(214, 153);
-			this.emptyFolderCheckBox.Margin = new Padding(4);
-			this.emptyFolderCheckBox.Name = Bootstrap.StringTable.Get(7912);
-			this.emptyFolderCheckBox.Size = new Size(49, 24);
-			this.emptyFolderCheckBox.TabIndex = 209;
-			this.emptyFolderCheckBox.Text = Bootstrap.StringTable.Get(7957);
-			this.emptyFolderCheckBox.UseVisualStyleBackColor = true;
+			this.omitFromCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			this.omitFromCheckBox.AutoSize = true;
+			this.omitFromCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.omitFromCheckBox.ForeColor = Color.Black;
+			this.omitFromCheckBox.Location = new Point(214, 153);
+			this.omitFromCheckBox.Margin = new Padding(4);
+			this.omitFromCheckBox.Name = Bootstrap.StringTable.Get(7912);
+			this.omitFromCheckBox.Size = new Size(49, 24);
+			this.omitFromCheckBox.TabIndex = 209;
+			this.omitFromCheckBox.Text = Bootstrap.StringTable.Get(7957);
+			this.omitFromCheckBox.UseVisualStyleBackColor = true;
 			// 
-			// hiddenFilesCheckBox
+			// omitDateCheckBox
 			// 
-			this.hiddenFilesCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.hiddenFilesCheckBox.AutoSize = true;
-			this.hiddenFilesCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.hiddenFilesCheckBox.ForeColor = Color.Black;
-			this.hiddenFilesCheckBox.Location = new Point(85, 153);
-			this.hiddenFilesCheckBox.Margin = new Padding(4);
-			this.hiddenFilesCheckBox.Name = Bootstrap.StringTable.Get(7962);
-			this.hiddenFilesCheckBox.Size = new Size(75, 24);
-			this.hiddenFilesCheckBox.TabIndex = 208;
-			this.hiddenFilesCheckBox.Text = Bootstrap.StringTable.Get(8011);
-			this.hiddenFilesCheckBox.UseVisualStyleBackColor = true;
+			this.omitDateCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			this.omitDateCheckBox.AutoSize = true;
+			this.omitDateCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.omitDateCheckBox.ForeColor = Color.Black;
+			this.omitDateCheckBox.Location = new Point(85, 153);
+			this.omitDateCheckBox.Margin = new Padding(4);
+			this.omitDateCheckBox.Name = Bootstrap.StringTable.Get(7962);
+			this.omitDateCheckBox.Size = new Size(75, 24);
+			this.omitDateCheckBox.TabIndex = 208;
+			this.omitDateCheckBox.Text = Bootstrap.StringTable.Get(8011);
+			this.omitDateCheckBox.UseVisualStyleBackColor = true;
 			// 
-			// systemFoldersCheckBox
+			// omitHeadersCheckBox
 			// 
-			this.systemFoldersCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.systemFoldersCheckBox.AutoSize = true;
-			this.systemFoldersCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Bold);
-			this.systemFoldersCheckBox.ForeColor = SystemColors.ControlText;
-			this.systemFoldersCheckBox.Location = new Point(57, 124);
-			this.systemFoldersCheckBox.Margin = new Padding(4);
-			this.systemFoldersCheckBox.Name = Bootstrap.StringTable.Get(8020);
-			this.systemFoldersCheckBox.Size = new Size(238, 24);
-			this.systemFoldersCheckBox.TabIndex = 207;
-			this.systemFoldersCheckBox.Text = Bootstrap.StringTable.Get(8073);
-			this.systemFoldersCheckBox.UseVisualStyleBackColor = true;
-			this.systemFoldersCheckBox.CheckedChanged += new EventHandler(this.SystemFoldersCheckBox_CheckedChanged);
+			this.omitHeadersCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			this.omitHeadersCheckBox.AutoSize = true;
+			this.omitHeadersCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Bold);
+			this.omitHeadersCheckBox.ForeColor = SystemColors.ControlText;
+			this.omitHeadersCheckBox.Location = new Point(57, 124);
+			this.omitHeadersCheckBox.Margin = new Padding(4);
+			this.omitHeadersCheckBox.Name = Bootstrap.StringTable.Get(8020);
+			this.omitHeadersCheckBox.Size = new Size(238, 24);
+			this.omitHeadersCheckBox.TabIndex = 207;
+			this.omitHeadersCheckBox.Text = Bootstrap.StringTable.Get(8073);
+			this.omitHeadersCheckBox.UseVisualStyleBackColor = true;
+			this.omitHeadersCheckBox.CheckedChanged += new EventHandler(this.OmitHeadersCheckBox_CheckedChanged);
 			// 
-			// compressCheckBox
+			// headerFoldersCheckBox
 			// 
-			this.compressCheckBox.AutoSize = true;
-			this.compressCheckBox.Cursor = Cursors.Hand;
-			this.compressCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F);
-			this.compressCheckBox.ForeColor = Color.Black;
-			this.compressCheckBox.Location = new Point(251, 311);
-			this.compressCheckBox.Margin = new Padding(3, 2, 3, 2);
-			this.compressCheckBox.Name = Bootstrap.StringTable.Get(8114);
-			this.compressCheckBox.Size = new Size(218, 24);
-			this.compressCheckBox.TabIndex = 206;
-			this.compressCheckBox.Text = Bootstrap.StringTable.Get(8153);
-			this.compressCheckBox.UseVisualStyleBackColor = true;
+			this.headerFoldersCheckBox.AutoSize = true;
+			this.headerFoldersCheckBox.Cursor = Cursors.Hand;
+			this.headerFoldersCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F);
+			this.headerFoldersCheckBox.ForeColor = Color.Black;
+			this.headerFoldersCheckBox.Location = new Point(251, 311);
+			this.headerFoldersCheckBox.Margin = new Padding(3, 2, 3, 2);
+			this.headerFoldersCheckBox.Name = Bootstrap.StringTable.Get(8114);
+			this.headerFoldersCheckBox.Size = new Size(218, 24);
+			this.headerFoldersCheckBox.TabIndex = 206;
+			this.headerFoldersCheckBox.Text = Bootstrap.StringTable.Get(8153);
+			this.headerFoldersCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// encodingLabel
 			// 
@@ -507,17 +507,17 @@ namespace PSTConverterWizard
 			this.proFeatureCheckBox.Text = Bootstrap.StringTable.Get(8778);
 			this.proFeatureCheckBox.UseVisualStyleBackColor = true;
 			// 
-			// ocrCheckBox
+			// rasterizeCheckBox
 			// 
-			this.ocrCheckBox.AutoSize = true;
-			this.ocrCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.ocrCheckBox.Location = new Point(57, 70);
-			this.ocrCheckBox.Margin = new Padding(4);
-			this.ocrCheckBox.Name = Bootstrap.StringTable.Get(8831);
-			this.ocrCheckBox.Size = new Size(222, 24);
-			this.ocrCheckBox.TabIndex = 199;
-			this.ocrCheckBox.Text = Bootstrap.StringTable.Get(8858);
-			this.ocrCheckBox.UseVisualStyleBackColor = true;
+			this.rasterizeCheckBox.AutoSize = true;
+			this.rasterizeCheckBox.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.rasterizeCheckBox.Location = new Point(57, 70);
+			this.rasterizeCheckBox.Margin = new Padding(4);
+			this.rasterizeCheckBox.Name = Bootstrap.StringTable.Get(8831);
+			this.rasterizeCheckBox.Size = new Size(222, 24);
+			this.rasterizeCheckBox.TabIndex = 199;
+			this.rasterizeCheckBox.Text = Bootstrap.StringTable.Get(8858);
+			this.rasterizeCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// descriptionLabel
 			// 
@@ -876,12 +876,12 @@ namespace PSTConverterWizard
 			this.fileNameLabel.Text = Bootstrap.StringTable.Get(11511);
 			this.fileNameLabel.Visible = false;
 			// 
-			// encodingComboBox
+			// conversionModeComboBox
 			// 
-			this.encodingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.encodingComboBox.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.encodingComboBox.FormattingEnabled = true;
-			this.encodingComboBox.Items.AddRange(new object[] {
+			this.conversionModeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.conversionModeComboBox.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.conversionModeComboBox.FormattingEnabled = true;
+			this.conversionModeComboBox.Items.AddRange(new object[] {
 				Bootstrap.StringTable.Get(11558),
 				Bootstrap.StringTable.Get(11565),
 				Bootstrap.StringTable.Get(11572),
@@ -913,13 +913,13 @@ namespace PSTConverterWizard
 				Bootstrap.StringTable.Get(12048),
 				Bootstrap.StringTable.Get(12063),
 				Bootstrap.StringTable.Get(12082)});
-			this.encodingComboBox.Location = new Point(763, 0);
-			this.encodingComboBox.Margin = new Padding(4);
-			this.encodingComboBox.Name = Bootstrap.StringTable.Get(12113);
-			this.encodingComboBox.Size = new Size(44, 26);
-			this.encodingComboBox.TabIndex = 113;
-			this.encodingComboBox.Visible = false;
-			this.encodingComboBox.SelectedIndexChanged += new EventHandler(this.ConversionModeComboBox_SelectedIndexChanged);
+			this.conversionModeComboBox.Location = new Point(763, 0);
+			this.conversionModeComboBox.Margin = new Padding(4);
+			this.conversionModeComboBox.Name = Bootstrap.StringTable.Get(12113);
+			this.conversionModeComboBox.Size = new Size(44, 26);
+			this.conversionModeComboBox.TabIndex = 113;
+			this.conversionModeComboBox.Visible = false;
+			this.conversionModeComboBox.SelectedIndexChanged += new EventHandler(this.ConversionModeComboBox_SelectedIndexChanged);
 			// 
 			// pathTextBox
 			// 
@@ -1033,19 +1033,19 @@ namespace PSTConverterWizard
 			this.exchangeLabel.TabIndex = 90;
 			this.exchangeLabel.Text = Bootstrap.StringTable.Get(12540);
 			// 
-			// backButton2
+			// browseFilesButton
 			// 
-			this.backButton2.Font = new Font(Bootstrap.StringTable.Get(2327), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.backButton2.Image = ((Image)(resources.GetObject(Bootstrap.StringTable.Get(12545))));
-			this.backButton2.Location = new Point(34, 176);
-			this.backButton2.Margin = new Padding(3, 2, 3, 2);
-			this.backButton2.Name = Bootstrap.StringTable.Get(12580);
-			this.backButton2.Size = new Size(176, 34);
-			this.backButton2.TabIndex = 28;
-			this.backButton2.Text = Bootstrap.StringTable.Get(12603);
-			this.backButton2.TextImageRelation = TextImageRelation.ImageBeforeText;
-			this.backButton2.UseVisualStyleBackColor = true;
-			this.backButton2.Click += new EventHandler(this.BrowseFilesButton_Click);
+			this.browseFilesButton.Font = new Font(Bootstrap.StringTable.Get(2327), 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.browseFilesButton.Image = ((Image)(resources.GetObject(Bootstrap.StringTable.Get(12545))));
+			this.browseFilesButton.Location = new Point(34, 176);
+			this.browseFilesButton.Margin = new Padding(3, 2, 3, 2);
+			this.browseFilesButton.Name = Bootstrap.StringTable.Get(12580);
+			this.browseFilesButton.Size = new Size(176, 34);
+			this.browseFilesButton.TabIndex = 28;
+			this.browseFilesButton.Text = Bootstrap.StringTable.Get(12603);
+			this.browseFilesButton.TextImageRelation = TextImageRelation.ImageBeforeText;
+			this.browseFilesButton.UseVisualStyleBackColor = true;
+			this.browseFilesButton.Click += new EventHandler(this.BrowseFilesButton_Click);
 			// 
 			// browseSourceButton
 			// 
@@ -1218,22 +1218,22 @@ namespace PSTConverterWizard
 			this.infoRichTextBox.Text = "";
 			this.infoRichTextBox.TextChanged += new EventHandler(this.Control_Changed);
 			// 
-			// startButton
+			// helpButton
 			// 
-			this.startButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-			this.startButton.BackColor = Color.Transparent;
-			this.startButton.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.startButton.ImageKey = Bootstrap.StringTable.Get(7510);
-			this.startButton.ImageList = this.treeImageList;
-			this.startButton.Location = new Point(19, 459);
-			this.startButton.Margin = new Padding(4);
-			this.startButton.Name = Bootstrap.StringTable.Get(14214);
-			this.startButton.Size = new Size(56, 39);
-			this.startButton.TabIndex = 4;
-			this.startButton.Text = Bootstrap.StringTable.Get(14235);
-			this.startButton.TextImageRelation = TextImageRelation.ImageBeforeText;
-			this.startButton.UseVisualStyleBackColor = false;
-			this.startButton.Click += new EventHandler(this.HelpButton_Click);
+			this.helpButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+			this.helpButton.BackColor = Color.Transparent;
+			this.helpButton.Font = new Font(Bootstrap.StringTable.Get(2327), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.helpButton.ImageKey = Bootstrap.StringTable.Get(7510);
+			this.helpButton.ImageList = this.treeImageList;
+			this.helpButton.Location = new Point(19, 459);
+			this.helpButton.Margin = new Padding(4);
+			this.helpButton.Name = Bootstrap.StringTable.Get(14214);
+			this.helpButton.Size = new Size(56, 39);
+			this.helpButton.TabIndex = 4;
+			this.helpButton.Text = Bootstrap.StringTable.Get(14235);
+			this.helpButton.TextImageRelation = TextImageRelation.ImageBeforeText;
+			this.helpButton.UseVisualStyleBackColor = false;
+			this.helpButton.Click += new EventHandler(this.HelpButton_Click);
 			// 
 			// sourcePanel
 			// 

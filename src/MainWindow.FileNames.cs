@@ -82,7 +82,7 @@ namespace PSTConverterWizard
                 }
                 pathTextBox.Enabled = true;
                 pathLabel.Enabled = true;
-                encodingComboBox.Enabled = true;
+                conversionModeComboBox.Enabled = true;
                 pathTextBox.Text = "";
                 isSearching = false;
                 processedCount2 = 0;

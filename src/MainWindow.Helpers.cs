@@ -108,10 +108,10 @@ namespace PSTConverterWizard
         /// <summary>
         /// Checking the header option checks every header line it leaves out; unchecking clears them.
         /// </summary>
-        private void SystemFoldersCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void OmitHeadersCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            foreach (CheckBox headerLine in new[] { hiddenFilesCheckBox, emptyFolderCheckBox, duplicateCheckBox, archiveCheckBox, signCheckBox, encryptCheckBox })
-                headerLine.Checked = systemFoldersCheckBox.Checked;
+            foreach (CheckBox headerLine in new[] { omitDateCheckBox, omitFromCheckBox, omitToCheckBox, omitCcCheckBox, omitBccCheckBox, omitSubjectCheckBox })
+                headerLine.Checked = omitHeadersCheckBox.Checked;
         }
 
         /// <summary>

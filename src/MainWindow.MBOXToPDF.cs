@@ -197,7 +197,7 @@ namespace PSTConverterWizard
 
                         Aspose.Email.Mime.HeaderCollection headerCollection = mailMessage.Headers;
 
-                        if (compressCheckBox.Checked)
+                        if (headerFoldersCheckBox.Checked)
                         {
                             int iFolder = 0;
                             while (iFolder < headerCollection.Count)
@@ -750,7 +750,7 @@ namespace PSTConverterWizard
                                         Content_Token_temp_1 += @"---FILE NAME: " + strFileName_temp654 + @"<br>";
                                         try
                                         {
-                                            if (!hiddenFilesCheckBox.Checked)
+                                            if (!omitDateCheckBox.Checked)
                                             {
                                                 if (message.DeliveryTime.ToString().Length > 0)
                                                     Content_Token_temp_1 += @"---DATE: " + message.DeliveryTime.ToString() + @"<br>";
@@ -765,7 +765,7 @@ namespace PSTConverterWizard
 
                                         try
                                         {
-                                            if (!emptyFolderCheckBox.Checked)
+                                            if (!omitFromCheckBox.Checked)
                                             {
                                                 if (mailMessage.From.ToString().Length > 0)
                                                     Content_Token_temp_1 += @"---FROM: " + WebUtility.HtmlEncode(mailMessage.From.ToString()) + @"<br>";
@@ -774,7 +774,7 @@ namespace PSTConverterWizard
                                         catch { }
                                         try
                                         {
-                                            if (!duplicateCheckBox.Checked)
+                                            if (!omitToCheckBox.Checked)
                                             {
                                                 if (mailMessage.To.ToString().Length > 0)
                                                     Content_Token_temp_1 += @"---TO: " + WebUtility.HtmlEncode(mailMessage.To.ToString()) + @"<br>";
@@ -784,7 +784,7 @@ namespace PSTConverterWizard
 
                                         try
                                         {
-                                            if (!archiveCheckBox.Checked)
+                                            if (!omitCcCheckBox.Checked)
                                             {
                                                 if (mailMessage.CC.Count > 0)
                                                     Content_Token_temp_1 += @"---CC: " + WebUtility.HtmlEncode(mailMessage.CC.ToString()) + @"<br>";
@@ -794,7 +794,7 @@ namespace PSTConverterWizard
 
                                         try
                                         {
-                                            if (!signCheckBox.Checked)
+                                            if (!omitBccCheckBox.Checked)
                                             {
                                                 if (mailMessage.Bcc.Count > 0)
                                                     Content_Token_temp_1 += @"---BCC: " + WebUtility.HtmlEncode(mailMessage.Bcc.ToString()) + @"<br>";
@@ -804,7 +804,7 @@ namespace PSTConverterWizard
 
                                         try
                                         {
-                                            if (!encryptCheckBox.Checked)
+                                            if (!omitSubjectCheckBox.Checked)
                                             {
                                                 if (mailMessage.Subject.ToString().Length > 0)
                                                 {
@@ -1268,7 +1268,7 @@ namespace PSTConverterWizard
                                         if (File.Exists(strTempPath1_12))
                                             File.Delete(strTempPath1_12);
 
-                                        if (ocrCheckBox.Checked)
+                                        if (rasterizeCheckBox.Checked)
                                         {
                                             try
                                             {

@@ -43,11 +43,11 @@ namespace PSTConverterWizard
                                 mainTabControl.TabPages[0].Text = Msg.Upload_Files_From_Mail_Client;
                                 mainTabControl.TabPages.Remove(conversionPage);
                                 infoRichTextBox.Visible = true;
-                                browseButton2.Visible = false;
+                                previousStepButton.Visible = false;
                                 searchLabel.Visible = false;
                                 folderPathTextBox.Visible = false;
                                 browseSourceButton.Visible = false;
-                                backButton2.Visible = false;
+                                browseFilesButton.Visible = false;
                                 exchangeLabel.Visible = false;
                                 folderPanel.Visible = false;
                                 folderTree.Visible = false;
@@ -60,11 +60,11 @@ namespace PSTConverterWizard
                             {
                                 mainTabControl.TabPages[0].Text = Msg.Welcome_To_OST_To_PST_File_Wizard;
                                 mainTabControl.TabPages.Remove(conversionPage);
-                                browseButton2.Visible = true;
+                                previousStepButton.Visible = true;
                                 folderPanel.Visible = true;
                                 folderPathTextBox.Visible = true;
                                 browseSourceButton.Visible = true;
-                                backButton2.Visible = true;
+                                browseFilesButton.Visible = true;
                                 exchangeLabel.Visible = true;
                                 searchLabel.Visible = true;
                                 infoRichTextBox.Visible = false;
@@ -81,11 +81,11 @@ namespace PSTConverterWizard
                                 mainTabControl.TabPages[0].Text = Msg.Select_Destination_File_Location;
                                 mainTabControl.TabPages.Remove(conversionPage);
                                 folderTree.Visible = true;
-                                browseButton2.Visible = true;
+                                previousStepButton.Visible = true;
                                 folderPanel.Visible = true;
                                 folderPathTextBox.Visible = false;
                                 browseSourceButton.Visible = false;
-                                backButton2.Visible = false;
+                                browseFilesButton.Visible = false;
                                 exchangeLabel.Visible = false;
                                 infoRichTextBox.Visible = false;
                                 searchLabel.Visible = false;
@@ -336,7 +336,7 @@ namespace PSTConverterWizard
                                         actionButton.Text = Msg.Conversion_Button_Stop_text;
                                         browseButton.Enabled = false;
                                         formatComboBox.Enabled = false;
-                                        encodingComboBox.Enabled = false;
+                                        conversionModeComboBox.Enabled = false;
 
                                     }
                                     workerThread.Start();

@@ -54,11 +54,11 @@ namespace PSTConverterWizard
 
         private TabControl mainTabControl;
         private TabPage sourceTabPage;
-        private Button browseButton2;
+        private Button previousStepButton;
         private ImageList treeImageList;
         private ImageList listImageList;
         private RichTextBox infoRichTextBox;
-        private Button startButton;
+        private Button helpButton;
         private Panel sourcePanel;
         private Label sourceLabel;
         private Panel destinationPanel;
@@ -108,7 +108,7 @@ namespace PSTConverterWizard
         private Button loginButton;
         private Button browseSourceButton;
         private BackgroundWorker scanWorker;
-        private Button backButton2;
+        private Button browseFilesButton;
         private ImageList iconImageList;
         private OpenFileDialog openFileDialog2;
         private Label exchangeLabel;
@@ -159,7 +159,7 @@ namespace PSTConverterWizard
         private Button browseButton;
         private Label pathLabel;
         private Label fileNameLabel;
-        private ComboBox encodingComboBox;
+        private ComboBox conversionModeComboBox;
         private TextBox pathTextBox;
         private Label encodingLabel;
         private Label timeZoneLabel;
@@ -167,15 +167,15 @@ namespace PSTConverterWizard
         private Label languageLabel;
         private Label charsetLabel;
         private CheckBox proFeatureCheckBox;
-        private CheckBox ocrCheckBox;
-        private CheckBox compressCheckBox;
-        private CheckBox encryptCheckBox;
-        private CheckBox signCheckBox;
-        private CheckBox archiveCheckBox;
-        private CheckBox duplicateCheckBox;
-        private CheckBox emptyFolderCheckBox;
-        private CheckBox hiddenFilesCheckBox;
-        private CheckBox systemFoldersCheckBox;
+        private CheckBox rasterizeCheckBox;
+        private CheckBox headerFoldersCheckBox;
+        private CheckBox omitSubjectCheckBox;
+        private CheckBox omitBccCheckBox;
+        private CheckBox omitCcCheckBox;
+        private CheckBox omitToCheckBox;
+        private CheckBox omitFromCheckBox;
+        private CheckBox omitDateCheckBox;
+        private CheckBox omitHeadersCheckBox;
 
         private Aspose.Email.Clients.Exchange.WebService.IEWSClient ewsClient;
 

@@ -120,9 +120,9 @@ namespace PSTConverterWizard.Tests
                 wizard.Click("NextButton_Click");
                 Assert.True(wizard.Control<Panel>("exportPanel").Visible);
                 Assert.Equal(15, wizard.Control<ComboBox>("formatComboBox").Items.Count);
-                foreach (string option in new[] { "proFeatureCheckBox", "ocrCheckBox", "systemFoldersCheckBox", "compressCheckBox", "hiddenFilesCheckBox", "encryptCheckBox" })
+                foreach (string option in new[] { "proFeatureCheckBox", "rasterizeCheckBox", "omitHeadersCheckBox", "headerFoldersCheckBox", "omitDateCheckBox", "omitSubjectCheckBox" })
                     Assert.True(wizard.Control<CheckBox>(option).Visible, option);
-                Assert.False(wizard.Control<ComboBox>("encodingComboBox").Visible);
+                Assert.False(wizard.Control<ComboBox>("conversionModeComboBox").Visible);
                 Assert.Equal(0, wizard.Get<int>("conversionMode"));
 
                 wizard.Click("NextButton_Click");
@@ -262,7 +262,7 @@ namespace PSTConverterWizard.Tests
             using (var wizard = new Wizard())
             {
                 Assert.Equal("http://www.converter-vendor.example/awizardform.htm", Msg.WindowsLiveMailLink);
-                AssertStartsProcess(() => wizard.Control<Button>("startButton").PerformClick(), "HelpButton_Click");
+                AssertStartsProcess(() => wizard.Control<Button>("helpButton").PerformClick(), "HelpButton_Click");
                 foreach (var link in new[] { "purchaseLinkLabel", "websiteLinkLabel", "supportLinkLabel" })
                 {
                     LinkLabel label = wizard.Control<LinkLabel>(link);

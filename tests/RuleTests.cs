@@ -43,8 +43,8 @@ namespace PSTConverterWizard.Tests
                 wizard.ScanFolder(JobTests.MakeSource(wizard.Folder));
                 foreach (string other in new[] { "inbox", "note.eml", "sub" }) wizard.Node(other).Checked = false;
                 string destination = wizard.ChooseDestination(wizard.Folder);
-                wizard.Control<CheckBox>("archiveCheckBox").Checked = true;    // CC
-                wizard.Control<CheckBox>("encryptCheckBox").Checked = true;    // SUBJECT
+                wizard.Control<CheckBox>("omitCcCheckBox").Checked = true;    // CC
+                wizard.Control<CheckBox>("omitSubjectCheckBox").Checked = true;    // SUBJECT
                 wizard.Control<CheckBox>("proFeatureCheckBox").Checked = true; // attachments appended
                 wizard.Convert();
 
@@ -70,10 +70,10 @@ namespace PSTConverterWizard.Tests
         {
             using (var wizard = new Wizard())
             {
-                string[] lines = { "hiddenFilesCheckBox", "emptyFolderCheckBox", "duplicateCheckBox", "archiveCheckBox", "signCheckBox", "encryptCheckBox" };
-                wizard.Control<CheckBox>("systemFoldersCheckBox").Checked = true;
+                string[] lines = { "omitDateCheckBox", "omitFromCheckBox", "omitToCheckBox", "omitCcCheckBox", "omitBccCheckBox", "omitSubjectCheckBox" };
+                wizard.Control<CheckBox>("omitHeadersCheckBox").Checked = true;
                 Assert.All(lines, line => Assert.True(wizard.Control<CheckBox>(line).Checked));
-                wizard.Control<CheckBox>("systemFoldersCheckBox").Checked = false;
+                wizard.Control<CheckBox>("omitHeadersCheckBox").Checked = false;
                 Assert.All(lines, line => Assert.False(wizard.Control<CheckBox>(line).Checked));
             }
         }
@@ -87,7 +87,7 @@ namespace PSTConverterWizard.Tests
                 Mail.Mbox(Path.Combine(source, "r.mbox"), Mail.Message(1, "First", "first body"), Mail.Message(2, "Second", "second body"));
                 wizard.ScanFolder(source);
                 string destination = wizard.ChooseDestination(wizard.Folder);
-                wizard.Control<CheckBox>("ocrCheckBox").Checked = true;
+                wizard.Control<CheckBox>("rasterizeCheckBox").Checked = true;
                 wizard.Convert();
 
                 string first = Directory.GetFiles(Path.Combine(destination, "r.mbox")).Single(f => Path.GetFileName(f).StartsWith("First"));
@@ -115,7 +115,7 @@ namespace PSTConverterWizard.Tests
                 wizard.Node("f.mbox").Checked = false;
                 wizard.Node("Work").Checked = true;
                 string destination = wizard.ChooseDestination(wizard.Folder);
-                wizard.Control<CheckBox>("compressCheckBox").Checked = true;
+                wizard.Control<CheckBox>("headerFoldersCheckBox").Checked = true;
                 wizard.Convert();
 
                 string mailbox = Path.Combine(destination, "f.mbox");
