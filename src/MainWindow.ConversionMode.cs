@@ -50,7 +50,7 @@ namespace PSTConverterWizard{
 				folderLabel2.Visible=false; 
 				pathTextBox.Text=System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop); 
 				outputFileDialog.InitialDirectory=pathTextBox.Text; 
-				currentFolderPath=StringTable.Get(16667); 
+				selectedExportFormat=StringTable.Get(16667); 
 				outputFileDialog.Filter="PST Files|*.pst| MSG Files|*.msg| EML Files|*.eml| ICS Files|*.ics| VCF Files|*.vcf| MBOX Files|*.mbox"; 
 				System.DateTime CurrentDateTime=new DateTime();
 				CurrentDateTime=System.DateTime.Now; 
@@ -156,7 +156,7 @@ namespace PSTConverterWizard{
 
 					// These lines undo the visibility set at the top of the else branch, because
 					// single-file modes have no format choice.
-					currentFolderPath=StringTable.Get(7112); 
+					selectedExportFormat=StringTable.Get(7112); 
 					overwriteCheckBox.Visible=false; 
 					formatComboBox.Enabled=false; 
 					formatComboBox.Visible=false; 
@@ -229,7 +229,7 @@ namespace PSTConverterWizard{
 					formatComboBox.Enabled=false; 
 					pathTextBox.Text=System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop); 
 					outputFileDialog.InitialDirectory=pathTextBox.Text; 
-					currentFolderPath=StringTable.Get(16667); 
+					selectedExportFormat=StringTable.Get(16667); 
 					System.DateTime CurrentDateTime=new DateTime();
 					CurrentDateTime=System.DateTime.Now; 
 					string strDateTime=CurrentDateTime.ToString("MM-dd-yyyy@HH-mm");
@@ -268,7 +268,7 @@ namespace PSTConverterWizard{
 						folderLabel2.Visible=false; 
 						string strAppData=System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 						strAppData=strAppData+"\\Microsoft\\Outlook";
-						// Returning here leaves hasDefaultPath false and currentFolderPath as it
+						// Returning here leaves hasDefaultPath false and selectedExportFormat as it
 						// was, while the controls hidden above stay hidden.
 						if (!Directory.Exists(strAppData)) 
 						{
@@ -281,7 +281,7 @@ namespace PSTConverterWizard{
 		                                                System.Windows.Forms.MessageBoxIcon.Warning);
 							return; 					
 						}
-						currentFolderPath=StringTable.Get(7112);
+						selectedExportFormat=StringTable.Get(7112);
 						DirectoryInfo dir= new DirectoryInfo(strAppData);
 						string strDataFilePath=string.Empty; 
 						// The first subfolder ending in ".pst.files" wins. EnumerateDirectories
@@ -325,7 +325,7 @@ namespace PSTConverterWizard{
 						strAppData=strAppData+StringTable.Get(17880);
 						if (Directory.Exists(strAppData)) 
 						{
-							currentFolderPath=StringTable.Get(7112);
+							selectedExportFormat=StringTable.Get(7112);
 							strAppData+="\\Outlook.pst"; 
 							if (File.Exists(strAppData))
 							{
@@ -362,7 +362,7 @@ namespace PSTConverterWizard{
 							if (nLastSlash!=-1)
 								pathTextBox.Text=strSourceDirectory.Substring(0, nLastSlash); 
 							else pathTextBox.Text=strSourceDirectory; 
-							currentFolderPath=StringTable.Get(7112); 
+							selectedExportFormat=StringTable.Get(7112); 
 							browseButton.Enabled=false; 
 						}
 						else
@@ -377,7 +377,7 @@ namespace PSTConverterWizard{
 							strSource+=StringTable.Get(17889)+strDateTime+StringTable.Get(17916); 
 						else strSource+=StringTable.Get(17925)+strDateTime; 
 						pathTextBox.Text=strSource; 
-						currentFolderPath=StringTable.Get(7112);
+						selectedExportFormat=StringTable.Get(7112);
 						}
 					}
 				}
@@ -386,7 +386,7 @@ namespace PSTConverterWizard{
 		private void FormatComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Takes the format combo's index directly, which is -1 when nothing is selected.
-			completedTaskCount=formatComboBox.SelectedIndex; 
+			fileNamePatternIndex=formatComboBox.SelectedIndex; 
 
 		}
 	}

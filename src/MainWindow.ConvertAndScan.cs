@@ -207,7 +207,7 @@ namespace PSTConverterWizard
 					else
 							pathTextBox.Text = strSourceDirectory;
 
-					currentFolderPath = "";
+					selectedExportFormat = "";
 
 					browseButton.Enabled = false;
 
@@ -221,7 +221,7 @@ namespace PSTConverterWizard
 					startup = startup + @"\wizard_application_" + strDateTime;
 					pathTextBox.Text = startup;
 
-					currentFolderPath = "";
+					selectedExportFormat = "";
 					browseButton.Enabled = true;
 				}
 			}

@@ -59,7 +59,7 @@ namespace PSTConverterWizard
                 if (conversionMode == 13 || conversionMode == 14 || conversionMode == 15 || conversionMode == 24 || conversionMode == 25 || conversionMode == 26 || conversionMode == 27 || conversionMode == 28 || conversionMode == 29 || conversionMode == 30)
                 {
                     Client = null;
-                    currentFolderPath = Bootstrap.StringTable.Get(7112);
+                    selectedExportFormat = Bootstrap.StringTable.Get(7112);
 
                     formatComboBox.Enabled = false;
                     formatComboBox.Visible = false;
@@ -126,7 +126,7 @@ namespace PSTConverterWizard
                 ced += Bootstrap.StringTable.Get(17925) + medt;
                 DirectoryInfo dif = Directory.CreateDirectory(ced);
                 pathTextBox.Text = ced;
-                currentFolderPath = Bootstrap.StringTable.Get(7112);
+                selectedExportFormat = Bootstrap.StringTable.Get(7112);
                 if (conversionMode == 21)
                 {
                     defaultPath = pathTextBox.Text;
@@ -155,7 +155,7 @@ namespace PSTConverterWizard
 
             filepath += Bootstrap.StringTable.Get(17925) + mfmedt;
             pathTextBox.Text = filepath;
-            currentFolderPath = Bootstrap.StringTable.Get(7112);
+            selectedExportFormat = Bootstrap.StringTable.Get(7112);
             return true;
         }
         /// <summary>
@@ -320,91 +320,91 @@ namespace PSTConverterWizard
                 mm_Minute = dmm.Date.Minute.ToString(Bootstrap.StringTable.Get(21841));
                 mm_Second = dmm.Date.Second.ToString(Bootstrap.StringTable.Get(21841));
             }
-            if (completedTaskCount == 0)
+            if (fileNamePatternIndex == 0)
             {
                 filename = filename1 + Bootstrap.StringTable.Get(7494) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Year;
             }
             else
             {
-                if (completedTaskCount == 1)
+                if (fileNamePatternIndex == 1)
                 {
                     filename = filename2 + Bootstrap.StringTable.Get(7494) + filename1 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date;
                 }
                 else
                 {
-                    if (completedTaskCount == 2)
+                    if (fileNamePatternIndex == 2)
                     {
                         filename = filename2 + Bootstrap.StringTable.Get(7494) + filename1 + Bootstrap.StringTable.Get(7494) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Year;
                     }
                     else
                     {
-                        if (completedTaskCount == 3)
+                        if (fileNamePatternIndex == 3)
                         {
                             filename = mm_Date + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Year + Bootstrap.StringTable.Get(7494) + filename2 + Bootstrap.StringTable.Get(7494) + filename1;
                         }
                         else
                         {
-                            if (completedTaskCount == 4)
+                            if (fileNamePatternIndex == 4)
                             {
                                 filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(2163) + mm_Hour + Bootstrap.StringTable.Get(7494) + mm_Minute + Bootstrap.StringTable.Get(7494) + mm_Second + Bootstrap.StringTable.Get(7494) + filename2 + Bootstrap.StringTable.Get(7494) + filename1;
                             }
                             else
                             {
-                                if (completedTaskCount == 5)
+                                if (fileNamePatternIndex == 5)
                                 {
                                     filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + mm_Minute;
                                 }
                                 else
                                 {
-                                    if (completedTaskCount == 6)
+                                    if (fileNamePatternIndex == 6)
                                     {
                                         filename = filename2 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + mm_Minute;
                                     }
                                     else
                                     {
-                                        if (completedTaskCount == 7)
+                                        if (fileNamePatternIndex == 7)
                                         {
                                             filename = mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Year + Bootstrap.StringTable.Get(7494) + filename1 + Bootstrap.StringTable.Get(7494) + filename2;
                                         }
                                         else
                                         {
-                                            if (completedTaskCount == 8)
+                                            if (fileNamePatternIndex == 8)
                                             {
                                                 filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(7494) + filename2 + Bootstrap.StringTable.Get(7494) + filename1;
                                             }
                                             else
                                             {
-                                                if (completedTaskCount == 9)
+                                                if (fileNamePatternIndex == 9)
                                                 {
                                                     filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Minute + Bootstrap.StringTable.Get(21846) + mm_Second;
                                                 }
                                                 else
                                                 {
-                                                    if (completedTaskCount == 10)
+                                                    if (fileNamePatternIndex == 10)
                                                     {
                                                         filename = filename1 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Minute + Bootstrap.StringTable.Get(21846) + mm_Second;
                                                     }
                                                     else
                                                     {
-                                                        if (completedTaskCount == 11)
+                                                        if (fileNamePatternIndex == 11)
                                                         {
                                                             filename = filename1 + Bootstrap.StringTable.Get(7494) + filename2 + Bootstrap.StringTable.Get(7494) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Year;
                                                         }
                                                         else
                                                         {
-                                                            if (completedTaskCount == 12)
+                                                            if (fileNamePatternIndex == 12)
                                                             {
                                                                 filename = mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Minute + Bootstrap.StringTable.Get(7494) + filename3;
                                                             }
                                                             else
                                                             {
-                                                                if (completedTaskCount == 13)
+                                                                if (fileNamePatternIndex == 13)
                                                                 {
                                                                     filename = filename3 + Bootstrap.StringTable.Get(7494) + mm_Year + Bootstrap.StringTable.Get(21846) + mm_Month + Bootstrap.StringTable.Get(21846) + mm_Date + Bootstrap.StringTable.Get(21846) + mm_Hour + Bootstrap.StringTable.Get(21846) + mm_Minute;
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (completedTaskCount == 14)
+                                                                    if (fileNamePatternIndex == 14)
                                                                     {
                                                                         filename = CounterValue.ToString();
 

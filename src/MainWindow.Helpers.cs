@@ -18,7 +18,7 @@ namespace PSTConverterWizard
         /// of the run.
         /// </summary>
         private bool bError = false;
-        private int iCounter_FileName_Check_AspNetHostingPermissionLevel = 0;
+        private int attachmentNameCounter = 0;
         private int licenseMethodType = 0;
 
         /// <summary>

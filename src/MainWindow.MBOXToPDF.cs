@@ -924,8 +924,8 @@ namespace PSTConverterWizard
                                                     }
                                                     catch
                                                     {
-                                                        iCounter_FileName_Check_AspNetHostingPermissionLevel++;
-                                                        strFileName_temp = @"Attachment_" + iCounter_FileName_Check_AspNetHostingPermissionLevel.ToString();
+                                                        attachmentNameCounter++;
+                                                        strFileName_temp = @"Attachment_" + attachmentNameCounter.ToString();
                                                     }
                                                     if (attachment_temp.MimeTag == "message/rfc822")
                                                     {
@@ -1175,8 +1175,8 @@ namespace PSTConverterWizard
                                                     }
                                                     catch
                                                     {
-                                                        iCounter_FileName_Check_AspNetHostingPermissionLevel++;
-                                                        strFileName_temp = @"Attachment_" + iCounter_FileName_Check_AspNetHostingPermissionLevel.ToString();
+                                                        attachmentNameCounter++;
+                                                        strFileName_temp = @"Attachment_" + attachmentNameCounter.ToString();
                                                     }
                                                     if (strFileName_temp != null)
                                                     {

@@ -6,9 +6,9 @@ namespace PSTConverterWizard
     public partial class MainWindow : Form
     {
         /// <summary>
-        /// Maps the entered output name to the name ending for the option set in processedCount,
+        /// Maps the entered output name to the name ending for the option set in charsetComboIndex,
         /// and returns that ending. fileName is passed by ref, so when a format-specific ending is
-        /// matched, the caller's variable is changed to the standard string. With processedCount
+        /// matched, the caller's variable is changed to the standard string. With charsetComboIndex
         /// outside 0 to 4, or an ending that matches nothing, this returns an empty string and
         /// leaves fileName as it was. A null fileName throws at the first EndsWith call.
         /// </summary>
@@ -16,10 +16,10 @@ namespace PSTConverterWizard
         {
             // Stays empty unless the name ends with a standard ending for the current option set.
             var suffix = string.Empty;
-            // Each processedCount branch has the same two steps and nine slots. Only the
+            // Each charsetComboIndex branch has the same two steps and nine slots. Only the
             // format-specific string table entries change from branch to branch. The standard
             // entries 22390 through 22592, and the extra 22603, are shared by all five branches.
-            if (processedCount == 0)
+            if (charsetComboIndex == 0)
             {
                 // First step. A name that ends with one of this set's own endings is replaced by
                 // the matching standard string. The test is case-sensitive, and the first match in
@@ -63,7 +63,7 @@ namespace PSTConverterWizard
                 }
 
                 // Second step. It has to run after the first, so that a name turned standard above
-                // finds its slot here. For example, with processedCount 0, a name ending with
+                // finds its slot here. For example, with charsetComboIndex 0, a name ending with
                 // entry 21849 becomes entry 22390, and the returned suffix is entry 21849 again. A
                 // name typed with a standard ending skips the first step and still gets this set's
                 // ending. ToLower uses the current culture, so the standard entries must be lower
@@ -108,11 +108,11 @@ namespace PSTConverterWizard
                     suffix = Bootstrap.StringTable.GetString(22575);
                 }
             }
-            else if (processedCount == 1)
+            else if (charsetComboIndex == 1)
             {
-                // The option set for processedCount 1 uses its own endings in the first step and
+                // The option set for charsetComboIndex 1 uses its own endings in the first step and
                 // returns them in the second. The standard entries are the same as for
-                // processedCount 0.
+                // charsetComboIndex 0.
                 if (fileName.EndsWith(Bootstrap.StringTable.GetString(21978)))
                 {
                     fileName = Bootstrap.StringTable.GetString(22390);
@@ -190,10 +190,10 @@ namespace PSTConverterWizard
                     suffix = Bootstrap.StringTable.GetString(22696);
                 }
             }
-            else if (processedCount == 2)
+            else if (charsetComboIndex == 2)
             {
-                // The option set for processedCount 2. The slot that becomes standard entry 22536
-                // uses entry 22798, which processedCount 4 also uses.
+                // The option set for charsetComboIndex 2. The slot that becomes standard entry 22536
+                // uses entry 22798, which charsetComboIndex 4 also uses.
                 if (fileName.EndsWith(Bootstrap.StringTable.GetString(22707)))
                 {
                     fileName = Bootstrap.StringTable.GetString(22390);
@@ -270,9 +270,9 @@ namespace PSTConverterWizard
                     suffix = Bootstrap.StringTable.GetString(22832);
                 }
             }
-            else if (processedCount == 3)
+            else if (charsetComboIndex == 3)
             {
-                // The option set for processedCount 3. It follows the same nine-slot layout, with
+                // The option set for charsetComboIndex 3. It follows the same nine-slot layout, with
                 // its own endings.
                 if (fileName.EndsWith(Bootstrap.StringTable.GetString(22198)))
                 {
@@ -349,9 +349,9 @@ namespace PSTConverterWizard
                     suffix = Bootstrap.StringTable.GetString(22937);
                 }
             }
-            else if (processedCount == 4)
+            else if (charsetComboIndex == 4)
             {
-                // The option set for processedCount 4. It is the last one handled, so any higher
+                // The option set for charsetComboIndex 4. It is the last one handled, so any higher
                 // count falls through to the empty return.
                 if (fileName.EndsWith(Bootstrap.StringTable.GetString(22328)))
                 {
@@ -379,7 +379,7 @@ namespace PSTConverterWizard
                 }
                 else if (fileName.EndsWith(Bootstrap.StringTable.GetString(22798)))
                 {
-                    // Entry 22798 is shared with processedCount 2. Changing it in the string table
+                    // Entry 22798 is shared with charsetComboIndex 2. Changing it in the string table
                     // changes this slot for both option sets.
                     fileName = Bootstrap.StringTable.GetString(22536);
                 }
@@ -420,7 +420,7 @@ namespace PSTConverterWizard
                 }
                 else if (fileName.ToLower().EndsWith(Bootstrap.StringTable.GetString(22536)))
                 {
-                    // Returns entry 22798, the same ending processedCount 2 returns for this slot.
+                    // Returns entry 22798, the same ending charsetComboIndex 2 returns for this slot.
                     suffix = Bootstrap.StringTable.GetString(22798);
                 }
                 else if (fileName.ToLower().EndsWith(Bootstrap.StringTable.GetString(22564)))

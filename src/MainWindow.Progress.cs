@@ -141,12 +141,12 @@ namespace PSTConverterWizard
                             #region bind
                             // Each destination starts with the placeholder account text in column
                             // 1 until a match below replaces it.
-                            for (int i = 0; i < excludedFolders.Count; i++)
+                            for (int i = 0; i < selectedMailboxNames.Count; i++)
                             {
                                 try
                                 {
                                     int index = this.mailGrid.Rows.Add();
-                                    this.mailGrid.Rows[i].Cells[0].Value = excludedFolders[i];
+                                    this.mailGrid.Rows[i].Cells[0].Value = selectedMailboxNames[i];
                                     this.mailGrid.Rows[i].Cells[1].Value = StringTable.Get(7455);
                                     this.mailGrid.Rows[i].Cells[2].Value = StringTable.Get(16516);
                                 }
@@ -168,11 +168,11 @@ namespace PSTConverterWizard
                             // Each destination is checked against every entry, and each match
                             // overwrites the last, so the last matching entry wins. An exact-case
                             // substring is tried first, then a case-insensitive one.
-                            for (int i = 0; i < excludedFolders.Count; i++)
+                            for (int i = 0; i < selectedMailboxNames.Count; i++)
                             {
                                 try
                                 {
-                                    string strDestPath = excludedFolders[i];
+                                    string strDestPath = selectedMailboxNames[i];
                                     for (int j = 0; j < displayEntries.Count; j++)
                                     {
                                         try

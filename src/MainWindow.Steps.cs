@@ -168,7 +168,7 @@ namespace PSTConverterWizard
                     // Both lists are rebuilt from scratch on every pass, so an earlier selection
                     // does not carry over.
                     srcMboxFiles.Clear();
-                    excludedFolders.Clear();
+                    selectedMailboxNames.Clear();
                     
                     strSourceDirectory = folderPathTextBox.Text;
                     ListSelectedPath = tempListSelectedPath;
@@ -230,14 +230,14 @@ namespace PSTConverterWizard
                                     FileName = selectedPath.Substring(lastIndexSeprator + 1);
 
                                     bool isFileNameExists = false;
-                                    for (int count = 0; count < excludedFolders.Count; count++)
+                                    for (int count = 0; count < selectedMailboxNames.Count; count++)
                                     {
                                         try
                                         {
                                             // A file name is skipped when an entry already found
                                             // starts it, ignoring case. With "inbox" listed,
                                             // "Inbox.mbox" is not added again.
-                                            if (FileName.IndexOf(excludedFolders[count], 0, FileName.Length, StringComparison.OrdinalIgnoreCase) == 0)
+                                            if (FileName.IndexOf(selectedMailboxNames[count], 0, FileName.Length, StringComparison.OrdinalIgnoreCase) == 0)
                                             {
                                                 isFileNameExists = true;
                                                 break;
@@ -250,7 +250,7 @@ namespace PSTConverterWizard
                                     }
                                     if (!isFileNameExists)
                                     {
-                                        excludedFolders.Add(FileName);
+                                        selectedMailboxNames.Add(FileName);
                                     }
                                 }
                             }
@@ -319,10 +319,10 @@ namespace PSTConverterWizard
                             ShowProgressStatus(-1);
                             if (pathTextBox.Text.Trim() != string.Empty)
                             {
-                                // The worker starts only when currentFolderPath equals the
+                                // The worker starts only when selectedExportFormat equals the
                                 // selected export format text. Otherwise nothing happens and no
                                 // message is shown.
-                                if (currentFolderPath == Msg.Selected_Export_Format)
+                                if (selectedExportFormat == Msg.Selected_Export_Format)
                                 {
                                     // Mode 20 never creates the destination folder here. Every
                                     // other mode creates it when it is missing.
@@ -371,7 +371,7 @@ namespace PSTConverterWizard
                     if (rootNode != null) rootNode.Nodes.Clear();
 
                     if (folderTree != null) folderTree.Nodes.Clear();
-                    excludedFolders.Clear();
+                    selectedMailboxNames.Clear();
 
                     connectionGroupBox.Visible = true;
                     cancelButton.Visible = true;

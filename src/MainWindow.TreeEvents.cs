@@ -227,7 +227,7 @@ namespace PSTConverterWizard
 
         private void CharsetComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            processedCount = charsetComboBox.SelectedIndex;
+            charsetComboIndex = charsetComboBox.SelectedIndex;
         }
 
         private void IncludeSubfoldersCheckBox_CheckedChanged(object sender, EventArgs e)
@@ -328,7 +328,7 @@ namespace PSTConverterWizard
             progressBar.Visible = false;
             statusLabel3.Visible = false;
             statusLabel3.Text = "";
-            currentFolderPath = "unknown";
+            selectedExportFormat = "unknown";
             formatComboBox.Enabled = false;
             formatComboBox.Visible = false;
             folderLabel2.Visible = false;
@@ -363,7 +363,7 @@ namespace PSTConverterWizard
 
         private void OnSecondComboIndexChanged(object sender, EventArgs e)
         {
-            processedCount = charsetComboBox.SelectedIndex;
+            charsetComboIndex = charsetComboBox.SelectedIndex;
         }
 
         private void ConfirmCheck_CheckedChanged(object sender, EventArgs e)

@@ -13,7 +13,7 @@ namespace PSTConverterWizard
 {
     public partial class MainWindow : Form
     {
-        private int processedCount;
+        private int charsetComboIndex;
         /// <summary>
         /// Contacts loaded for the current mailbox. Action 1 of HandleProgressStage builds the
         /// account entries from these, and it assumes the field is set.
@@ -38,7 +38,7 @@ namespace PSTConverterWizard
         private Aspose.Email.Clients.Exchange.ExchangeMailboxInfo archiveMailbox;
         private Aspose.Email.Clients.Exchange.ExchangeFolderInfo exchangeFolder;
         public List<string> ListSelectedPath;
-        private int completedTaskCount;
+        private int fileNamePatternIndex;
         /// <summary>
         /// Selects the column header and status texts. Modes 22 to 26 are the values tested here.
         /// </summary>
@@ -201,9 +201,9 @@ namespace PSTConverterWizard
         Aspose.Email.Storage.Mbox.MboxrdStorageWriter mboxWriter = null;
         /// <summary>
         /// Destination names, one grid row each, in this order. Row i of mailGrid is assumed to
-        /// hold excludedFolders[i].
+        /// hold selectedMailboxNames[i].
         /// </summary>
-        private List<string> excludedFolders = new List<string>();
+        private List<string> selectedMailboxNames = new List<string>();
         /// <summary>
         /// Entries of the form "name + separator + path + suffix". They fill the accounts menu and
         /// are matched against destinations.
@@ -244,7 +244,7 @@ namespace PSTConverterWizard
         private string defaultPath = string.Empty;
         private string exportRootPath = string.Empty;
         private string convertingSource = string.Empty;
-        private string currentFolderPath = string.Empty;
+        private string selectedExportFormat = string.Empty;
         private bool isTrialVersion = false;
         private bool confirmed = false;
         private string windowTitle = string.Empty;

@@ -25,7 +25,7 @@ namespace GlobalUtility
         /// <summary>
         /// What marks a chosen export destination: the same value that
         /// ConversionModeComboBox_SelectedIndexChanged and BrowseDestinationButton_Click store in
-        /// currentFolderPath.
+        /// selectedExportFormat.
         /// </summary>
         public static readonly string Selected_Export_Format = Bootstrap.StringTable.Get(7112);
     }

@@ -130,13 +130,13 @@ namespace PSTConverterWizard.Tests
                 Assert.Null(wizard.Get<Thread>("workerThread"));
 
                 wizard.Control<ComboBox>("formatComboBox").SelectedIndex = 14;
-                Assert.Equal(14, wizard.Get<int>("completedTaskCount"));
+                Assert.Equal(14, wizard.Get<int>("fileNamePatternIndex"));
                 wizard.Control<FolderBrowserDialog>("folderBrowseDialog").SelectedPath = wizard.Folder;
                 wizard.Click("BrowseDestinationButton_Click");
                 string destination = wizard.Control<TextBox>("pathTextBox").Text;
                 Assert.Equal(wizard.Folder + "17925" + "6845", destination);
                 Assert.True(Directory.Exists(destination));
-                Assert.Equal(Msg.Selected_Export_Format, wizard.Get<string>("currentFolderPath"));
+                Assert.Equal(Msg.Selected_Export_Format, wizard.Get<string>("selectedExportFormat"));
             }
         }
         [Fact]

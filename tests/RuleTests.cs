@@ -21,7 +21,7 @@ namespace PSTConverterWizard.Tests
                 MapiMessage mapi = MapiMessage.FromMailMessage(mail, MapiConversionOptions.UnicodeFormat);
                 string Name(int pattern)
                 {
-                    wizard.Set("completedTaskCount", pattern);
+                    wizard.Set("fileNamePatternIndex", pattern);
                     return (string)wizard.Call("GenerateFileName", mapi, mail, 7);
                 }
                 // The separators and number formats come from the hidden table, shown as ids.
