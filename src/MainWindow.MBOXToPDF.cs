@@ -173,7 +173,7 @@ namespace PSTConverterWizard
 
                 string strLastFile = tempDirectory;
                 Int64 iCurrPos = 0;
-                List<string> attachments_23892 = new List<string>();
+                List<string> headerFolders = new List<string>();
                 int i = 0;
                 int maxi = messagesCount;
 
@@ -193,7 +193,7 @@ namespace PSTConverterWizard
                         Boolean bValid = true;
                         bFolderSelected = false;
 
-                        if (attachments_23892.Count > 0 && attachments_23892 != null) attachments_23892.Clear();
+                        if (headerFolders.Count > 0 && headerFolders != null) headerFolders.Clear();
 
                         Aspose.Email.Mime.HeaderCollection headerCollection = mailMessage.Headers;
 
@@ -247,12 +247,12 @@ namespace PSTConverterWizard
                                                 String strTemp = strFolderTemp2.Substring(0, index);
                                                 strFolderTemp2 = strFolderTemp2.Remove(0, index + 1);
                                                 strTemp = strTemp.Replace(StringTable.Get(25532), "\\");
-                                                attachments_23892.Add(strTemp);
+                                                headerFolders.Add(strTemp);
                                             }
                                             else
                                             {
                                                 strFolderTemp2 = strFolderTemp2.Replace(StringTable.Get(25532), "\\");
-                                                attachments_23892.Add(strFolderTemp2);
+                                                headerFolders.Add(strFolderTemp2);
                                                 break;
                                             }
                                         }
@@ -264,14 +264,14 @@ namespace PSTConverterWizard
                             else
                             {
                                 bFolderSelected = false;
-                                attachments_23892.Add("Empty (Unable to fetch value)");
+                                headerFolders.Add("Empty (Unable to fetch value)");
                             }
                         }
                         catch
                         {
-                            if (attachments_23892 != null) attachments_23892.Clear();
+                            if (headerFolders != null) headerFolders.Clear();
                             bFolderSelected = false;
-                            attachments_23892.Add("Empty (Unable to fetch value)");
+                            headerFolders.Add("Empty (Unable to fetch value)");
                         }
 
                         string strLine = String.Empty;
@@ -312,16 +312,16 @@ namespace PSTConverterWizard
                         }
                         catch { }
 
-                        String strFolder_523 = String.Empty;
+                        String strFirstPdf = String.Empty;
                         int iFileCounter = 0;
-                        while (iFileCounter < attachments_23892.Count)
+                        while (iFileCounter < headerFolders.Count)
                         {
                             folderInfo_Write = selectedFolder;
                             folderPath = strParentFolder;
                             newOffice365Folder_parent = parentOffice365Folder;
                             clientImapTarget = clientImapTarget_OR;
                             strCurrentFolder = strCurrentFolder_OR;
-                            strFolder = attachments_23892[iFileCounter];
+                            strFolder = headerFolders[iFileCounter];
                             if (!bFolderSelected)
                                 strFolder = String.Empty;
                             if (fileBytes != null)
@@ -342,8 +342,8 @@ namespace PSTConverterWizard
                                                 strPathEmail = strPathEmail.Replace(strTreePath, "");
                                                 if (strPathEmail.Length > 0)
                                                 {
-                                                    String strtemp_24078 = strPathEmail.Substring(0, 1);
-                                                    if (strtemp_24078 == @"\")
+                                                    String strFirstChar = strPathEmail.Substring(0, 1);
+                                                    if (strFirstChar == @"\")
                                                         strPathEmail = strPathEmail.Remove(0, 1);
                                                 }
                                                 String strCompareTemp = strPathEmail;
@@ -355,14 +355,14 @@ namespace PSTConverterWizard
                                                 if (strCompareTemp == strFolder)
                                                 {
                                                     bValid = true;
-                                                    String strtemp_4 = strPathEmail.Replace("ms-sbe|", @"\");
+                                                    String strRemainingPath = strPathEmail.Replace("ms-sbe|", @"\");
                                                     i1stIndex = 1;
                                                     while (i1stIndex != -1)
                                                     {
-                                                        i1stIndex = strtemp_4.IndexOf('\\');
+                                                        i1stIndex = strRemainingPath.IndexOf('\\');
                                                         if (i1stIndex != -1)
                                                         {
-                                                            String strFolder_temp = strtemp_4.Substring(0, i1stIndex);
+                                                            String strFolder_temp = strRemainingPath.Substring(0, i1stIndex);
                                                             if (!Directory.Exists(folderPath + @"\" + strFolder_temp))
                                                             {
                                                                 folderPath = folderPath + @"\" + strFolder_temp;
@@ -370,11 +370,11 @@ namespace PSTConverterWizard
                                                             }
                                                             else
                                                                 folderPath = folderPath + @"\" + strFolder_temp;
-                                                            strtemp_4 = strtemp_4.Remove(0, i1stIndex + 1);
+                                                            strRemainingPath = strRemainingPath.Remove(0, i1stIndex + 1);
                                                         }
                                                         else
                                                         {
-                                                            String strFolder_temp = strtemp_4;
+                                                            String strFolder_temp = strRemainingPath;
                                                             if (!Directory.Exists(folderPath + @"\" + strFolder_temp))
                                                             {
                                                                 folderPath = folderPath + @"\" + strFolder_temp;
@@ -449,7 +449,7 @@ namespace PSTConverterWizard
                                             strEmailBytes = System.Text.RegularExpressions.Regex.Replace(strEmailBytes, "ms-sbe:/", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                                             strLine = tempDirectory;
                                             strLine = strLine + StringTable.Get(29723) + nTries.ToString() + StringTable.Get(29730);
-                                            List<string> strList_23892_withX_file = new List<string>();
+                                            List<string> linkedFiles = new List<string>();
                                             if (strEmailBytes.IndexOf(StringTable.Get(29767), 0) != -1)
                                             {
                                                 int iStart = 0;
@@ -516,7 +516,7 @@ namespace PSTConverterWizard
                                                                 }
                                                             }
                                                         }
-                                                        strList_23892_withX_file.Add(strTempFile);
+                                                        linkedFiles.Add(strTempFile);
                                                         strEmailBytes = strEmailBytes.Remove(iIndexTemp, i_DoubleQuotes_2nd - iIndexTemp + 1);
                                                     }
                                                     else break;
@@ -555,7 +555,7 @@ namespace PSTConverterWizard
                                                                 if (File.Exists(strCandidate))
                                                                 {
                                                                     strTempFile = strCandidate;
-                                                                    strList_23892_withX_file.Add(strTempFile);
+                                                                    linkedFiles.Add(strTempFile);
                                                                 }
                                                             }
                                                         }
@@ -570,7 +570,7 @@ namespace PSTConverterWizard
                                                                 if (File.Exists(strCandidate))
                                                                 {
                                                                     strTempFile = strCandidate;
-                                                                    strList_23892_withX_file.Add(strTempFile);
+                                                                    linkedFiles.Add(strTempFile);
                                                                 }
                                                                 else
                                                                 {
@@ -583,7 +583,7 @@ namespace PSTConverterWizard
                                                                         if (File.Exists(strCandidate))
                                                                         {
                                                                             strTempFile = strCandidate;
-                                                                            strList_23892_withX_file.Add(strTempFile);
+                                                                            linkedFiles.Add(strTempFile);
                                                                         }
                                                                     }
                                                                 }
@@ -603,11 +603,11 @@ namespace PSTConverterWizard
                                                     mailMessage = MailMessage.Load(strLine);
 
                                                     int ifileTag = 0;
-                                                    while (ifileTag < strList_23892_withX_file.Count)
+                                                    while (ifileTag < linkedFiles.Count)
                                                     {
-                                                        if (File.Exists(strList_23892_withX_file[ifileTag]))
+                                                        if (File.Exists(linkedFiles[ifileTag]))
                                                         {
-                                                            Attachment att_temp = new Attachment(strList_23892_withX_file[ifileTag]);
+                                                            Attachment att_temp = new Attachment(linkedFiles[ifileTag]);
                                                             mailMessage.Attachments.Add(att_temp);
                                                         }
                                                         ifileTag++;
@@ -622,7 +622,7 @@ namespace PSTConverterWizard
                             }
 
 
-                            if ((bValid && attachments_23892.Count > 0 && bFolderSelected != false && iFileCounter > 0) && File.Exists(strFolder_523))
+                            if ((bValid && headerFolders.Count > 0 && bFolderSelected != false && iFileCounter > 0) && File.Exists(strFirstPdf))
                             {
                                 try
                                 {
@@ -635,20 +635,20 @@ namespace PSTConverterWizard
                                     catch
                                     {
                                     }
-                                    String strPath5 = GenerateFileName(message, mailMessage, nTries);
-                                    String strTempPath11 = folderPath + @"\" + strPath5 + @".pdf";
-                                    if (File.Exists(strTempPath11))
+                                    String strPdfName = GenerateFileName(message, mailMessage, nTries);
+                                    String strPdfPath = folderPath + @"\" + strPdfName + @".pdf";
+                                    if (File.Exists(strPdfPath))
                                     {
-                                        strTempPath11 = String.Empty;
-                                        strTempPath11 = folderPath + @"\" + strPath5 + "-" + nTries + ".pdf";
+                                        strPdfPath = String.Empty;
+                                        strPdfPath = folderPath + @"\" + strPdfName + "-" + nTries + ".pdf";
                                     }
                                     try
                                     {
-                                        FileStream fsTemp = File.Create(strTempPath11);
+                                        FileStream fsTemp = File.Create(strPdfPath);
                                         try
                                         {
-                                            FileStream fsTemp123 = File.Create(strTempPath11);
-                                            fsTemp123.Close();
+                                            FileStream fsCheck = File.Create(strPdfPath);
+                                            fsCheck.Close();
                                         }
                                         finally
                                         {
@@ -656,13 +656,13 @@ namespace PSTConverterWizard
                                         }
                                     }
                                     catch { }
-                                    if (File.Exists(strTempPath11))
-                                        File.Delete(strTempPath11);
+                                    if (File.Exists(strPdfPath))
+                                        File.Delete(strPdfPath);
                                     else
                                     {
-                                        strTempPath11 = folderPath + @"\" + nTries.ToString() + ".pdf";
+                                        strPdfPath = folderPath + @"\" + nTries.ToString() + ".pdf";
                                     }
-                                    File.Copy(strFolder_523, strTempPath11);
+                                    File.Copy(strFirstPdf, strPdfPath);
                                     i++;
                                 }
                                 catch { }
@@ -697,11 +697,11 @@ namespace PSTConverterWizard
                                     mailObj.Save(mbox_saving_temp, SaveOptions.DefaultMsgUnicode);
                                     try
                                     {
-                                        string strTempPath1_12 = folderPath + StringTable.Get(30244) + nTries.ToString() + StringTable.Get(27676);
-                                        mailObj.Save(strTempPath1_12, SaveOptions.DefaultHtml);
+                                        string strHtmlPath = folderPath + StringTable.Get(30244) + nTries.ToString() + StringTable.Get(27676);
+                                        mailObj.Save(strHtmlPath, SaveOptions.DefaultHtml);
                                         if (File.Exists(mbox_saving_temp))
                                             File.Delete(mbox_saving_temp);
-                                        byte[] fileContent_temp = File.ReadAllBytes(strTempPath1_12);
+                                        byte[] fileContent_temp = File.ReadAllBytes(strHtmlPath);
                                         MapiMessage message_temp = Aspose.Email.Mapi.MapiMessage.FromMailMessage(mailObj, Aspose.Email.Mapi.MapiConversionOptions.UnicodeFormat);
                                         string strDate = String.Empty;
                                         try
@@ -737,27 +737,27 @@ namespace PSTConverterWizard
                                             }
                                         }
 
-                                        String Content_Token_temp_1 = String.Empty;
+                                        String strHeaderBlock = String.Empty;
                                         String strSubjectTag_temp = "";
-                                        String strFileName_temp654 = "";
+                                        String strHeaderFileName = "";
                                         try
                                         {
-                                            strFileName_temp654 = StringTable.Get(27690);
+                                            strHeaderFileName = StringTable.Get(27690);
                                         }
                                         catch { }
 
 
-                                        Content_Token_temp_1 += @"---FILE NAME: " + strFileName_temp654 + @"<br>";
+                                        strHeaderBlock += @"---FILE NAME: " + strHeaderFileName + @"<br>";
                                         try
                                         {
                                             if (!omitDateCheckBox.Checked)
                                             {
                                                 if (message.DeliveryTime.ToString().Length > 0)
-                                                    Content_Token_temp_1 += @"---DATE: " + message.DeliveryTime.ToString() + @"<br>";
+                                                    strHeaderBlock += @"---DATE: " + message.DeliveryTime.ToString() + @"<br>";
                                                 else
                                                 {
                                                     if (mailMessage.Date.ToString().Length > 0)
-                                                        Content_Token_temp_1 += @"---DATE: " + mailMessage.Date.ToString() + @"<br>";
+                                                        strHeaderBlock += @"---DATE: " + mailMessage.Date.ToString() + @"<br>";
                                                 }
                                             }
                                         }
@@ -768,7 +768,7 @@ namespace PSTConverterWizard
                                             if (!omitFromCheckBox.Checked)
                                             {
                                                 if (mailMessage.From.ToString().Length > 0)
-                                                    Content_Token_temp_1 += @"---FROM: " + WebUtility.HtmlEncode(mailMessage.From.ToString()) + @"<br>";
+                                                    strHeaderBlock += @"---FROM: " + WebUtility.HtmlEncode(mailMessage.From.ToString()) + @"<br>";
                                             }
                                         }
                                         catch { }
@@ -777,7 +777,7 @@ namespace PSTConverterWizard
                                             if (!omitToCheckBox.Checked)
                                             {
                                                 if (mailMessage.To.ToString().Length > 0)
-                                                    Content_Token_temp_1 += @"---TO: " + WebUtility.HtmlEncode(mailMessage.To.ToString()) + @"<br>";
+                                                    strHeaderBlock += @"---TO: " + WebUtility.HtmlEncode(mailMessage.To.ToString()) + @"<br>";
                                             }
                                         }
                                         catch { }
@@ -787,7 +787,7 @@ namespace PSTConverterWizard
                                             if (!omitCcCheckBox.Checked)
                                             {
                                                 if (mailMessage.CC.Count > 0)
-                                                    Content_Token_temp_1 += @"---CC: " + WebUtility.HtmlEncode(mailMessage.CC.ToString()) + @"<br>";
+                                                    strHeaderBlock += @"---CC: " + WebUtility.HtmlEncode(mailMessage.CC.ToString()) + @"<br>";
                                             }
                                         }
                                         catch { }
@@ -797,7 +797,7 @@ namespace PSTConverterWizard
                                             if (!omitBccCheckBox.Checked)
                                             {
                                                 if (mailMessage.Bcc.Count > 0)
-                                                    Content_Token_temp_1 += @"---BCC: " + WebUtility.HtmlEncode(mailMessage.Bcc.ToString()) + @"<br>";
+                                                    strHeaderBlock += @"---BCC: " + WebUtility.HtmlEncode(mailMessage.Bcc.ToString()) + @"<br>";
                                             }
                                         }
                                         catch { }
@@ -808,7 +808,7 @@ namespace PSTConverterWizard
                                             {
                                                 if (mailMessage.Subject.ToString().Length > 0)
                                                 {
-                                                    Content_Token_temp_1 += @"---SUBJECT: " + WebUtility.HtmlEncode(mailMessage.Subject.ToString()) + @"<br>";
+                                                    strHeaderBlock += @"---SUBJECT: " + WebUtility.HtmlEncode(mailMessage.Subject.ToString()) + @"<br>";
                                                     strSubjectTag_temp = mailMessage.Subject.ToString();
                                                     string strTrim = strSubjectTag_temp.Trim();
                                                     strSubjectTag_temp = strSubjectTag_temp.Replace(':', '_');
@@ -828,29 +828,29 @@ namespace PSTConverterWizard
                                         }
                                         catch { }
                                         if (strAttachments.Length > 0)
-                                            Content_Token_temp_1 += @"---ATTACHMENT(S): " + WebUtility.HtmlEncode(strAttachments.ToString()) + @"<br>";
+                                            strHeaderBlock += @"---ATTACHMENT(S): " + WebUtility.HtmlEncode(strAttachments.ToString()) + @"<br>";
 
-                                        Content_Token_temp_1 += StringTable.Get(28906);
-                                        Content_Token_temp_1 += System.Text.Encoding.UTF8.GetString(fileContent_temp);
-                                        Content_Token_temp_1 += @"<br>----------------------------------------------------------------------------------<br>";
-                                        File.WriteAllBytes(strTempPath1_12, System.Text.Encoding.UTF8.GetBytes(Content_Token_temp_1));
+                                        strHeaderBlock += StringTable.Get(28906);
+                                        strHeaderBlock += System.Text.Encoding.UTF8.GetString(fileContent_temp);
+                                        strHeaderBlock += @"<br>----------------------------------------------------------------------------------<br>";
+                                        File.WriteAllBytes(strHtmlPath, System.Text.Encoding.UTF8.GetBytes(strHeaderBlock));
 
-                                        String strTempPath11 = String.Empty;
-                                        String strPath5 = String.Empty;
-                                        strPath5 = GenerateFileName(message, mailMessage, nTries);
-                                        strTempPath11 = folderPath + @"\" + strPath5 + @".pdf";
-                                        if (File.Exists(strTempPath11))
+                                        String strPdfPath = String.Empty;
+                                        String strPdfName = String.Empty;
+                                        strPdfName = GenerateFileName(message, mailMessage, nTries);
+                                        strPdfPath = folderPath + @"\" + strPdfName + @".pdf";
+                                        if (File.Exists(strPdfPath))
                                         {
-                                            strTempPath11 = String.Empty;
-                                            strTempPath11 = folderPath + @"\" + strPath5 + "-" + nTries + ".pdf";
+                                            strPdfPath = String.Empty;
+                                            strPdfPath = folderPath + @"\" + strPdfName + "-" + nTries + ".pdf";
                                         }
                                         try
                                         {
-                                            FileStream fsTemp = File.Create(strTempPath11);
+                                            FileStream fsTemp = File.Create(strPdfPath);
                                             try
                                             {
-                                                FileStream fsTemp12 = File.Create(strTempPath11);
-                                                fsTemp12.Close();
+                                                FileStream fsCheck = File.Create(strPdfPath);
+                                                fsCheck.Close();
                                             }
                                             finally
                                             {
@@ -858,29 +858,29 @@ namespace PSTConverterWizard
                                             }
                                         }
                                         catch { }
-                                        if (File.Exists(strTempPath11))
-                                            File.Delete(strTempPath11);
+                                        if (File.Exists(strPdfPath))
+                                            File.Delete(strPdfPath);
                                         else
                                         {
-                                            strTempPath11 = folderPath + @"\" + nTries.ToString() + ".pdf";
+                                            strPdfPath = folderPath + @"\" + nTries.ToString() + ".pdf";
                                         }
 
-                                        string strPdfOut = strTempPath11;
+                                        string strPdfOut = strPdfPath;
                                         if (message_temp.Attachments.Count > 0)
                                             strPdfOut = folderPath + @"\" + StringTable.Get(28949) + ".pdf";
                                         try
                                         {
                                             HtmlToPdfConverter htmlConverter = new HtmlToPdfConverter();
                                             htmlConverter.License.SetLicenseKey("YOUR_LICENSE_OWNER", "YOUR_LICENSE_KEY");
-                                            htmlConverter.GeneratePdfFromFile(strTempPath1_12, null, strPdfOut);
+                                            htmlConverter.GeneratePdfFromFile(strHtmlPath, null, strPdfOut);
                                         }
                                         catch
                                         {
                                             try
                                             {
-                                                using (FileStream fsHtml = new FileStream(strTempPath1_12, FileMode.Open))
+                                                using (FileStream fsHtml = new FileStream(strHtmlPath, FileMode.Open))
                                                 {
-                                                    Aspose.Pdf.HtmlLoadOptions htmlOptions = new Aspose.Pdf.HtmlLoadOptions(strTempPath1_12);
+                                                    Aspose.Pdf.HtmlLoadOptions htmlOptions = new Aspose.Pdf.HtmlLoadOptions(strHtmlPath);
                                                     htmlOptions.PageInfo.IsLandscape = false;
                                                     Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document(fsHtml, htmlOptions);
                                                     pdfDocument.Save(strPdfOut);
@@ -937,7 +937,7 @@ namespace PSTConverterWizard
                                                         }
                                                         catch { }
                                                         string strTempAttachment = strName + strFileName_temp;
-                                                        string strLastFile23 = strTempAttachment;
+                                                        string strAttachedMessage = strTempAttachment;
                                                         string strOut = EMltoPDFEmbedd(strTempAttachment, strName, strFileName_temp, i1);
                                                         try
                                                         {
@@ -984,7 +984,7 @@ namespace PSTConverterWizard
                                                                     File.Delete(strInputPath_temp);
                                                                 }
                                                             }
-                                                            File.Delete(strLastFile23);
+                                                            File.Delete(strAttachedMessage);
                                                             File.Delete(strTempAttachment);
                                                         }
                                                         catch { }
@@ -1021,8 +1021,8 @@ namespace PSTConverterWizard
                                                             pdfVisionEngine.PageStyle.PageSize.Auto();
                                                             if (pdfVisionEngine.ConvertImageFileToPDFFile(strTempAttachment, strTempPdf) == 0)
                                                             {
-                                                                Aspose.Pdf.Facades.PdfFileEditor pdfEditor123 = new Aspose.Pdf.Facades.PdfFileEditor();
-                                                                bool merge = pdfEditor123.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                Aspose.Pdf.Facades.PdfFileEditor pdfEditor = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                bool merge = pdfEditor.Concatenate(strPdfOut, strTempPdf, strTempPdf);
                                                                 if (merge)
                                                                 {
                                                                     File.Copy(strTempPdf, strPdfOut, true);
@@ -1044,8 +1044,8 @@ namespace PSTConverterWizard
                                                                 Aspose.Words.Saving.SaveOutputParameters outputParams = doc.Save(strTempPdf, Aspose.Words.SaveFormat.Pdf);
                                                                 if (File.Exists(strTempPdf))
                                                                 {
-                                                                    Aspose.Pdf.Facades.PdfFileEditor pdfEditor123 = new Aspose.Pdf.Facades.PdfFileEditor();
-                                                                    bool merge = pdfEditor123.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                    Aspose.Pdf.Facades.PdfFileEditor pdfEditor = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                    bool merge = pdfEditor.Concatenate(strPdfOut, strTempPdf, strTempPdf);
                                                                     if (merge)
                                                                     {
                                                                         File.Copy(strTempPdf, strPdfOut, true);
@@ -1059,8 +1059,8 @@ namespace PSTConverterWizard
                                                                 workbook.Save(strTempPdf, Aspose.Cells.SaveFormat.Pdf);
                                                                 if (File.Exists(strTempPdf))
                                                                 {
-                                                                    Aspose.Pdf.Facades.PdfFileEditor pdfEditor123 = new Aspose.Pdf.Facades.PdfFileEditor();
-                                                                    bool merge = pdfEditor123.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                    Aspose.Pdf.Facades.PdfFileEditor pdfEditor = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                    bool merge = pdfEditor.Concatenate(strPdfOut, strTempPdf, strTempPdf);
                                                                     if (merge)
                                                                     {
                                                                         File.Copy(strTempPdf, strPdfOut, true);
@@ -1074,8 +1074,8 @@ namespace PSTConverterWizard
                                                                 slides.Save(strTempPdf, Aspose.Slides.Export.SaveFormat.Pdf);
                                                                 if (File.Exists(strTempPdf))
                                                                 {
-                                                                    Aspose.Pdf.Facades.PdfFileEditor pdfEditor123 = new Aspose.Pdf.Facades.PdfFileEditor();
-                                                                    bool merge = pdfEditor123.Concatenate(strPdfOut, strTempPdf, strTempPdf);
+                                                                    Aspose.Pdf.Facades.PdfFileEditor pdfEditor = new Aspose.Pdf.Facades.PdfFileEditor();
+                                                                    bool merge = pdfEditor.Concatenate(strPdfOut, strTempPdf, strTempPdf);
                                                                     if (merge)
                                                                     {
                                                                         File.Copy(strTempPdf, strPdfOut, true);
@@ -1246,7 +1246,7 @@ namespace PSTConverterWizard
                                             {
                                                 if (File.Exists(strPdfOut))
                                                     File.Delete(strPdfOut);
-                                                File.Copy(strEmbedPdf, strTempPath11);
+                                                File.Copy(strEmbedPdf, strPdfPath);
                                                 File.Delete(strEmbedPdf);
                                             }
                                         }
@@ -1256,7 +1256,7 @@ namespace PSTConverterWizard
                                             {
                                                 if (File.Exists(strPdfOut))
                                                     File.Delete(strPdfOut);
-                                                File.Copy(strEmbedPdf, strTempPath11);
+                                                File.Copy(strEmbedPdf, strPdfPath);
                                                 File.Delete(strEmbedPdf);
                                             }
                                             else
@@ -1265,14 +1265,14 @@ namespace PSTConverterWizard
                                                     File.Delete(strEmbedPdf);
                                             }
                                         }
-                                        if (File.Exists(strTempPath1_12))
-                                            File.Delete(strTempPath1_12);
+                                        if (File.Exists(strHtmlPath))
+                                            File.Delete(strHtmlPath);
 
                                         if (rasterizeCheckBox.Checked)
                                         {
                                             try
                                             {
-                                                pdfFocusEngine.OpenPdf(strTempPath11);
+                                                pdfFocusEngine.OpenPdf(strPdfPath);
                                                 if (pdfFocusEngine.PageCount > 0)
                                                 {
                                                     string strTiff = tempDirectory;
@@ -1286,19 +1286,19 @@ namespace PSTConverterWizard
                                                     int tiff = pdfFocusEngine.ToMultipageTiff(strTiff);
                                                     pdfFocusEngine.ClosePdf();
 
-                                                    File.Delete(strTempPath11);
+                                                    File.Delete(strPdfPath);
 
                                                     pdfVisionEngine.PageStyle.PageSize.Auto();
 
-                                                    pdfVisionEngine.ConvertImageFileToPDFFile(strTiff, strTempPath11);
+                                                    pdfVisionEngine.ConvertImageFileToPDFFile(strTiff, strPdfPath);
 
-                                                    if (File.Exists(strTempPath11) && isTrialVersion)
+                                                    if (File.Exists(strPdfPath) && isTrialVersion)
                                                     {
-                                                        manipulatePdf(strTempPath11, strpDF);
+                                                        manipulatePdf(strPdfPath, strpDF);
                                                         if (File.Exists(strpDF))
                                                         {
-                                                            File.Delete(strTempPath11);
-                                                            File.Copy(strpDF, strTempPath11, true);
+                                                            File.Delete(strPdfPath);
+                                                            File.Copy(strpDF, strPdfPath, true);
                                                         }
                                                     }
 
@@ -1313,7 +1313,7 @@ namespace PSTConverterWizard
 
                                         try
                                         {
-                                            Syncfusion.Pdf.Parsing.PdfLoadedDocument ldoc = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(strTempPath11);
+                                            Syncfusion.Pdf.Parsing.PdfLoadedDocument ldoc = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(strPdfPath);
                                             DateTime Date = DateTime.Now;
                                             try
                                             {
@@ -1333,14 +1333,14 @@ namespace PSTConverterWizard
                                             ldoc.DocumentInformation.Producer = "";
                                             ldoc.Save();
                                             ldoc.Close(true);
-                                            File.SetLastWriteTimeUtc(strTempPath11, Date);
+                                            File.SetLastWriteTimeUtc(strPdfPath, Date);
                                         }
                                         catch { }
 
                                         i++;
-                                        if (attachments_23892.Count > 0 && bFolderSelected != false && iFileCounter == 0)
+                                        if (headerFolders.Count > 0 && bFolderSelected != false && iFileCounter == 0)
                                         {
-                                            strFolder_523 = strTempPath11;
+                                            strFirstPdf = strPdfPath;
                                         }
                                     }
                                     catch (Exception ex)
@@ -1509,22 +1509,22 @@ namespace PSTConverterWizard
                 try
                 {
                     String strCurrentFolderTemp = strCurrentFolder;
-                    String msg23 = StringTable.Get(30924) + strTreePath;
-                    writeToLogFile(msg23);
+                    String strLogLine = StringTable.Get(30924) + strTreePath;
+                    writeToLogFile(strLogLine);
                     if (bFolderSelected)
                     {
-                        msg23 = "Number of emails converted to PDF: " + i.ToString();
+                        strLogLine = "Number of emails converted to PDF: " + i.ToString();
                     }
                     else
                     {
                         if (maxi > 0)
                         {
-                            msg23 = "Number of emails converted to PDF: " + i.ToString() + StringTable.Get(25532) + maxi.ToString();
+                            strLogLine = "Number of emails converted to PDF: " + i.ToString() + StringTable.Get(25532) + maxi.ToString();
                         }
                         else
-                            msg23 = "Number of emails converted to PDF: " + i.ToString();
+                            strLogLine = "Number of emails converted to PDF: " + i.ToString();
                     }
-                    writeToLogFile(msg23);
+                    writeToLogFile(strLogLine);
                 }
                 catch { }
             }
