@@ -245,7 +245,7 @@ namespace PSTConverterWizard
 			Process process = Process.Start(new ProcessStartInfo(targetURL));
 		}
 
-		public void Add1(TreeNode treeNodes, String strSource, int iImage, int yImage)
+		public void AddTreeNode(TreeNode treeNodes, String strSource, int iImage, int yImage)
 		{
 			statusLabel.Text = strSource + " is added";
 
@@ -260,7 +260,7 @@ namespace PSTConverterWizard
 			}
 			else
 			{
-				// Add1 runs on the UI thread through folderTree.Invoke, which waits for it to
+				// AddTreeNode runs on the UI thread through folderTree.Invoke, which waits for it to
 				// return. That is why callers can read currentNode right after the Invoke and get
 				// the node just added. The node key equals its text, so AddPathNodes can find it
 				// again with ContainsKey.
@@ -307,7 +307,7 @@ namespace PSTConverterWizard
 						}
 
 						// Add MailMessage File to TreeNode
-						folderTree.Invoke(new Add(Add1), name, strFileName, 23, 23);
+						folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), name, strFileName, 23, 23);
 						TreeNode fileNode = currentNode;
 						bool blnFound = ExpandNode(fileNode, sMessage, true);
 						if (blnFound == true)
@@ -361,7 +361,7 @@ namespace PSTConverterWizard
 							}
 
 							// Mbox add file to Actual TreeNode
-							folderTree.Invoke(new Add(Add1), name, strFileName, 23, 23);
+							folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), name, strFileName, 23, 23);
 							TreeNode fileNode = currentNode;
 							bool blnFound = ExpandNode(fileNode, sMessage, true);
 							if (blnFound == true)
@@ -465,7 +465,7 @@ namespace PSTConverterWizard
 						// Mbox add file to treeview
 						if (FlagIsMboxOrMailMessageFile == true)
 						{
-							folderTree.Invoke(new Add(Add1), name, strFileName, 22, 22);
+							folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), name, strFileName, 22, 22);
 							TreeNode folderNode = currentNode;
 							// The recursive call has its own catch, so a failing subfolder does
 							// not stop its siblings.
@@ -530,7 +530,7 @@ namespace PSTConverterWizard
 					// Mbox add file to Actual TreeNode
 					if (!treeNode.Nodes.ContainsKey(strName))
 					{
-						folderTree.Invoke(new Add(Add1), treeNode, strName, iImage, iImage);
+						folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), treeNode, strName, iImage, iImage);
 
 						treeNodes = currentNode;
 
@@ -584,12 +584,12 @@ namespace PSTConverterWizard
 				if ((fileSelected == false))
 				{
 					//add base node
-					folderTree.Invoke(new Add(Add1), null, Environment.MachineName, 21, 21);
+					folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), null, Environment.MachineName, 21, 21);
 					TreeNode parentNode = currentNode;
 						
 					// The node shows strSourceDirectory, but the scan below reads
 					// folderPathTextBox.Text.
-					folderTree.Invoke(new Add(Add1), parentNode, strSourceDirectory, 0, 0);
+					folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), parentNode, strSourceDirectory, 0, 0);
 					parentNode = currentNode;
 
 					//add childnodestoparent
@@ -612,11 +612,11 @@ namespace PSTConverterWizard
 						{
 							// All selected files are listed under the folder of the first one.
 							strSourceDirectory = fileNames[0].ToString().Substring(0, intIndex);
-							folderTree.Invoke(new Add(Add1), null, Environment.MachineName, 21, 21);
+							folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), null, Environment.MachineName, 21, 21);
 							TreeNode parentNode = currentNode;
 
 							// 2. Add parent node itself.
-							folderTree.Invoke(new Add(Add1), parentNode, strSourceDirectory, 0, 0);
+							folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), parentNode, strSourceDirectory, 0, 0);
 							parentNode = currentNode;
 
 							// 3. add File List.
@@ -630,7 +630,7 @@ namespace PSTConverterWizard
 									strFileName = strFile.ToString().Substring(fileIndex + 1);
 								}
 
-								folderTree.Invoke(new Add(Add1), parentNode, strFileName, 23, 23);
+								folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), parentNode, strFileName, 23, 23);
 								TreeNode treeNode = currentNode;
 								bool blnFound = ExpandNode(treeNode, strFile, true);
 								if (blnFound == true)
