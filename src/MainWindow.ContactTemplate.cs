@@ -72,9 +72,9 @@ namespace PSTConverterWizard
 
                     #region Formatted and Non-Formatted Body
 
-                    if (((MapiMessageItemBase)c).BodyType == BodyContentType.Html)
+                    if (c.BodyType == BodyContentType.Html)
                     {
-                        data1 = ((MapiMessageItemBase)c).BodyHtml;
+                        data1 = c.BodyHtml;
 
                         if (data1.Length > 0)
                         {
@@ -101,7 +101,7 @@ namespace PSTConverterWizard
                     try
                     {
 
-                        data1 = WebUtility.HtmlEncode(((MapiMessageItemBase)c).Body);
+                        data1 = WebUtility.HtmlEncode(c.Body);
 
                         if (data1.Length > 0)
                         {

@@ -52,8 +52,7 @@ namespace PSTConverterWizard{
 				outputFileDialog.InitialDirectory=pathTextBox.Text; 
 				selectedExportFormat=StringTable.Get(16667); 
 				outputFileDialog.Filter="PST Files|*.pst| MSG Files|*.msg| EML Files|*.eml| ICS Files|*.ics| VCF Files|*.vcf| MBOX Files|*.mbox"; 
-				System.DateTime CurrentDateTime=new DateTime();
-				CurrentDateTime=System.DateTime.Now; 
+				System.DateTime CurrentDateTime=System.DateTime.Now;
 				// No seconds in the format, e.g. 7 March 2024 14:05 gives "03-07-2024@14-05". Two
 				// changes within the same minute therefore produce the same name, and hyphens keep
 				// ':' and '/' out of the file name.
@@ -175,8 +174,7 @@ namespace PSTConverterWizard{
 					inputLabel.Visible=true; 
 					inputTextBox.Visible=true; 
 
-					System.DateTime CurrentDateTime=new DateTime();
-					CurrentDateTime=System.DateTime.Now; 
+					System.DateTime CurrentDateTime=System.DateTime.Now;
 					// In these modes the path box is hidden and holds only the timestamp, not a
 					// full path.
 					pathTextBox.Text=CurrentDateTime.ToString("MM-dd-yyyy@HH-mm"); 
@@ -230,8 +228,7 @@ namespace PSTConverterWizard{
 					pathTextBox.Text=System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop); 
 					outputFileDialog.InitialDirectory=pathTextBox.Text; 
 					selectedExportFormat=StringTable.Get(16667); 
-					System.DateTime CurrentDateTime=new DateTime();
-					CurrentDateTime=System.DateTime.Now; 
+					System.DateTime CurrentDateTime=System.DateTime.Now;
 					string strDateTime=CurrentDateTime.ToString("MM-dd-yyyy@HH-mm");
 					string strFileName="MailStore-"+strDateTime; 
 					outputFileDialog.FileName=strFileName; 
@@ -274,10 +271,9 @@ namespace PSTConverterWizard{
 						{
 							string strMessage="Default Outlook data file directory not found. Select the Source File option to locate the Outlook data file you want to convert.";
 	                        System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.OK;
-                            System.Windows.Forms.DialogResult result;
 
 	                        // Displays the MessageBox.
-	                        result = System.Windows.Forms.MessageBox.Show(strMessage, messageCaption, buttons,
+	                        System.Windows.Forms.MessageBox.Show(strMessage, messageCaption, buttons,
 		                                                System.Windows.Forms.MessageBoxIcon.Warning);
 							return; 					
 						}
@@ -307,10 +303,9 @@ namespace PSTConverterWizard{
 						{
 							string strMessage="No Outlook data file found. Select Source File to locate your Outlook data file to convert.";
 	                        System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.OK;
-                            System.Windows.Forms.DialogResult result;
 
 	                        // Displays the MessageBox.
-	                        result = System.Windows.Forms.MessageBox.Show(strMessage, messageCaption, buttons,
+	                        System.Windows.Forms.MessageBox.Show(strMessage, messageCaption, buttons,
 		                                                System.Windows.Forms.MessageBoxIcon.Warning);
 						}
 					}
@@ -358,7 +353,7 @@ namespace PSTConverterWizard{
 						{
 							// Keeps the parent folder of the source, e.g. "C:\Mail\a.pst" gives
 							// "C:\Mail". Without a backslash the whole string is used.
-							int nLastSlash=strSourceDirectory.ToString().LastIndexOf('\\'); 
+							int nLastSlash=strSourceDirectory.LastIndexOf('\\'); 
 							if (nLastSlash!=-1)
 								pathTextBox.Text=strSourceDirectory.Substring(0, nLastSlash); 
 							else pathTextBox.Text=strSourceDirectory; 
@@ -367,8 +362,7 @@ namespace PSTConverterWizard{
 						}
 						else
 						{
-						System.DateTime CurrentDateTime=new DateTime();
-						CurrentDateTime=System.DateTime.Now; 
+						System.DateTime CurrentDateTime=System.DateTime.Now;
 						string strDateTime=CurrentDateTime.ToString("MM-dd-yyyy@HH-mm");
 						string strSource=System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 						// Mode 22 adds a second table string after the timestamp, while the other

@@ -69,10 +69,10 @@ namespace PSTConverterWizard
 					else
 					{
 						outputpath = pathTextBox.Text + @"\" + strFileName;
-						System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(outputpath);
+						System.IO.Directory.CreateDirectory(outputpath);
 					}
 
-					ReadFolderStructure(5, null, outputpath, srcMboxFiles[i].ToString(), "", null, null);
+					ReadFolderStructure((int)SavingType.PDF, null, outputpath, srcMboxFiles[i].ToString(), "", null, null);
 				}
 
 				string strMessage;
@@ -98,12 +98,12 @@ namespace PSTConverterWizard
 				string outputFolder = pathTextBox.Text;
 				ResetUserInterface();
 
-				DialogResult dlg = TopMostMessageBox.Show(strMessage, messageCaption);
+				TopMostMessageBox.Show(strMessage, messageCaption);
 
 				if (isLicenseChecked)
 				{
 					strMessage = "Wizard is going to close";
-					DialogResult dlg_worker = TopMostMessageBox.Show(strMessage, messageCaption);
+					TopMostMessageBox.Show(strMessage, messageCaption);
 				}
 
 				string file_path = dataFolderPath + ".pdf";
@@ -119,7 +119,7 @@ namespace PSTConverterWizard
 			}
 			catch (System.Exception ex)
 			{
-				DialogResult dlg = System.Windows.Forms.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -146,7 +146,7 @@ namespace PSTConverterWizard
 					// e.Cancel keeps the form open while it runs.
 					if (workerThread != null)
 						workerThread.Suspend();
-                    DialogResult Dlg = MessageBox.Show(strMessage, messageCaption, btn, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(strMessage, messageCaption, btn, MessageBoxIcon.Exclamation);
 					if (workerThread != null)
 						workerThread.Resume();
 
@@ -199,7 +199,7 @@ namespace PSTConverterWizard
 				{
 					// Output goes beside the source, so "D:\mail\inbox" gives "D:\mail". Browse is
 					// disabled so the path cannot be changed.
-					int intIndex = strSourceDirectory.ToString().LastIndexOf('\\');
+					int intIndex = strSourceDirectory.LastIndexOf('\\');
 					if (intIndex != -1)
 					{
 						pathTextBox.Text = strSourceDirectory.Substring(0, intIndex);
@@ -242,7 +242,7 @@ namespace PSTConverterWizard
 		private void OpenProjectLink(object sender, System.EventArgs e)
 		{
 			String targetURL = @"";
-			Process process = Process.Start(new ProcessStartInfo(targetURL));
+			Process.Start(new ProcessStartInfo(targetURL));
 		}
 
 		public void AddTreeNode(TreeNode treeNodes, String strSource, int iImage, int yImage)
@@ -300,10 +300,10 @@ namespace PSTConverterWizard
 					{
 						// Get File name only without directory
 						string strFileName = string.Empty;
-						int intIndex = sMessage.ToString().LastIndexOf('\\');
+						int intIndex = sMessage.LastIndexOf('\\');
 						if (intIndex != -1)
 						{
-							strFileName = sMessage.ToString().Substring(intIndex + 1);
+							strFileName = sMessage.Substring(intIndex + 1);
 						}
 
 						// Add MailMessage File to TreeNode
@@ -354,10 +354,10 @@ namespace PSTConverterWizard
 
 							// Get File name only without directory
 							string strFileName = string.Empty;
-							int intIndex = sMessage.ToString().LastIndexOf('\\');
+							int intIndex = sMessage.LastIndexOf('\\');
 							if (intIndex != -1)
 							{
-								strFileName = sMessage.ToString().Substring(intIndex + 1);
+								strFileName = sMessage.Substring(intIndex + 1);
 							}
 
 							// Mbox add file to Actual TreeNode
@@ -383,10 +383,10 @@ namespace PSTConverterWizard
 
 					//Get File name only without directory
 					string strFileName = string.Empty;
-					int intIndex = sMessage.ToString().LastIndexOf('\\');
+					int intIndex = sMessage.LastIndexOf('\\');
 					if (intIndex != -1)
 					{
-						strFileName = sMessage.ToString().Substring(intIndex + 1);
+						strFileName = sMessage.Substring(intIndex + 1);
 					}
 
 					//Get File from DIrectory
@@ -573,7 +573,7 @@ namespace PSTConverterWizard
 				else
 				{
 					System.IO.Directory.Delete(strFolderPath, true);
-					System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(strFolderPath);
+					System.IO.Directory.CreateDirectory(strFolderPath);
 				}
 			}
 			catch {}
@@ -607,11 +607,11 @@ namespace PSTConverterWizard
 					if (fileNames.Length > 0)
 					{
 						// 1. add parent node.
-						int intIndex = fileNames[0].ToString().LastIndexOf('\\');
+						int intIndex = fileNames[0].LastIndexOf('\\');
 						if (intIndex != -1)
 						{
 							// All selected files are listed under the folder of the first one.
-							strSourceDirectory = fileNames[0].ToString().Substring(0, intIndex);
+							strSourceDirectory = fileNames[0].Substring(0, intIndex);
 							folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), null, Environment.MachineName, 21, 21);
 							TreeNode parentNode = currentNode;
 
@@ -624,10 +624,10 @@ namespace PSTConverterWizard
 							{
 								strFile = fileNames[i];
 								string strFileName = string.Empty;
-								int fileIndex = strFile.ToString().LastIndexOf('\\');
+								int fileIndex = strFile.LastIndexOf('\\');
 								if (fileIndex != -1)
 								{
-									strFileName = strFile.ToString().Substring(fileIndex + 1);
+									strFileName = strFile.Substring(fileIndex + 1);
 								}
 
 								folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), parentNode, strFileName, 23, 23);

@@ -19,7 +19,7 @@ namespace PSTConverterWizard
                     MethodInvoker d = new MethodInvoker(ResetUserInterface);
 
                     //Call the delegate through Invoke.
-                    object result = Invoke(d, new object[] { });
+                    Invoke(d, new object[] { });
 
                     return;
                 }
@@ -124,7 +124,7 @@ namespace PSTConverterWizard
                 string medt = csdt.ToString(Bootstrap.StringTable.Get(6845));
                 string ced = folderBrowseDialog.SelectedPath;
                 ced += Bootstrap.StringTable.Get(17925) + medt;
-                DirectoryInfo dif = Directory.CreateDirectory(ced);
+                Directory.CreateDirectory(ced);
                 pathTextBox.Text = ced;
                 selectedExportFormat = Bootstrap.StringTable.Get(7112);
                 if (conversionMode == 21)
@@ -191,10 +191,9 @@ namespace PSTConverterWizard
 
             try
             {
-                if (dmm.Subject.ToString().Length > 0)
+                if (dmm.Subject.Length > 0)
                 {
-                    filename1 = dmm.Subject.ToString();
-                    string cfile = filename1.Trim();
+                    filename1 = dmm.Subject;
                     filename1 = filename1.Replace(':', '_');
 
                     filename1 = filename1.Replace('*', '_');

@@ -281,7 +281,7 @@ namespace PSTConverterWizard
                         try
                         {
                             long iNewPos = fs.Position;
-                            long iVal = fs.Seek(iCurrPos, SeekOrigin.Begin);
+                            fs.Seek(iCurrPos, SeekOrigin.Begin);
                             fileBytes = br.ReadBytes((int)(iNewPos - iCurrPos));
                             iCurrPos = iNewPos;
                         }
@@ -366,7 +366,7 @@ namespace PSTConverterWizard
                                                             if (!Directory.Exists(folderPath + @"\" + strFolder_temp))
                                                             {
                                                                 folderPath = folderPath + @"\" + strFolder_temp;
-                                                                DirectoryInfo di = Directory.CreateDirectory(folderPath);
+                                                                Directory.CreateDirectory(folderPath);
                                                             }
                                                             else
                                                                 folderPath = folderPath + @"\" + strFolder_temp;
@@ -378,7 +378,7 @@ namespace PSTConverterWizard
                                                             if (!Directory.Exists(folderPath + @"\" + strFolder_temp))
                                                             {
                                                                 folderPath = folderPath + @"\" + strFolder_temp;
-                                                                DirectoryInfo di = Directory.CreateDirectory(folderPath);
+                                                                Directory.CreateDirectory(folderPath);
                                                             }
                                                             else
                                                                 folderPath = folderPath + @"\" + strFolder_temp;
@@ -652,7 +652,7 @@ namespace PSTConverterWizard
                                         }
                                         finally
                                         {
-                                            if (fsTemp != null) ((IDisposable)fsTemp).Dispose();
+                                            if (fsTemp != null) fsTemp.Dispose();
                                         }
                                     }
                                     catch { }
@@ -806,11 +806,10 @@ namespace PSTConverterWizard
                                         {
                                             if (!omitSubjectCheckBox.Checked)
                                             {
-                                                if (mailMessage.Subject.ToString().Length > 0)
+                                                if (mailMessage.Subject.Length > 0)
                                                 {
-                                                    strHeaderBlock += @"---SUBJECT: " + WebUtility.HtmlEncode(mailMessage.Subject.ToString()) + @"<br>";
-                                                    strSubjectTag_temp = mailMessage.Subject.ToString();
-                                                    string strTrim = strSubjectTag_temp.Trim();
+                                                    strHeaderBlock += @"---SUBJECT: " + WebUtility.HtmlEncode(mailMessage.Subject) + @"<br>";
+                                                    strSubjectTag_temp = mailMessage.Subject;
                                                     strSubjectTag_temp = strSubjectTag_temp.Replace(':', '_');
                                                     strSubjectTag_temp = strSubjectTag_temp.Replace('*', '_');
                                                     strSubjectTag_temp = strSubjectTag_temp.Replace('?', '_');
@@ -828,7 +827,7 @@ namespace PSTConverterWizard
                                         }
                                         catch { }
                                         if (strAttachments.Length > 0)
-                                            strHeaderBlock += @"---ATTACHMENT(S): " + WebUtility.HtmlEncode(strAttachments.ToString()) + @"<br>";
+                                            strHeaderBlock += @"---ATTACHMENT(S): " + WebUtility.HtmlEncode(strAttachments) + @"<br>";
 
                                         strHeaderBlock += StringTable.Get(28906);
                                         strHeaderBlock += System.Text.Encoding.UTF8.GetString(fileContent_temp);
@@ -854,7 +853,7 @@ namespace PSTConverterWizard
                                             }
                                             finally
                                             {
-                                                if (fsTemp != null) ((IDisposable)fsTemp).Dispose();
+                                                if (fsTemp != null) fsTemp.Dispose();
                                             }
                                         }
                                         catch { }
@@ -1004,10 +1003,10 @@ namespace PSTConverterWizard
                                                         catch
                                                         {
                                                             fileNameExt = String.Empty;
-                                                            int index = strFileName_temp.ToString().LastIndexOf('.');
+                                                            int index = strFileName_temp.LastIndexOf('.');
                                                             if (index != -1)
                                                             {
-                                                                fileNameExt = strFileName_temp.ToString().Substring(index);
+                                                                fileNameExt = strFileName_temp.Substring(index);
                                                             }
                                                         }
                                                         string strTempAttachment = String.Empty;
@@ -1041,7 +1040,7 @@ namespace PSTConverterWizard
                                                             if (fileNameExt == StringTable.Get(29087) || fileNameExt == StringTable.Get(29078) || fileNameExt == StringTable.Get(27676) || fileNameExt == StringTable.Get(29138) || fileNameExt == StringTable.Get(29147))
                                                             {
                                                                 Aspose.Words.Document doc = new Aspose.Words.Document(strTempAttachment);
-                                                                Aspose.Words.Saving.SaveOutputParameters outputParams = doc.Save(strTempPdf, Aspose.Words.SaveFormat.Pdf);
+                                                                doc.Save(strTempPdf, Aspose.Words.SaveFormat.Pdf);
                                                                 if (File.Exists(strTempPdf))
                                                                 {
                                                                     Aspose.Pdf.Facades.PdfFileEditor pdfEditor = new Aspose.Pdf.Facades.PdfFileEditor();
@@ -1193,10 +1192,10 @@ namespace PSTConverterWizard
                                                             catch
                                                             {
                                                                 fileNameExt = String.Empty;
-                                                                int index = strFileName_temp.ToString().LastIndexOf('.');
+                                                                int index = strFileName_temp.LastIndexOf('.');
                                                                 if (index != -1)
                                                                 {
-                                                                    fileNameExt = strFileName_temp.ToString().Substring(index);
+                                                                    fileNameExt = strFileName_temp.Substring(index);
                                                                 }
                                                             }
                                                             if (strFileName_temp.EndsWith(StringTable.Get(29025)) || strFileName_temp.EndsWith(StringTable.Get(29034)) || strFileName_temp.EndsWith(StringTable.Get(29041)) || strFileName_temp.EndsWith(StringTable.Get(29048)) || strFileName_temp.EndsWith(StringTable.Get(29057)) || strFileName_temp.EndsWith(StringTable.Get(29064)) || strFileName_temp.EndsWith(StringTable.Get(29071)))
@@ -1283,7 +1282,7 @@ namespace PSTConverterWizard
                                                     pdfFocusEngine.ImageOptions.Dpi = 300;
                                                     pdfFocusEngine.ImageOptions.ColorDepth = PdfFocus.CImageOptions.eColorDepth.Rgb24bit;
                                                     pdfFocusEngine.ImageOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Tiff;
-                                                    int tiff = pdfFocusEngine.ToMultipageTiff(strTiff);
+                                                    pdfFocusEngine.ToMultipageTiff(strTiff);
                                                     pdfFocusEngine.ClosePdf();
 
                                                     File.Delete(strPdfPath);
@@ -1508,7 +1507,6 @@ namespace PSTConverterWizard
 
                 try
                 {
-                    String strCurrentFolderTemp = strCurrentFolder;
                     String strLogLine = StringTable.Get(30924) + strTreePath;
                     writeToLogFile(strLogLine);
                     if (bFolderSelected)

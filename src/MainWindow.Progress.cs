@@ -259,7 +259,7 @@ namespace PSTConverterWizard
                     object[] parameters = new object[] { node };
 
                     //Invoke the delegate
-                    object objReturn = this.Invoke(objDelegate, parameters);
+                    this.Invoke(objDelegate, parameters);
                 }
                 else
                 {
@@ -283,7 +283,7 @@ namespace PSTConverterWizard
                     object[] parameters = new object[] { node };
 
                     //Invoke the delegate
-                    object objReturn = this.Invoke(objDelegate, parameters);
+                    this.Invoke(objDelegate, parameters);
                 }
                 else
                 {
@@ -344,7 +344,7 @@ namespace PSTConverterWizard
                     object[] parameters = new object[] { action };
 
                     //Invoke the delegate
-                    object objReturn = this.Invoke(objDelegate, parameters);
+                    this.Invoke(objDelegate, parameters);
                 }
                 else
                 {
@@ -369,7 +369,7 @@ namespace PSTConverterWizard
                     object[] parameters = new object[] { action };
 
                     //Invoke the delegate
-                    object objReturn = this.Invoke(objDelegate, parameters);
+                    this.Invoke(objDelegate, parameters);
                 }
                 else
                 {
@@ -484,7 +484,7 @@ namespace PSTConverterWizard
                     object[] parameters = new object[] { action };
 
                     //Invoke the delegate
-                    object objReturn = this.Invoke(objDelegate, parameters);
+                    this.Invoke(objDelegate, parameters);
                 }
                 else
                 {
@@ -656,7 +656,7 @@ namespace PSTConverterWizard
                     object[] parameters = new object[] { text };
 
                     //Invoke the delegate
-                    object objReturn = this.Invoke(objDelegate, parameters);
+                    this.Invoke(objDelegate, parameters);
                 }
                 else
                 {

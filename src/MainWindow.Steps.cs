@@ -146,7 +146,7 @@ namespace PSTConverterWizard
                         {
                             string compairing_message = Msg.EDB_PST_EnumeratingFiles;
                             MessageBoxButtons buttons = MessageBoxButtons.OK;
-                            DialogResult result1 = MessageBox.Show(compairing_message, messageCaption, buttons, MessageBoxIcon.Stop);
+                            MessageBox.Show(compairing_message, messageCaption, buttons, MessageBoxIcon.Stop);
                             return;
                         }
                     }
@@ -160,7 +160,7 @@ namespace PSTConverterWizard
                     {
                         string compairing_message = Msg.NoFileSelectedForConversion;
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
-                        DialogResult result1 = MessageBox.Show(compairing_message, messageCaption, buttons, MessageBoxIcon.Warning);
+                        MessageBox.Show(compairing_message, messageCaption, buttons, MessageBoxIcon.Warning);
                         
                         return;
                     }
@@ -217,7 +217,7 @@ namespace PSTConverterWizard
                             }
                             if (!isMboxFolderExists)
                             {
-                                int addflag = srcMboxFiles.Add(selectedPath);
+                                srcMboxFiles.Add(selectedPath);
                             }
                             try
                             {
@@ -289,7 +289,7 @@ namespace PSTConverterWizard
                             {
                                 string compairing_message = Msg.NoFileSelectedForConversion;
                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                DialogResult converionResult = MessageBox.Show(compairing_message, messageCaption, buttons, MessageBoxIcon.Warning);
+                                MessageBox.Show(compairing_message, messageCaption, buttons, MessageBoxIcon.Warning);
                                 return;
                             }
 
@@ -328,7 +328,7 @@ namespace PSTConverterWizard
                                     // other mode creates it when it is missing.
                                     if (!System.IO.Directory.Exists(pathTextBox.Text) && conversionMode != 20)
                                     {
-                                        System.IO.DirectoryInfo direcInfo = System.IO.Directory.CreateDirectory(pathTextBox.Text);
+                                        System.IO.Directory.CreateDirectory(pathTextBox.Text);
                                     }
                                     workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(RunConversion));
                                     if (workerThread != null)
@@ -346,7 +346,7 @@ namespace PSTConverterWizard
                             {
                                 string compairing_message = Msg.NoDestinationDirectory;
                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                DialogResult converionResult = MessageBox.Show(compairing_message, messageCaption, buttons, MessageBoxIcon.Warning);
+                                MessageBox.Show(compairing_message, messageCaption, buttons, MessageBoxIcon.Warning);
                                 ResetUserInterface();
                                 return;
                             }
@@ -354,7 +354,7 @@ namespace PSTConverterWizard
                     }
                     catch (Exception e)
                     {
-                        DialogResult converionResult1 = MessageBox.Show(e.ToString());
+                        MessageBox.Show(e.ToString());
                     }
                     // Returning here keeps defaultTabIndex from moving past the conversion step.
                     return;
@@ -420,7 +420,7 @@ namespace PSTConverterWizard
 
         private void HelpButton_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process pro = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(Msg.WindowsLiveMailLink));
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(Msg.WindowsLiveMailLink));
         }
      
         private void BuildSourceTree()
@@ -439,7 +439,7 @@ namespace PSTConverterWizard
 
             // The node is added through Invoke, so this method can run off the UI thread. The call
             // blocks until the node is in folderTree.
-            object o = Invoke(new MethodInvoker(delegate() { folderTree.Nodes.Add(rootNode); }));
+            Invoke(new MethodInvoker(delegate() { folderTree.Nodes.Add(rootNode); }));
         }
 
         private List<string> CollectCheckedPaths(TreeNodeCollection tnodeselected)
@@ -512,7 +512,7 @@ namespace PSTConverterWizard
                 {
                     if (!Directory.Exists(tempDirectory))
                     {
-                        DirectoryInfo direcInfo = Directory.CreateDirectory(tempDirectory);
+                        Directory.CreateDirectory(tempDirectory);
                     }
                     else
                     {
@@ -521,7 +521,7 @@ namespace PSTConverterWizard
                         // folder may not exist afterwards.
                         Directory.Delete(tempDirectory, true);
 
-                        DirectoryInfo direcInfo = Directory.CreateDirectory(tempDirectory);
+                        Directory.CreateDirectory(tempDirectory);
                     }
                 }
                 catch

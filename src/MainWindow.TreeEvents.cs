@@ -101,7 +101,7 @@ namespace PSTConverterWizard
                     {
                         // This must be set before SelectedNode. Selecting raises AfterSelect, and
                         // LoadSelectedNodePath returns early while firstSelectedPath is empty.
-                        firstSelectedPath = folderTree.Nodes[0].FullPath.ToString();
+                        firstSelectedPath = folderTree.Nodes[0].FullPath;
                         folderTree.SelectedNode = folderTree.Nodes[0];
                         folderTree.Focus();
                         // FirstNode is null when the root has no children, and the catch absorbs
@@ -313,7 +313,7 @@ namespace PSTConverterWizard
             {
                 string msg = "Please Choose exchange Folder";
                 MessageBoxButtons btn = MessageBoxButtons.OK;
-                DialogResult res = MessageBox.Show(msg, messageCaption, btn, MessageBoxIcon.Exclamation);
+                MessageBox.Show(msg, messageCaption, btn, MessageBoxIcon.Exclamation);
             }
             else
             {
@@ -407,7 +407,6 @@ namespace PSTConverterWizard
         }
         private void LoadSelectedNodePath()
         {
-            string dPath = string.Empty;
             try
             {
               if (firstSelectedPath == string.Empty)
@@ -424,9 +423,7 @@ namespace PSTConverterWizard
               // leaf first. A node named after this machine is left out.
               while (IdKey != null)
               {
-                  string[] name = {Environment.MachineName};
-                  string actualstr = string.Concat(name);
-                  if (IdKey.Name != actualstr)
+                  if (IdKey.Name != Environment.MachineName)
                   {
                       strPathList.Add(IdKey.Name);
                   }

@@ -81,7 +81,6 @@ namespace PSTConverterWizard
                         }
                         catch (System.Exception ex)
                         {
-                            System.Windows.Forms.DialogResult result =
                             System.Windows.Forms.MessageBox.Show(ex.Message);
                         }
 
@@ -258,7 +257,6 @@ namespace PSTConverterWizard
                         }
                         catch (System.Exception ex)
                         {
-                            System.Windows.Forms.DialogResult result =
                             System.Windows.Forms.MessageBox.Show(ex.Message);
                         }
 
@@ -502,7 +500,7 @@ namespace PSTConverterWizard
                 zipStream.Write(positionBytes, 0, 8);
 
                 //write total number of disks
-                zipStream.WriteByte((byte)1);
+                zipStream.WriteByte(1);
                 zipStream.Write(zeros, 0, 3);
 
                 byte[] endSignature = new byte[]
@@ -561,7 +559,6 @@ namespace PSTConverterWizard
             {
                 if (zipStream != null)
                     zipStream.Close();
-                System.Windows.Forms.DialogResult result =
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }

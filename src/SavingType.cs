@@ -3,7 +3,7 @@ using System.IO;
 namespace PSTConverterWizard
 {
     /// <summary>
-    /// What ReadFolderStructure writes each message to. RunConversion passes 5, the PDF saving.
+    /// What ReadFolderStructure writes each message to. RunConversion passes PDF.
     /// </summary>
     public enum SavingType
     {
