@@ -1,6 +1,6 @@
 // Stand-in for Aspose.Email (paid, not served): only the members the wizard calls. Mail, mbox
 // reading and attachments go through MimeKit; PST, Exchange, IMAP and contact types are plain data
-// holders, since no job reaches them. The licence call always refuses.
+// holders, since the mbox conversion never reaches them. The licence call always refuses.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -269,7 +269,7 @@ namespace Aspose.Email.Mapi
         public MapiAttachmentCollection Attachments { get; } = new MapiAttachmentCollection();
     }
 
-    // Contact data holders, read only by the contact template that no job reaches.
+    // Contact data holders, read only by the contact template, which nothing calls.
     public class MapiContact : MapiMessageItemBase
     {
         public ContactElectronicAddresses ElectronicAddresses { get; } = new ContactElectronicAddresses();
@@ -321,7 +321,7 @@ namespace Aspose.Email.PersonalInfo
 
 namespace Aspose.Email.Storage.Pst
 {
-    // PST data holders: no job opens a PST file.
+    // PST data holders: the wizard opens no PST file.
     public class FolderInfo
     {
         public string ContainerClass { get; set; } = "";

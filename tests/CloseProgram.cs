@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace PSTConverterWizard.Tests
 {
     /// <summary>
-    /// The child of Job8: shows the wizard, prints its day folder, and closes it answering Yes,
-    /// which ends this process.
+    /// The child of the close test: shows the wizard, prints its day folder, and closes it
+    /// answering Yes, which ends this process.
     /// </summary>
     public static class CloseProgram
     {

@@ -40,7 +40,7 @@ namespace PSTConverterWizard.Tests
         {
             using (var wizard = new Wizard())
             {
-                wizard.ScanFolder(JobTests.MakeSource(wizard.Folder));
+                wizard.ScanFolder(WizardTests.MakeSource(wizard.Folder));
                 foreach (string other in new[] { "inbox", "note.eml", "sub" }) wizard.Node(other).Checked = false;
                 string destination = wizard.ChooseDestination(wizard.Folder);
                 wizard.Control<CheckBox>("omitCcCheckBox").Checked = true;    // CC
@@ -152,7 +152,7 @@ namespace PSTConverterWizard.Tests
         {
             using (var wizard = new Wizard())
             {
-                string source = JobTests.MakeSource(wizard.Folder);
+                string source = WizardTests.MakeSource(wizard.Folder);
                 wizard.Click("NextButton_Click");
                 wizard.Control<FolderBrowserDialog>("folderBrowseDialog").SelectedPath = source;
                 wizard.Click("BrowseSourceButton_Click");

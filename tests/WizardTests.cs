@@ -8,8 +8,10 @@ using Xunit;
 
 namespace PSTConverterWizard.Tests
 {
-    /// <summary>One test a job of ../shared/JOBS.md, through MainWindow as the program joins it.</summary>
-    public class JobTests
+    /// <summary>
+    /// One test for each step of the wizard a user takes, through MainWindow as the program joins it.
+    /// </summary>
+    public class WizardTests
     {
         /// <summary>Three messages (a PDF attachment, an attached message, CC and BCC) and a
         /// 30-message mailbox with no .mbox ending, an .eml file, a subfolder with another mbox,
@@ -31,7 +33,7 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
-        public void Job1_StartOpensStepOneWithTheTrialAndTheDayFolder()
+        public void StartOpensStepOneWithTheTrialAndTheDayFolder()
         {
             using (var wizard = new Wizard())
             {
@@ -48,7 +50,7 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
-        public void Job2_ChooseTheSourceAndNextWithoutOneWarns()
+        public void ChooseTheSourceAndNextWithoutOneWarns()
         {
             using (var wizard = new Wizard())
             {
@@ -78,7 +80,7 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
-        public void Job3_TheScanFillsTheTreeAndNextCollectsTheCheckedMailboxes()
+        public void TheScanFillsTheTreeAndNextCollectsTheCheckedMailboxes()
         {
             using (var wizard = new Wizard())
             {
@@ -112,7 +114,7 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
-        public void Job4_TheOutputStepShowsItsChoicesAndBrowseMakesTheDatedFolder()
+        public void TheOutputStepShowsItsChoicesAndBrowseMakesTheDatedFolder()
         {
             using (var wizard = new Wizard())
             {
@@ -140,7 +142,7 @@ namespace PSTConverterWizard.Tests
             }
         }
         [Fact]
-        public void Job5_ConvertWritesAPdfPerMessageWithTheTrialCapAndTheReport()
+        public void ConvertWritesAPdfPerMessageWithTheTrialCapAndTheReport()
         {
             using (var wizard = new Wizard())
             {
@@ -180,7 +182,7 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
-        public void Job6_StopAskedNoGoesOnAndYesEndsAfterTheCurrentMailbox()
+        public void StopAskedNoGoesOnAndYesEndsAfterTheCurrentMailbox()
         {
             int asked = 0;
             using (var wizard = new Wizard(text => text == Msg.Cancel_Conversion && ++asked == 1 ? DialogResult.No : DialogResult.Yes))
@@ -206,7 +208,7 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
-        public void Job7_BackAsksThenStepsBackAndWaitsWhileConverting()
+        public void BackAsksThenStepsBackAndWaitsWhileConverting()
         {
             int asked = 0;
             using (var wizard = new Wizard(text => text == Msg.BtnBackText && ++asked == 1 ? DialogResult.No : DialogResult.Yes))
@@ -226,7 +228,7 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
-        public void Job8_CloseAsksIsRefusedWhileConvertingAndYesEndsAndDeletesTheDayFolder()
+        public void CloseAsksIsRefusedWhileConvertingAndYesEndsAndDeletesTheDayFolder()
         {
             using (var wizard = new Wizard(text => DialogResult.No))
             {
@@ -245,7 +247,7 @@ namespace PSTConverterWizard.Tests
             }
 
             // Yes ends the process itself, so it runs in a child: this test assembly's own Main.
-            var child = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(JobTests).Assembly.Location + "\" close")
+            var child = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(WizardTests).Assembly.Location + "\" close")
             { UseShellExecute = false, RedirectStandardOutput = true };
             using (var process = System.Diagnostics.Process.Start(child))
             {
@@ -257,7 +259,7 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
-        public void Job9_LinksHandTheirAddressToProcessStartAndTheViewerNeedsItsProgram()
+        public void LinksHandTheirAddressToProcessStartAndTheViewerNeedsItsProgram()
         {
             using (var wizard = new Wizard())
             {
