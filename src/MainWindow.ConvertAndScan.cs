@@ -245,7 +245,7 @@ namespace PSTConverterWizard
 			Process.Start(new ProcessStartInfo(targetURL));
 		}
 
-		public void AddTreeNode(TreeNode treeNodes, String strSource, int iImage, int yImage)
+		public void AddTreeNode(TreeNode parentNode, String strSource, int iImage, int iSelectedImage)
 		{
 			statusLabel.Text = strSource + " is added";
 
@@ -253,7 +253,7 @@ namespace PSTConverterWizard
 			// parent is passed. The first call passes null as the parent.
 			if (folderTree.Nodes.Count == 0)
 			{
-				currentNode = folderTree.Nodes.Add(strSource, strSource, iImage, yImage);
+				currentNode = folderTree.Nodes.Add(strSource, strSource, iImage, iSelectedImage);
 				folderTree.SelectedNode = folderTree.Nodes[0];
 				currentNode.Checked = true;
 				folderTree.Focus();
@@ -264,7 +264,7 @@ namespace PSTConverterWizard
 				// return. That is why callers can read currentNode right after the Invoke and get
 				// the node just added. The node key equals its text, so AddPathNodes can find it
 				// again with ContainsKey.
-				currentNode = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+				currentNode = parentNode.Nodes.Add(strSource, strSource, iImage, iSelectedImage);
 
 				if ((strSource != strAllFiles))
 				{
@@ -273,13 +273,13 @@ namespace PSTConverterWizard
 			}
 		}
 
-		private void AddFolderNodes(System.String d, TreeNode name)
+		private void AddFolderNodes(System.String strDirectory, TreeNode parentNode)
 		{
 			try
 			{
 				// Get Msg/Eml/Mht Files from Directory
-				string sMessage = string.Empty;
-				String[] files = BackslashPaths(System.IO.Directory.GetFiles(d, "*", System.IO.SearchOption.TopDirectoryOnly));
+				string strPath = string.Empty;
+				String[] files = BackslashPaths(System.IO.Directory.GetFiles(strDirectory, "*", System.IO.SearchOption.TopDirectoryOnly));
 
 				int fileindex = files.GetLength(0);
 
@@ -292,24 +292,24 @@ namespace PSTConverterWizard
 						break;
 					}
 
-					sMessage = files[y];
+					strPath = files[y];
 
 					// Here if fileName is msg, eml or mht then Start Processing
-					if (sMessage.ToLower().EndsWith(".msg") || sMessage.ToLower().EndsWith(".eml") || sMessage.ToLower().EndsWith(".mht")
-						|| sMessage.ToLower().StartsWith(".msg"))
+					if (strPath.ToLower().EndsWith(".msg") || strPath.ToLower().EndsWith(".eml") || strPath.ToLower().EndsWith(".mht")
+						|| strPath.ToLower().StartsWith(".msg"))
 					{
 						// Get File name only without directory
 						string strFileName = string.Empty;
-						int intIndex = sMessage.LastIndexOf('\\');
+						int intIndex = strPath.LastIndexOf('\\');
 						if (intIndex != -1)
 						{
-							strFileName = sMessage.Substring(intIndex + 1);
+							strFileName = strPath.Substring(intIndex + 1);
 						}
 
 						// Add MailMessage File to TreeNode
-						folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), name, strFileName, 23, 23);
+						folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), parentNode, strFileName, 23, 23);
 						TreeNode fileNode = currentNode;
-						bool blnFound = ExpandNode(fileNode, sMessage, true);
+						bool blnFound = ExpandNode(fileNode, strPath, true);
 						if (blnFound == true)
 						{
 							SetTreeNodeIcon(fileNode);
@@ -329,7 +329,7 @@ namespace PSTConverterWizard
 							// Declare StreamReader
 							System.IO.StreamReader objReader = null;
 							// Create object for file (mbox content file)
-							objReader = new System.IO.StreamReader(sMessage);
+							objReader = new System.IO.StreamReader(strPath);
 
 							// Cdheck for nullreference
 							if (objReader != null)
@@ -354,16 +354,16 @@ namespace PSTConverterWizard
 
 							// Get File name only without directory
 							string strFileName = string.Empty;
-							int intIndex = sMessage.LastIndexOf('\\');
+							int intIndex = strPath.LastIndexOf('\\');
 							if (intIndex != -1)
 							{
-								strFileName = sMessage.Substring(intIndex + 1);
+								strFileName = strPath.Substring(intIndex + 1);
 							}
 
 							// Mbox add file to Actual TreeNode
-							folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), name, strFileName, 23, 23);
+							folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), parentNode, strFileName, 23, 23);
 							TreeNode fileNode = currentNode;
-							bool blnFound = ExpandNode(fileNode, sMessage, true);
+							bool blnFound = ExpandNode(fileNode, strPath, true);
 							if (blnFound == true)
 							{
 								SetTreeNodeIcon(fileNode);
@@ -374,25 +374,25 @@ namespace PSTConverterWizard
 				}
 
 				// Get Directory from Current Directory
-				sMessage = string.Empty;
-				String[] dirs = BackslashPaths(System.IO.Directory.GetDirectories(d, "*", System.IO.SearchOption.TopDirectoryOnly));
+				strPath = string.Empty;
+				String[] dirs = BackslashPaths(System.IO.Directory.GetDirectories(strDirectory, "*", System.IO.SearchOption.TopDirectoryOnly));
 
 				for (int x = 0; x < dirs.Length; ++x)
 				{
-					sMessage = dirs[x];
+					strPath = dirs[x];
 
 					//Get File name only without directory
 					string strFileName = string.Empty;
-					int intIndex = sMessage.LastIndexOf('\\');
+					int intIndex = strPath.LastIndexOf('\\');
 					if (intIndex != -1)
 					{
-						strFileName = sMessage.Substring(intIndex + 1);
+						strFileName = strPath.Substring(intIndex + 1);
 					}
 
 					//Get File from DIrectory
 					try
 					{
-						files = System.IO.Directory.GetFiles(sMessage, "*", System.IO.SearchOption.AllDirectories);
+						files = System.IO.Directory.GetFiles(strPath, "*", System.IO.SearchOption.AllDirectories);
 					}
 					catch
 					{
@@ -400,7 +400,7 @@ namespace PSTConverterWizard
 						// one that cannot be read at all is left out. Its siblings are still scanned.
 						try
 						{
-							files = System.IO.Directory.GetFiles(sMessage, "*", System.IO.SearchOption.TopDirectoryOnly);
+							files = System.IO.Directory.GetFiles(strPath, "*", System.IO.SearchOption.TopDirectoryOnly);
 						}
 						catch
 						{
@@ -465,11 +465,11 @@ namespace PSTConverterWizard
 						// Mbox add file to treeview
 						if (FlagIsMboxOrMailMessageFile == true)
 						{
-							folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), name, strFileName, 22, 22);
+							folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), parentNode, strFileName, 22, 22);
 							TreeNode folderNode = currentNode;
 							// The recursive call has its own catch, so a failing subfolder does
 							// not stop its siblings.
-							AddFolderNodes(sMessage, folderNode);
+							AddFolderNodes(strPath, folderNode);
 						}
 					}
 
@@ -525,14 +525,14 @@ namespace PSTConverterWizard
 					else if (strLower.Contains(strIconKey18))
 						iImage = 18;
 
-					TreeNode treeNodes = null;
+					TreeNode childNode = null;
 
 					// Mbox add file to Actual TreeNode
 					if (!treeNode.Nodes.ContainsKey(strName))
 					{
 						folderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), treeNode, strName, iImage, iImage);
 
-						treeNodes = currentNode;
+						childNode = currentNode;
 
 						// The all-files node is added without expanding its parent.
 						if ((strName != strAllFiles))
@@ -541,14 +541,14 @@ namespace PSTConverterWizard
 						}
 					}
 					else
-						treeNodes = treeNode.Nodes[strName];
+						childNode = treeNode.Nodes[strName];
 
 					if (blnMore)
 					{
 						strPart = strSource.Remove(0, intIndex + 1);
 						if (strPart.Length > 0)
 						{
-							AddPathNodes(strPart, treeNodes);
+							AddPathNodes(strPart, childNode);
 							return;
 						}
 						blnMore = false;

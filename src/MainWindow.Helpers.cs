@@ -147,9 +147,9 @@ namespace PSTConverterWizard
         /// </summary>
         private void ConvertWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            List<object> actionType = (List<object>)e.Argument;
-            TreeNode node = (TreeNode)actionType[0];
-            string strFile = (string)actionType[1];
+            List<object> workerArguments = (List<object>)e.Argument;
+            TreeNode node = (TreeNode)workerArguments[0];
+            string strFile = (string)workerArguments[1];
             try
             {
                 using (FileStream fs = new FileStream(strFile, FileMode.Open, FileAccess.Read))

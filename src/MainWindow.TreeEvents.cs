@@ -417,17 +417,17 @@ namespace PSTConverterWizard
               strPathList.Clear();
               strPathList.Add(folderTree.SelectedNode.Name);
               hoverNode = folderTree.SelectedNode;
-              TreeNode IdKey = folderTree.SelectedNode.Parent;
+              TreeNode ancestorNode = folderTree.SelectedNode.Parent;
 
               // Node names are collected from the selected node up to the root, so the list runs
               // leaf first. A node named after this machine is left out.
-              while (IdKey != null)
+              while (ancestorNode != null)
               {
-                  if (IdKey.Name != Environment.MachineName)
+                  if (ancestorNode.Name != Environment.MachineName)
                   {
-                      strPathList.Add(IdKey.Name);
+                      strPathList.Add(ancestorNode.Name);
                   }
-                  IdKey = IdKey.Parent;
+                  ancestorNode = ancestorNode.Parent;
 
               }
               bool init = false;
@@ -489,14 +489,14 @@ namespace PSTConverterWizard
                       this.cancelButton.Visible = true;
 
                       TreeNode currentNode = folderTree.SelectedNode;
-                      List<object> actionType = new List<object>();
-                      actionType.Add(currentNode);
-                      actionType.Add(strFile);
+                      List<object> workerArguments = new List<object>();
+                      workerArguments.Add(currentNode);
+                      workerArguments.Add(strFile);
 
                       // The worker receives the node and the store file path, in that order.
                       // RunWorkerAsync throws if the worker is still busy, which is why
                       // AfterSelect checks IsBusy first.
-                      convertWorker.RunWorkerAsync(actionType);
+                      convertWorker.RunWorkerAsync(workerArguments);
                       return;
                   }
                   
